@@ -1,0 +1,10 @@
+namespace MpqSharp
+{
+	public class BadFormatExcption : MpqSharpException
+	{
+		public BadFormatExcption(string message)
+			: base(message)
+		{
+		}
+	}
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.IO;
+using System.Drawing.IconLib.Exceptions;
+
+namespace System.Drawing.IconLib.EncodingFormats
+{
+	/// <summary>
+	/// Writes icon groups into a PE file's resources by editing a temporary copy of an embedded
+	/// empty DLL through the Win32 resource-update API.
+	/// </summary>
+	[Author(Authors.Dorvalia)]
+	internal class PEFormat : ILibraryFormat
+	{
+		
+		private static List<string> mIconsIDs;
+
+		/// <summary>
+		/// Returns true only when the DOS signature and the NT signature at e_lfanew both match. A
+		/// short or unreadable stream throws while the headers are read, and that counts as not
+		/// recognized.
+		/// </summary>
+		public bool IsRecognizedFormat(Stream stream)
+		{
+			stream.Position = 0;
+			try
+			{
+				IMAGE_DOS_HEADER mDOSHeader = new IMAGE_DOS_HEADER(stream);
+				if (mDOSHeader.e_magic != Constants.IMAGE_DOS_SIGNATURE)
+					return false;
+						
+				stream.Seek(mDOSHeader.e_lfanew, SeekOrigin.Begin);
+				IMAGE_NT_HEADERS peHeader = new IMAGE_NT_HEADERS(stream);
+						
+				//PE00
+				if (peHeader.Signature != Constants.IMAGE_NT_SIGNATURE)
+					return false;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+
+			return true;
+		}
+
+		/// <summary>
+		/// Every failure, including a zero update handle, comes out as InvalidFileException. The
+		/// temp file is deleted in every case.
+		/// </summary>
+		public void Save(MultiIcon multiIcon, Stream stream)
+		{
+            string mTempFilePath = null;
+            IntPtr hResLib = IntPtr.Zero;
+            try
+            {
+                stream.Position = 0;
+
+                //
+                // Create a temporal file simulating an "empty" DLL
+                //
+
+                mTempFilePath = System.IO.Path.GetTempFileName();
+
+                FileStream fb = new FileStream(mTempFilePath, FileMode.Create, FileAccess.Write);
+                byte[] mResource = ObvaLin.Client.Properties.Resources.EmptyDll;
+                
+                stream.Read(mResource, 0, mResource.Length);
+                fb.Write(mResource, 0, mResource.Length);
+                fb.Close();
+
+                //
+                // Modifing the temp file
+                //
+
+                IntPtr mUpdateHandle = Win32.BeginUpdateResource(mTempFilePath, false);
+                if (mUpdateHandle == IntPtr.Zero)
+                    throw new InvalidFileException();
+
+                // The ID counter is shared by all groups, so every RT_ICON in the file gets a
+                // distinct ID. Each group entry stores the ID that links it to its image.
+                ushort nID = 1;
+                bool mOk;
+                foreach (SingleIcon sIcon in multiIcon)
+                {
+                    GRPICONDIR iconDir = GRPICONDIR.Initalizated;
+                    iconDir.idCount = (ushort)sIcon.Count;
+                    iconDir.idEntries = new GRPICONDIRENTRY[iconDir.idCount];
+
+                    for (int j = 0; j < sIcon.Count; j++)
+                    {
+                        IconImage icon = sIcon[j];
+
+                        iconDir.idEntries[j] = icon.GRPICONDIRENTRY;
+                        iconDir.idEntries[j].nID = nID;
+
+                        // The capacity is only a size hint. GetBuffer can return a larger array
+                        // than was written, so w.Length gives the byte count passed below.
+                        MemoryStream w = new MemoryStream((int)iconDir.idEntries[j].dwBytesInRes);
+
+                        icon.Write(w);
+
+                        mResource = w.GetBuffer();
+                        mOk = Win32.UpdateResource(mUpdateHandle, //handle to resource-update file
+                            Constants.RT_ICON,         //resource type
+                            nID,     //resource name identifier
+                            0,  //language identifier
+                            mResource, //resource to add
+                            (uint)w.Length);   //number of bytes in resource
+
+                        nID++;
+
+                        //workaround
+                        if (nID % 70 == 0)
+                        {
+                            mOk = Win32.EndUpdateResource(mUpdateHandle, false);
+                            mUpdateHandle = Win32.BeginUpdateResource(mTempFilePath, false);
+                            if (mUpdateHandle == IntPtr.Zero)
+                                throw new InvalidFileException();
+                        }
+                    }
+
+                    MemoryStream grpWriter = new MemoryStream(iconDir.GroupDirSize);
+                    iconDir.Write(grpWriter);
+
+                    mResource = grpWriter.GetBuffer();
+
+                    int nameAsInt;
+                    // A numeric name becomes an integer resource ID. Any other name is passed as
+                    // an upper-cased ANSI string, which is freed right after the call.
+                    if (Int32.TryParse(sIcon.Name, out nameAsInt))
+                    {
+                        mOk = Win32.UpdateResource(mUpdateHandle, //handle to resource-update file
+                            Constants.RT_GROUP_ICON,         //resource type
+                            new IntPtr(nameAsInt),     //resource name identifier
+                            0,  //language identifier
+                            mResource, //resource to add
+                            (uint)grpWriter.Length);   //number of bytes in resource
+                    }
+                    else
+                    {
+                        IntPtr aux = Marshal.StringToHGlobalAnsi(sIcon.Name.ToUpper());
+                        mOk = Win32.UpdateResource(mUpdateHandle, //handle to resource-update file
+                             Constants.RT_GROUP_ICON,         //resource type
+                             aux,     //resource name identifier
+                             0,  //language identifier
+                             mResource, //resource to add
+                             (uint)grpWriter.Length);   //number of bytes in resource
+                        Marshal.FreeHGlobal(aux);
+                    }
+                }
+
+                // The updates must be committed here, before the temp file is read back into the
+                // stream.
+                mOk = Win32.EndUpdateResource(mUpdateHandle, false);
+
+                //
+                // Copiar los cambios al stream
+                //
+                FileStream fbr = new FileStream(mTempFilePath, FileMode.Open, FileAccess.Read);
+                byte[] fileBuffer = new byte[fbr.Length];
+                fbr.Read(fileBuffer, 0, fileBuffer.Length);
+                stream.Write(fileBuffer, 0, fileBuffer.Length);
+                fbr.Close();
+            }
+            catch (Exception)
+            {
+                throw new InvalidFileException();
+            }
+            finally
+            {
+                Win32.FreeLibrary(hResLib);
+
+                if (mTempFilePath != null)
+                    System.IO.File.Delete(mTempFilePath);
+            }
+		}
+
+
+        /// <summary>
+        /// Callback for resource-name enumeration. Integer IDs are stored as their numeric text and
+        /// string names are read as UTF-16. mIconsIDs must exist before enumeration starts.
+        /// Returning true continues the enumeration.
+        /// </summary>
+        private static bool EnumResNameProc(IntPtr hModule, IntPtr pType, IntPtr pName, IntPtr param)
+        {
+            if (Win32.IS_INTRESOURCE(pName))
+            {
+                mIconsIDs.Add(pName.ToString());
+            }
+            else
+            {
+                mIconsIDs.Add(Marshal.PtrToStringUni(pName));
+            }
+            return true;
+        }
+	}
+}

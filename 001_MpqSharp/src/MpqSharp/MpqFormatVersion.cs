@@ -1,0 +1,8 @@
+namespace MpqSharp
+{
+	public enum MpqFormatVersion : short
+	{
+		Original = 0,
+		BurningCrusade = 1
+	}
+}

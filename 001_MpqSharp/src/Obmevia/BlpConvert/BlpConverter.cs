@@ -11,7 +11,7 @@ namespace Obmevia.BlpConvert
 		public static System.Drawing.Bitmap GetImageFromBlpFile(Stream blpStream)
 		{
 			if (blpStream == null)
-				throw new ArgumentNullException("blpStream should not be null", "blpStream");
+				throw new ArgumentNullException("blpStream", "blpStream should not be null");
 			BinaryReader reader = new BinaryReader(blpStream);
 			int fileSignature = reader.ReadInt32();
 			int fileType = reader.ReadInt32(); //idk,0 for jpeg, 1 for palette
@@ -54,7 +54,7 @@ namespace Obmevia.BlpConvert
 		private static Stream TransformBlpJpegColorSpace(byte[] jpgData)
 		{
 			if (jpgData == null)
-				throw new ArgumentNullException("jpgData should not be null", "jpgData");
+				throw new ArgumentNullException("jpgData", "jpgData should not be null");
 			int width;
 			int height;
 			int channels;
@@ -111,19 +111,18 @@ namespace Obmevia.BlpConvert
 		private static byte[] GetDibDataFromJpegFileData(byte[] jpgData, out int dibWidth, out int dibHeight, out int dibChannels)
 		{
 			if (jpgData == null)
-				throw new ArgumentNullException("jpgData should not be null.", "jpgData");
+				throw new ArgumentNullException("jpgData", "jpgData should not be null.");
 			dibWidth = 0;
 			dibHeight = 0;
 			dibChannels = 0;
 			JPEG_CORE_PROPERTIES jcp = new JPEG_CORE_PROPERTIES();
 			byte[] dibData = null;
+			IJLERR error = NativeMethods.ijlInit(ref jcp);
+			if (error != IJLERR.IJL_OK)
+				throw new BlpConverterException(error);
 			fixed (byte* jpgHandle = jpgData)
 				try
 				{
-					IJLERR error = NativeMethods.ijlInit(ref jcp);
-					if (error != IJLERR.IJL_OK)
-						throw new BlpConverterException(error);
-
 					//read header data
 					jcp.JPGBytes = new IntPtr(jpgHandle);
 					jcp.JPGSizeBytes = jpgData.Length;
@@ -169,11 +168,6 @@ namespace Obmevia.BlpConvert
 					{
 						jcp.DIBBytes = new IntPtr(dibDataHandle);
 						error = NativeMethods.ijlRead(ref jcp, IJLIOTYPE.IJL_JBUFF_READWHOLEIMAGE);
-						if (error != IJLERR.IJL_OK)
-							throw new BlpConverterException(error);
-
-						//release when we don't need it any more
-						error = NativeMethods.ijlFree(ref jcp);
 						if (error != IJLERR.IJL_OK)
 							throw new BlpConverterException(error);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Obmevia.BlpConvert.Ijl15;
 
 namespace Obmevia.BlpConvert
@@ -6,7 +7,7 @@ namespace Obmevia.BlpConvert
 	public class BlpConverterException : ApplicationException
 	{
 		internal BlpConverterException(IJLERR errorCode)
-			: base(string.Format("IJL Error {0}: {1}", errorCode, NativeMethods.ijlErrorStr(errorCode)))
+			: base(string.Format("IJL Error {0}: {1}", errorCode, Marshal.PtrToStringAnsi(NativeMethods.ijlErrorStr(errorCode))))
 		{
 
 		}

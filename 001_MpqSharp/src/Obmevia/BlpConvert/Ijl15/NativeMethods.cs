@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace Obmevia.BlpConvert.Ijl15
@@ -30,7 +31,7 @@ namespace Obmevia.BlpConvert.Ijl15
 		/// ijlErrorStr provides a text string for each IJLERR code.
 		/// </summary>
 		[DllImport("ijl15.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall)]
-		public static extern string ijlErrorStr(IJLERR code);
+		public static extern IntPtr ijlErrorStr(IJLERR code);
 
 		public static int IJL_DIB_UWIDTH(int width, int nchannels)
 		{

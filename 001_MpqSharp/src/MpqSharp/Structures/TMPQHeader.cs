@@ -31,7 +31,7 @@ namespace MpqSharp.Structures
 			header.dwHashTableSize = reader.ReadUInt32();
 			header.dwBlockTableSize = reader.ReadUInt32();
 
-			if (header.wFormatVersion != MpqFormatVersion.Original)
+			if (header.wFormatVersion == MpqFormatVersion.BurningCrusade && header.dwHeaderSize >= 44)
 			{
 				header.ExtBlockTablePos = reader.ReadInt64();
 				header.wHashTablePosHigh = reader.ReadUInt16();

@@ -12,7 +12,7 @@ namespace Vista_Api.Dialog.Native
     [
         SecurityPermission(SecurityAction.LinkDemand, UnmanagedCode = true),
         StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi),
-        HostProtection(MayLeakOnAbort = true, SecurityActions = SecurityAction.LinkDemand)
+        HostProtection(SecurityAction.LinkDemand, MayLeakOnAbort = true)
     ]
     internal class SafeModuleHandle : SafeHandle
     {

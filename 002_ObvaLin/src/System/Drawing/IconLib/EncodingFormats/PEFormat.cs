@@ -46,6 +46,69 @@ namespace System.Drawing.IconLib.EncodingFormats
 		}
 
 		/// <summary>
+		/// Reads every RT_GROUP_ICON of the PE, with its RT_ICON images, through the Win32 resource
+		/// API on a temporary copy of the stream. Windows only. Every failure comes out as
+		/// InvalidFileException.
+		/// </summary>
+		public MultiIcon Load(Stream stream)
+		{
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+				throw new PlatformNotSupportedException();
+			string mTempFilePath = null;
+			IntPtr hResLib = IntPtr.Zero;
+			try
+			{
+				byte[] fileBuffer = new byte[stream.Length];
+				stream.Position = 0;
+				stream.Read(fileBuffer, 0, fileBuffer.Length);
+				mTempFilePath = System.IO.Path.GetTempFileName();
+				File.WriteAllBytes(mTempFilePath, fileBuffer);
+
+				hResLib = Win32.LoadLibraryEx(mTempFilePath, IntPtr.Zero, LoadLibraryFlags.LOAD_LIBRARY_AS_DATAFILE);
+				if (hResLib == IntPtr.Zero)
+					throw new InvalidFileException();
+				mIconsIDs = new List<string>();
+				Win32.EnumResourceNames(hResLib, Constants.RT_GROUP_ICON, EnumResNameProc, IntPtr.Zero);
+
+				MultiIcon multiIcon = new MultiIcon();
+				foreach (string id in mIconsIDs)
+				{
+					int nameAsInt;
+					byte[] grpData = ReadResource(hResLib, Int32.TryParse(id, out nameAsInt) ? "#" + id : id, Constants.RT_GROUP_ICON);
+					GRPICONDIR iconDir = new GRPICONDIR(new MemoryStream(grpData));
+					SingleIcon sIcon = new SingleIcon(id);
+					foreach (GRPICONDIRENTRY entry in iconDir.idEntries)
+					{
+						byte[] iconData = ReadResource(hResLib, "#" + entry.nID, Constants.RT_ICON);
+						sIcon.Add(new IconImage(new MemoryStream(iconData), iconData.Length));
+					}
+					multiIcon.Add(sIcon);
+				}
+				multiIcon.SelectedIndex = multiIcon.Count > 0 ? 0 : -1;
+				return multiIcon;
+			}
+			catch (Exception)
+			{
+				throw new InvalidFileException();
+			}
+			finally
+			{
+				if (hResLib != IntPtr.Zero)
+					Win32.FreeLibrary(hResLib);
+				if (mTempFilePath != null)
+					System.IO.File.Delete(mTempFilePath);
+			}
+		}
+
+		private static byte[] ReadResource(IntPtr hModule, string name, IntPtr type)
+		{
+			IntPtr hResInfo = Win32.FindResource(hModule, name, type);
+			byte[] data = new byte[Win32.SizeofResource(hModule, hResInfo)];
+			Marshal.Copy(Win32.LockResource(Win32.LoadResource(hModule, hResInfo)), data, 0, data.Length);
+			return data;
+		}
+
+		/// <summary>
 		/// Every failure, including a zero update handle, comes out as InvalidFileException. The
 		/// temp file is deleted in every case.
 		/// </summary>

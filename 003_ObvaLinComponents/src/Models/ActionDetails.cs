@@ -91,19 +91,19 @@ namespace ObvaLin.Components.Models
         {
             var result = new Dictionary<ActionType, int>();
 
-            result.Add(ActionType.TargetSelected, 0);
-            result.Add(ActionType.SelectionRemove, 0);
-            result.Add(ActionType.SelectionSet, 0);
-            result.Add(ActionType.HotkeyUse, 0);
-            result.Add(ActionType.SelectionAdd, 0);
+            result.Add(ActionType.RightClick, 0);
+            result.Add(ActionType.RemoveUnit, 0);
+            result.Add(ActionType.SubGroup, 0);
+            result.Add(ActionType.SelectHotKey, 0);
+            result.Add(ActionType.Esc, 0);
             result.Add(ActionType.Select, 0);
-            result.Add(ActionType.GroupHotkey, 0);
-            result.Add(ActionType.HotkeyChange, 0);
-            result.Add(ActionType.HotkeyUse2, 0);
-            result.Add(ActionType.Build, 0);
+            result.Add(ActionType.AssignHotKey, 0);
+            result.Add(ActionType.HeroMenu, 0);
+            result.Add(ActionType.BuildMenu, 0);
+            result.Add(ActionType.BuildTrain, 0);
             result.Add(ActionType.Ability, 0);
-            result.Add(ActionType.Speed, 0);
-            result.Add(ActionType.ItemTaken, 0);
+            result.Add(ActionType.Basic, 0);
+            result.Add(ActionType.Item, 0);
 
             for (int i = 0; i < actionTimes.Count; i++)
             {

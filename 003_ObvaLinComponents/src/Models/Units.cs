@@ -47,11 +47,11 @@ namespace ObvaLin.Components.Models {
         bool ShouldCount(GameItem item, int time) {
             // A repeat is the same Id within 500 ms of the last counted order. Example: orders at
             // 0, 400, 800 ms count at 0 and 800 only, since lastTime stays 0 after the ignored
-            // 400. Listed names always count.
+            // 400. Listed unit codes always count.
             return (this.lastItem == null || this.lastItem.Id != item.Id || time - this.lastTime > actionDelay
-                || item.Name == "hpea" || item.Name == "opeo" || item.Name == "ewsp"
-                || item.Name == "uaco" || item.Name == "hgtw" || item.Name == "hatw"
-                || item.Name == "uzg1" || item.Name == "uzg2") ;
+                || ParserUtility.StringFromInt(item.Id) == "hpea" || ParserUtility.StringFromInt(item.Id) == "opeo" || ParserUtility.StringFromInt(item.Id) == "ewsp"
+                || ParserUtility.StringFromInt(item.Id) == "uaco" || ParserUtility.StringFromInt(item.Id) == "hgtw" || ParserUtility.StringFromInt(item.Id) == "hatw"
+                || ParserUtility.StringFromInt(item.Id) == "uzg1" || ParserUtility.StringFromInt(item.Id) == "uzg2") ;
         }
 
         /// <summary>

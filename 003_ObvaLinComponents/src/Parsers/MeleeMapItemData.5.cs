@@ -8,7 +8,7 @@ namespace ObvaLin.Components.Parsers
     /// Hero ability table for standard head-to-head maps. It fills the HeroAbilities collection
     /// inherited from MapItemData, keyed by each ability's numeric id.
     /// </summary>
-    public class MeleeMapItemData : MapItemData
+    public partial class MeleeMapItemData : MapItemData
     {
         /// <summary>
         /// Fills the table with one Add per ability, grouped by race: Human, Orc, NightElf, Undead,

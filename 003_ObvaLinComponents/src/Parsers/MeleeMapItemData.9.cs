@@ -6,7 +6,7 @@ namespace ObvaLin.Components.Parsers {
     /// Melee catalog of the standard upgrades, filed per faction, so that map contents can be shown
     /// without reading this data from the map itself.
     /// </summary>
-    public class MeleeMapItemData : MapItemData {
+    public partial class MeleeMapItemData : MapItemData {
         #region 加载迷雾争霸游戏单元
         /// <summary>
         /// 加载科技研究

@@ -11,33 +11,33 @@ namespace ObvaLin.Client
 		{
 			switch (type)
 			{
-				case ActionType.CastAbility:
+				case ActionType.Ability:
 					return "技能";
-				case ActionType.CreateGroup:
+				case ActionType.AssignHotKey:
 					return "创建编队";
-				case ActionType.BasicCommand:
+				case ActionType.Basic:
 					return "基本命令";
-				case ActionType.EnterBuildMenu:
+				case ActionType.BuildMenu:
 					return "建造菜单";
-				case ActionType.EnterTrainMenu:
+				case ActionType.BuildTrain:
 					return "训练单位";
-				case ActionType.ESCBuildMenu:
+				case ActionType.Esc:
 					return "退出菜单";
-				case ActionType.LearnSkill:
+				case ActionType.HeroMenu:
 					return "技能加点";
-				case ActionType.UseItem:
+				case ActionType.Item:
 					return "使用物品";
 				// This type is labelled as cancelling training even though its name refers to the
 				// ability menu.
-				case ActionType.ESCAbilityMenu:
+				case ActionType.RemoveUnit:
 					return "取消训练";
-				case ActionType.RightClickHit:
+				case ActionType.RightClick:
 					return "右键点击";
-				case ActionType.SelectUnit:
+				case ActionType.Select:
 					return "选择单位";
-				case ActionType.SelectGroup:
+				case ActionType.SelectHotKey:
 					return "选择编队";
-				case ActionType.SelectSubGroup:
+				case ActionType.SubGroup:
 					return "选择子组";
 				// Types without a label give null, so callers must handle a missing label.
 				default:

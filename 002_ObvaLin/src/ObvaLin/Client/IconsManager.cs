@@ -81,7 +81,7 @@ namespace ObvaLin.Client
                     }
                 }
 
-                if ((type & ItemType.Skill) == ItemType.Skill)
+                if ((type & ItemType.HeroAbility) == ItemType.HeroAbility)
                 {
                     foreach (var player in replay.Players)
                     {

@@ -32,12 +32,12 @@ namespace ObvaLin.Client
                 mapName = "None";
 
             string raceAStr = "None";
-            // Race.Other leaves the race open.
-            if (raceA != Race.Other)
+            // Race.None leaves the race open.
+            if (raceA != Race.None)
                 raceAStr = raceA.ToString();
             
             string raceBStr = "None";
-            if (raceB != Race.Other)
+            if (raceB != Race.None)
                 raceBStr = raceB.ToString();
 
             // 玩家Id
@@ -71,13 +71,13 @@ namespace ObvaLin.Client
 
         public static string GetSearchUrlByMapAndVersion(bool isDota, string mapName, int version)
         {
-            return GetUrl(isDota, null, mapName, Race.Other, Race.Other, null, null, version);
+            return GetUrl(isDota, null, mapName, Race.None, Race.None, null, null, version);
         }
 
         public static string GetSearchUrlByPlayerId(bool isDota, string playerName)
         {
             // -1 leaves the version open.
-            return GetUrl(isDota, null, null, Race.Other, Race.Other, playerName, null, -1);
+            return GetUrl(isDota, null, null, Race.None, Race.None, playerName, null, -1);
         }
 
         #endregion

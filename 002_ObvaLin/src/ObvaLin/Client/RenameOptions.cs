@@ -85,13 +85,13 @@ namespace ObvaLin.Client
                 {
                     if (a.Result == b.Result)
                         return 0;
-                    else if (a.Result == PlayResult.WIN)
+                    else if (a.Result == PlayResult.Win)
                         return -1;
-                    else if (b.Result == PlayResult.WIN)
+                    else if (b.Result == PlayResult.Win)
                         return 1;
-                    else if (a.Result == PlayResult.LOSE)
+                    else if (a.Result == PlayResult.Lose)
                         return 1;
-                    else if (b.Result == PlayResult.LOSE)
+                    else if (b.Result == PlayResult.Lose)
                         return -1;
                     else
                         return 0;

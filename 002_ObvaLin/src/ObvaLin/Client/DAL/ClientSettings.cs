@@ -589,7 +589,7 @@ namespace ObvaLin.Client.DAL {
     {
       get 
       {
-        return Manager.GetEnum<ItemType>("item-types", ItemType.BasicUnit | ItemType.Hero | ItemType.Building);
+        return Manager.GetEnum<ItemType>("item-types", ItemType.Unit | ItemType.Hero | ItemType.Building);
       }
       set 
       {

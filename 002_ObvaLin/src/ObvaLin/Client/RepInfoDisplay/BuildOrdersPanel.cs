@@ -285,7 +285,7 @@ namespace ObvaLin.Client.RepInfoDisplay
             ItemType settings = ClientSettings.BuildOrderItemTypes;
             if ((settings & ItemType.Building) == ItemType.Building) this.chkBuilding.Checked = true;
             if ((settings & ItemType.Hero) == ItemType.Hero) this.chkHero.Checked = true;
-            if ((settings & ItemType.Skill) == ItemType.Skill) this.chkSkill.Checked = true;
+            if ((settings & ItemType.HeroAbility) == ItemType.HeroAbility) this.chkSkill.Checked = true;
             if ((settings & ItemType.Item) == ItemType.Item) this.chkItem.Checked = true;
             if ((settings & ItemType.Research) == ItemType.Research) this.chkResearch.Checked = true;
             if ((settings & ItemType.Unit) == ItemType.Unit) this.chkUnit.Checked = true;
@@ -364,7 +364,7 @@ namespace ObvaLin.Client.RepInfoDisplay
                                 this.listView1.Items.Add(lvi);
                             }
                             break;
-                        case ItemType.Skill:
+                        case ItemType.HeroAbility:
                             if (this.chkSkill.Checked)
                             {
                                 lvi.SubItems.Add("技能");
@@ -420,7 +420,7 @@ namespace ObvaLin.Client.RepInfoDisplay
             ItemType v = 0;
             if (this.chkHero.Checked) v |= ItemType.Hero;
             if (this.chkBuilding.Checked) v |= ItemType.Building;
-            if (this.chkSkill.Checked) v |= ItemType.Skill;
+            if (this.chkSkill.Checked) v |= ItemType.HeroAbility;
             if (this.chkItem.Checked) v |= ItemType.Item;
             if (this.chkResearch.Checked) v |= ItemType.Research;
             if (this.chkUnit.Checked) v |= ItemType.Unit;

@@ -2,6 +2,10 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 
+// with test classes in parallel, StormLib's file handling and Mono's file opens in other tests
+// clash and Mono aborts ("duplicate File fd"), so the tests run one at a time
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ObvaLin.Tests
 {
 	// writes MPQ archives for the tests through Debian's StormLib (libstorm9)

@@ -10,13 +10,15 @@ namespace ObvaLin.Components.Parsers
         /// as the only way to obtain the catalogue.
         /// </summary>
         private static MeleeMapItemData instance;
+        private static readonly object sync = new object();
 
         public static MeleeMapItemData Instance
         {
             get
             {
-                if (instance == null)
-                    instance = new MeleeMapItemData();
+                lock (sync)
+                    if (instance == null)
+                        instance = new MeleeMapItemData();
 
                 return instance;
             }

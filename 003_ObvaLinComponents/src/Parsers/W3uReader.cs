@@ -43,12 +43,12 @@ namespace ObvaLin.Components.Parsers
         static readonly int ahky = GameItem.IntFromStringId ( "ahky" );
 
         /// <summary>
-        /// Applies one string field to the item with this id; unknown ids or unmatched field codes
+        /// Applies the string field id to the item itemId; unknown items or unmatched field codes
         /// are ignored.
         /// </summary>
-        static void ProcessStringModification ( MapItemData data, string filename, int id, string value )
+        static void ProcessStringModification ( MapItemData data, string filename, int itemId, int id, string value )
         {
-            GameItem item = data.GetItemById ( id );
+            GameItem item = data.GetItemById ( itemId );
             if ( item != null ) {
                 if ( id == unam || id == anam )
                     item.Name = value;
@@ -126,7 +126,7 @@ namespace ObvaLin.Components.Parsers
                             case 3: // string
                                 string value;
                                 ParserUtility.ReadString ( br, out value );
-                                ProcessStringModification ( data, filename, usedId, value );
+                                ProcessStringModification ( data, filename, usedId, dataId, value );
                                 break;
                             default:
                                 // An unknown type leaves the stream position unknown, so reading

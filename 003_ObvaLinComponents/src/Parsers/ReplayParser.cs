@@ -101,14 +101,9 @@ namespace ObvaLin.Components.Parsers
 		/// </summary>
 		public static void FlushCustomData(Stream dest, Stream src, Dictionary<string, string> data)
 		{
-			byte[] bytes = new byte[src.Length - src.Position];
-			int read = 0;
-			while (read < bytes.Length)
-			{
-				int n = src.Read(bytes, read, bytes.Length - read);
-				if (n <= 0) break;
-				read += n;
-			}
+			MemoryStream copy = new MemoryStream();
+			src.CopyTo(copy);
+			byte[] bytes = copy.ToArray();
 			int end;
 			try
 			{
@@ -281,11 +276,6 @@ namespace ObvaLin.Components.Parsers
 			string[] counts = new string[replay.GameTeams.Count];
 			for (int i = 0; i < counts.Length; i++) counts[i] = replay.GameTeams[i].Players.Count.ToString();
 			replay.PlayType = string.Join("v", counts);
-
-			IMap map = resolver == null ? null : resolver(replay.MapKey);
-			data = map == null ? null : map.GetItemData();
-			if (data == null) data = MeleeMapItemData.Instance;
-			replay.ItemData = data;
 		}
 
 		#endregion
@@ -294,6 +284,11 @@ namespace ObvaLin.Components.Parsers
 
 		private void ReadReplayData(BinaryReader reader)
 		{
+			IMap map = resolver == null ? null : resolver(replay.MapKey);
+			data = map == null ? null : map.GetItemData();
+			if (data == null) data = MeleeMapItemData.Instance;
+			replay.ItemData = data;
+
 			Stream stream = reader.BaseStream;
 			int time = 0;
 			while (stream.Position < stream.Length)

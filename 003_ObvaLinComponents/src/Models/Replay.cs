@@ -77,7 +77,7 @@ namespace ObvaLin.Components.Models
 		public Dictionary<string, string> CustomData
 		{
 			get { return customData; }
-			set { customData = value; }
+			internal set { customData = value; }
 		}
 
 		/// <summary>

@@ -8,6 +8,7 @@ namespace ObvaLin.Client
         Message,
         Error,
         Exclaim,
+        Exception,
     }
 
     class Alerter

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ObvaLin.Components.Models.Enums;
-using ObvaLin.Components.DAL;
 
 namespace ObvaLin.Client
 {

@@ -3,7 +3,6 @@ using System.IO;
 using ObvaLin.Components.Interfaces;
 using ObvaLin.Components.Models;
 using ObvaLin.Components.Parsers;
-using ObvaLin.Components.Local;
 
 namespace ObvaLin.Client
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using ObvaLin.Client.DAL;
-using ObvaLin.Client.DAL.Mapping;
 using ObvaLin.Components.Interfaces;
 using ObvaLin.Components.Models;
 using ObvaLin.Components.Parsers;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ObvaLin.Client.DAL;
 using ObvaLin.Client.AutoUpdate;
 using ObvaLin.Client.Dialogs;
-using ObvaLin.IO;
 using ObvaLin.Components.Models;
 using ObvaLin.Client.Controllers;
 using ObvaLin.Client.Properties;

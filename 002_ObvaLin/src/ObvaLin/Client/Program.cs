@@ -5,14 +5,10 @@ using System.Security;
 using System.Threading;
 using System.Windows.Forms;
 
-using ObvaLin.Client.Configurations;
-using ObvaLin.Client.Contexts;
 using ObvaLin.Client.Controllers;
 using ObvaLin.Client.Dialogs;
 using ObvaLin.Client.Exceptions;
-using ObvaLin.Client.Ladder;
 using ObvaLin.Client.SharedContexts;
-using ObvaLin.Client.Warcraft;
 using ObvaLin.Components;
 using ObvaLin.Components.Models;
 using ObvaLin.Components.Parsers;

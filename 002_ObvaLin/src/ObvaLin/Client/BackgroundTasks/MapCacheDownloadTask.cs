@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 using System.Text;
 using ObvaLin.Client.DAL;
-using ObvaLin.Client.Utility;
 
 namespace ObvaLin.Client.BackgroundTasks
 {

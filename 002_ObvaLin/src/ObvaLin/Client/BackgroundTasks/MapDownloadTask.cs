@@ -4,7 +4,6 @@ using ObvaLin.Client.DAL;
 using ObvaLin.Client.Exceptions;
 using ICSharpCode.SharpZipLib.Zip;
 using ObvaLin.Components;
-using ObvaLin.Client.Tasks;
 
 namespace ObvaLin.Client.BackgroundTasks {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using ObvaLin.Client.DAL;
-using ObvaLin.Client.UI;
 
 namespace ObvaLin.Client.Controllers
 {

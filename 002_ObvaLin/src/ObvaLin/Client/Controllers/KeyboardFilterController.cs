@@ -18,7 +18,7 @@ namespace ObvaLin.Client.Controllers
 			PostOffice.MainFormLoaded += this.PostOffice_MainFormLoaded;
 		}
 
-		void PostOffice_MainFormLoaded(object sender, ObvaLin.Components.SimpleEventArgs<System.Windows.Forms.Form> e)
+		void PostOffice_MainFormLoaded(object sender, SimpleEventArgs<System.Windows.Forms.Form> e)
 		{
 			// The form-loaded event may be raised more than once; only one manager is ever
 			// created.

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ObvaLin.Client.Controls;
 using ObvaLin.Client;
 using ObvaLin.Components.Models;
-using ObvaLin.Client.Tasks;
 using ObvaLin.Client.Properties;
 using ObvaLin.Components;
 

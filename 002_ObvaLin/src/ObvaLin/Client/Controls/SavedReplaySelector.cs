@@ -86,16 +86,16 @@ namespace ObvaLin.Client.Controls
 			Logger.Instance.Trace("--SavedReplaySelector");
 			SplashScreen.SetStatus("正在加载 录像选择面板...");
 			this.InitializeComponent();
-			this.savedReplayTreeView1.SearchConditionChanged += new EventHandler<ObvaLin.Components.SimpleEventArgs<ObvaLin.Components.ReplayConstraint>>(this.savedReplayTreeView1_SearchConditionChanged);
+			this.savedReplayTreeView1.SearchConditionChanged += new EventHandler<SimpleEventArgs<ReplayConstraint>>(this.savedReplayTreeView1_SearchConditionChanged);
 			this.replayInfoListView1.RefreshRequested += new EventHandler(this.replayInfoListView1_RefreshRequested);
-			this.replayInfoListView1.SelectionChanged += new EventHandler<ObvaLin.Components.SimpleEventArgs<List<ReplayInfo>>>(this.replayInfoListView1_SelectionChanged);
+			this.replayInfoListView1.SelectionChanged += new EventHandler<SimpleEventArgs<List<ReplayInfo>>>(this.replayInfoListView1_SelectionChanged);
 			// Static events keep this control reachable until the handlers are removed.
 			PostOffice.ReplayDeleted += this.PostOffice_ReplayDeleted;
 			PostOffice.ReplaySaved += this.PostOffice_ReplaySaved;
 			Logger.Instance.Trace("+-SavedReplaySelector");
 		}
 
-		private void PostOffice_ReplaySaved(object sender, ObvaLin.Components.SimpleEventArgs<long> e)
+		private void PostOffice_ReplaySaved(object sender, SimpleEventArgs<long> e)
 		{
 			// The saved replay is appended without checking it against the current search
 			// constraint.
@@ -103,7 +103,7 @@ namespace ObvaLin.Client.Controls
 			this.replayInfoListView1.AppendData(source.GetReplayInfo());
 		}
 
-		private void PostOffice_ReplayDeleted(object sender, ObvaLin.Components.SimpleEventArgs<ReplayInfo> e)
+		private void PostOffice_ReplayDeleted(object sender, SimpleEventArgs<ReplayInfo> e)
 		{
 			var info = e.Value;
 			// Only database-backed replays are removed; deletions of other sources leave the list
@@ -128,7 +128,7 @@ namespace ObvaLin.Client.Controls
 		private int loadReplaysCounter = 0;
 		private object loadReplaysLocker = new object();
 
-		private void savedReplayTreeView1_SearchConditionChanged(object sender, ObvaLin.Components.SimpleEventArgs<ObvaLin.Components.ReplayConstraint> e)
+		private void savedReplayTreeView1_SearchConditionChanged(object sender, SimpleEventArgs<ReplayConstraint> e)
 		{
 			this.RefreshReplayInfos(e.Value);
 		}

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
-using ObvaLin.Components.Input;
 using ObvaLin.Components.Models;
 using ObvaLin.Client.Properties;
 using ObvaLin.Client.DAL;
 using ObvaLin.Client.SharedContexts;
 using ObvaLin.Client.BackgroundTasks;
-using ObvaLin.Client.DAL.Mapping;
 
 using Image = System.Drawing.Image;
 using ObvaLin.Components.Parsers;

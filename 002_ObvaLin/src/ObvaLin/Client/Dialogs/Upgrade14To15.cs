@@ -5,8 +5,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using ObvaLin.Components.Ccrs;
-using ObvaLin.Components.Enums;
 using ObvaLin.Components.Interfaces;
 using ObvaLin.Components.Models;
 using ObvaLin.Client.DAL;

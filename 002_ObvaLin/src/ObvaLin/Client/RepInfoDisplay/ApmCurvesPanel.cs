@@ -28,12 +28,12 @@ namespace ObvaLin.Client.RepInfoDisplay
 
         private Panel panel1;
         private ObvaLin.Client.CommonControls.TrackBarEx trkInterval;
-        private Label lblMessage;
+        private System.Windows.Forms.Label lblMessage;
         private ZedGraphControl graph;
         private ContextMenuStrip menuContext;
         private ToolStripMenuItem mnuCopy;
         private Button btnNewWindow;
-        private Label lblBackground;
+        private System.Windows.Forms.Label lblBackground;
         private ToolTip toolTip1;
         private GraphPane GraphPane
         {

@@ -44,7 +44,7 @@ namespace ObvaLin.Client.RepInfoDisplay
             this.listView1 = new Vista_Api.ListView();
             this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
             this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
-            this.gameItemInfoView1 = new ObvaLin.Client.GameItemInfoView();
+            this.gameItemInfoView1 = new ObvaLin.Client.RepInfoDisplay.GameItemInfoView();
             this.menuContext = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuCopy = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1.Panel1.SuspendLayout();

@@ -63,7 +63,7 @@ namespace ObvaLin.Client.Controls
         {
             var columns = new List<DataGridViewColumn>();
 
-            var col = new DataGridViewTextBoxColumn();
+            DataGridViewColumn col = new DataGridViewTextBoxColumn();
             col.Name = "name";
             col.HeaderText = "名称";
             col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;

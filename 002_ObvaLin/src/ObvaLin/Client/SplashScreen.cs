@@ -170,20 +170,15 @@ namespace ObvaLin.Client
             // Make sure it's only launched once.
             if (ms_frmSplash != null)
                 return;
-            ms_oThread = new Thread(new ThreadStart(SplashScreen.ShowForm));
-            ms_oThread.IsBackground = true;
-            // Windows Forms needs an STA thread for its message loop. Being a background thread,
-            // it cannot keep the process alive.
-            ms_oThread.SetApartmentState(ApartmentState.STA);
-            ms_oThread.Start();
+            // Shown on the calling thread and painted when its messages are pumped: under Mono,
+            // two threads drawing text at once crash libgdiplus.
+            ShowForm();
         }
 
         private static void ShowForm()
         {
-            // Assigned on the splash thread, so a SetStatus right after ShowSplashScreen may find
-            // no form yet and only store the text.
             ms_frmSplash = new SplashScreen();
-            Application.Run(ms_frmSplash);
+            ms_frmSplash.Show();
         }
 
         /// <summary>
@@ -205,6 +200,7 @@ namespace ObvaLin.Client
                 return;
             if (setReference)
                 ms_frmSplash.SetReferenceInternal();
+            Application.DoEvents();
         }
 
         private void SetReferenceInternal()
@@ -356,7 +352,6 @@ namespace ObvaLin.Client
                 ms_frmSplash.m_dblOpacityIncrement = -ms_frmSplash.m_dblOpacityDecrement;
             }
             // Clean up
-            ms_oThread = null;
             ms_frmSplash = null;
         }
 
@@ -366,8 +361,5 @@ namespace ObvaLin.Client
             CloseForm();
         }
 
-
-        // This is the internal thread which will call the splash screen
-        private static Thread ms_oThread = null;
     }
 }

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace ObvaLin.Client
 {
 	/// <summary>
-	/// Writes the program's log to log.txt beside the exe. Lines are buffered and reach the file on
-	/// Flush, on every error and when the process exits. Safe to call from any thread.
+	/// Writes the program's log to log.txt beside the exe. Every line reaches the file at once, so
+	/// the log holds what led to a crash. Safe to call from any thread.
 	/// </summary>
 	internal class Logger
 	{
@@ -26,7 +26,6 @@ namespace ObvaLin.Client
 		internal Logger(string file)
 		{
 			this.file = file;
-			AppDomain.CurrentDomain.ProcessExit += delegate { Flush(); };
 		}
 
 		public void Trace(string message)
@@ -47,7 +46,6 @@ namespace ObvaLin.Client
 		public void Error(string message)
 		{
 			Write("ERROR", message);
-			Flush();
 		}
 
 		public void Error(string format, params object[] args)
@@ -58,7 +56,6 @@ namespace ObvaLin.Client
 		public void Exception(Exception ex)
 		{
 			Write("EXCEPTION", ex.ToString());
-			Flush();
 		}
 
 		public void Flush()
@@ -77,7 +74,10 @@ namespace ObvaLin.Client
 				try
 				{
 					if (writer == null)
+					{
 						writer = new StreamWriter(file, true, Encoding.UTF8);
+						writer.AutoFlush = true;
+					}
 					writer.WriteLine("{0:yyyy-MM-dd HH:mm:ss.fff} [{1}] {2}: {3}",
 						DateTime.Now, Thread.CurrentThread.Name ?? Thread.CurrentThread.ManagedThreadId.ToString(), level, message);
 				}

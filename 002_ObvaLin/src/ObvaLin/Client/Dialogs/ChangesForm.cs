@@ -1,0 +1,83 @@
+using System;
+using System.Windows.Forms;
+
+namespace ObvaLin.Client.Dialogs
+{
+    /// <summary>
+    /// Help > 版本历史: what changed from one version to the next.
+    /// </summary>
+    public class ChangesForm : Form
+    {
+        public ChangesForm()
+        {
+            InitializeComponent();
+        }
+
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.txtChanges = new System.Windows.Forms.TextBox();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // txtChanges
+            // 
+            this.txtChanges.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.txtChanges.Location = new System.Drawing.Point(12, 12);
+            this.txtChanges.Multiline = true;
+            this.txtChanges.Name = "txtChanges";
+            this.txtChanges.ReadOnly = true;
+            this.txtChanges.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.txtChanges.Size = new System.Drawing.Size(420, 220);
+            this.txtChanges.TabIndex = 0;
+            this.txtChanges.Text = "ObvaLin 1.5\r\n" +
+                "  - 录像收藏改用新的数据库.\r\n" +
+                "  - 从1.4版升级时导入已收藏的录像、观看记录和游戏补丁.\r\n" +
+                "  - 外部工具: 可设置快捷键, 在工具栏和托盘菜单里启动.\r\n" +
+                "  - 按键过滤: 禁用Win键, Alt键持续显血, 鼠标滚轮调整录像速度.\r\n";
+            // 
+            // btnClose
+            // 
+            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnClose.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnClose.Location = new System.Drawing.Point(357, 240);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(75, 23);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "关闭";
+            this.btnClose.UseVisualStyleBackColor = true;
+            // 
+            // ChangesForm
+            // 
+            this.AcceptButton = this.btnClose;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnClose;
+            this.ClientSize = new System.Drawing.Size(444, 275);
+            this.Controls.Add(this.txtChanges);
+            this.Controls.Add(this.btnClose);
+            this.MinimizeBox = false;
+            this.Name = "ChangesForm";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "版本历史";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private TextBox txtChanges;
+        private Button btnClose;
+    }
+}

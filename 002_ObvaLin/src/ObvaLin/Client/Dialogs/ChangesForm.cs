@@ -44,9 +44,7 @@ namespace ObvaLin.Client.Dialogs
             this.txtChanges.TabIndex = 0;
             this.txtChanges.Text = "ObvaLin 1.5\r\n" +
                 "  - 录像收藏改用新的数据库.\r\n" +
-                "  - 从1.4版升级时导入已收藏的录像、观看记录和游戏补丁.\r\n" +
-                "  - 外部工具: 可设置快捷键, 在工具栏和托盘菜单里启动.\r\n" +
-                "  - 按键过滤: 禁用Win键, Alt键持续显血, 鼠标滚轮调整录像速度.\r\n";
+                "  - 从1.4版升级时导入已收藏的录像、观看记录和游戏补丁.\r\n";
             // 
             // btnClose
             // 

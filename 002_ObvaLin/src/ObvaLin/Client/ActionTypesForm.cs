@@ -11,7 +11,7 @@ namespace ObvaLin.Client {
 
         public ActionTypesForm() {
             this.InitializeComponent();
-            this.Icon = Resources.bar;
+            this.Icon = System.Drawing.Icon.FromHandle(Resources.bar.GetHicon());
         }
 
         protected override void OnLoad(EventArgs e) {

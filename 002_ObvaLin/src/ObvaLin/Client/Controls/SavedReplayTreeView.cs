@@ -17,7 +17,7 @@ namespace ObvaLin.Client.Controls
         private static readonly Race[] Races = new Race[] { Race.Human, Race.Orc, Race.NightElf, Race.Undead };
         private static readonly string[] RaceNames = new string[] { "人族", "兽人族", "暗夜精灵", "不死族" };
 
-        public event EventHandler<ObvaLin.Components.SimpleEventArgs<ReplayConstraint>> SearchConditionChanged;
+        public event EventHandler<SimpleEventArgs<ReplayConstraint>> SearchConditionChanged;
 
         public SavedReplayTreeView()
         {
@@ -102,7 +102,7 @@ namespace ObvaLin.Client.Controls
             currentConstraint = c;
             if (SearchConditionChanged != null)
             {
-                SearchConditionChanged(this, new ObvaLin.Components.SimpleEventArgs<ReplayConstraint>(c));
+                SearchConditionChanged(this, new SimpleEventArgs<ReplayConstraint>(c));
             }
         }
 

@@ -367,9 +367,13 @@ namespace ObvaLin.Client.Controls
         {
             // The values must be passed in the order of the column constants. Name, watched and
             // saved come first, and hash and id come last.
-            var index = grid.Rows.Add(info.Name, IsWatched(info), IsSaved(info), info.Time,
+            // The row is filled before it is added: adding the first row selects it, and under
+            // Mono the selection handler runs before Rows.Add(values) has set the values.
+            var row = new DataGridViewRow();
+            row.CreateCells(grid, info.Name, IsWatched(info), IsSaved(info), info.Time,
                 info.Event, info.Map.GetName(), info.Rating, info.Hash, info.Id);
-            var row = grid.Rows[index];
+            row.Tag = info;
+            grid.Rows.Add(row);
             // Null means the status is still being looked up, which shows "查询中...".
             // ReplayStatusLoaded later reloads the row.
             row.Cells[Watched].ToolTipText = IsWatched(info).HasValue ? IsWatched(info).Value ? "已观看" : "未观看" : "查询中...";

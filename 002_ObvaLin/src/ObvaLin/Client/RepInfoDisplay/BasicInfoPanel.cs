@@ -11,8 +11,8 @@ using ObvaLin.Components.Parsers;
 namespace ObvaLin.Client.RepInfoDisplay
 {
     /// <summary>
-    /// Right column of the main window: the map's minimap and a few facts about the selected
-    /// replay (map, version, length, players by team).
+    /// Right column of the main window: a few facts about the selected replay (map, version,
+    /// length, players by team) above the map's minimap.
     /// </summary>
     internal class BasicInfoPanel : ReplayInfomationPanel
     {
@@ -92,7 +92,7 @@ namespace ObvaLin.Client.RepInfoDisplay
             // 
             // picMap
             // 
-            this.picMap.Dock = System.Windows.Forms.DockStyle.Top;
+            this.picMap.Dock = System.Windows.Forms.DockStyle.Fill;
             this.picMap.Location = new System.Drawing.Point(0, 0);
             this.picMap.Name = "picMap";
             this.picMap.Size = new System.Drawing.Size(305, 128);
@@ -102,8 +102,9 @@ namespace ObvaLin.Client.RepInfoDisplay
             // 
             // lblInfo
             // 
-            this.lblInfo.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.lblInfo.Location = new System.Drawing.Point(0, 128);
+            this.lblInfo.AutoSize = true;
+            this.lblInfo.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblInfo.Location = new System.Drawing.Point(0, 0);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Padding = new System.Windows.Forms.Padding(3);
             this.lblInfo.Size = new System.Drawing.Size(305, 71);
@@ -113,8 +114,8 @@ namespace ObvaLin.Client.RepInfoDisplay
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.lblInfo);
             this.Controls.Add(this.picMap);
+            this.Controls.Add(this.lblInfo);
             this.Name = "BasicInfoPanel";
             this.Size = new System.Drawing.Size(305, 199);
             ((System.ComponentModel.ISupportInitialize)(this.picMap)).EndInit();

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ObvaLin.Client;
+using ObvaLin.Client.Controls;
+using ObvaLin.Client.DAL;
+using ObvaLin.Client.Dialogs;
+using ObvaLin.Client.RepInfoDisplay;
+using ObvaLin.Components.Models;
+using Xunit;
+
+namespace ObvaLin.Tests
+{
+	public class ClientUiTests
+	{
+		private static string NewWar3Dir()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "obvalin-ui-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllBytes(Path.Combine(dir, "war3.exe"), new byte[0]);
+			return dir;
+		}
+
+		[Fact]
+		public void FirstRunRefusesAFolderWithoutWar3AndStoresOneWithIt()
+		{
+			string war3 = NewWar3Dir();
+			string empty = Path.Combine(war3, "empty");
+			Directory.CreateDirectory(empty);
+			using (FirstRunForm form = new FirstRunForm())
+			{
+				Assert.NotNull(form.SetWar3Path(empty));
+				Assert.NotNull(form.SetWar3Path(""));
+				Assert.NotEqual(empty, ClientSettings.GetString("war3-dir"));
+
+				Assert.Null(form.SetWar3Path(war3));
+				Assert.Equal(war3, ClientSettings.War3Path);
+			}
+		}
+
+		[Fact]
+		public void ColorfulTextsSplitsColourCodesAndLineBreaks()
+		{
+			ColorfulTexts texts = new ColorfulTexts("死亡缠绕(|cffffcc00C|r) - [|CFF00FF00等级 1|r]|n下一行|x");
+			List<TextWithColor> list = new List<TextWithColor>(texts);
+
+			Assert.Equal("死亡缠绕(C) - [等级 1]\r\n下一行|x", texts.Text);
+			Assert.Equal(new[] { "死亡缠绕(", "C", ") - [", "等级 1", "]\r\n下一行|x" }, list.ConvertAll(t => t.Text));
+			Assert.Equal(Color.FromArgb(unchecked((int)0xffffcc00)), list[1].Color);
+			Assert.Equal(Color.FromArgb(unchecked((int)0xff00ff00)), list[3].Color);
+			Assert.Equal(Color.Empty, list[2].Color);
+			Assert.Empty(new ColorfulTexts(null));
+		}
+
+		[Fact]
+		public void FileSystemSelectorListsTheFolderAndSelectsTheOpenedReplay()
+		{
+			string war3 = NewWar3Dir();
+			ClientSettings.War3Path = war3;
+			string folder = Path.Combine(war3, "replay");
+			Directory.CreateDirectory(folder);
+			byte[] replay = new W3gWriter()
+				.Player(0x00, 1, "Alice")
+				.GameName("gn", "Maps\\(2)EchoIsles.w3x", 1, "Alice")
+				.Player(0x16, 2, "Bob")
+				.Slots(new byte[] { 1, 0, 0, 0, 0x41 }, new byte[] { 2, 0, 1, 1, 0x02 })
+				.TimeSlot(60000, 1)
+				.ToBytes(22, 60000);
+			File.WriteAllBytes(Path.Combine(folder, "a.w3g"), replay);
+			string file = Path.Combine(folder, "b.w3g");
+			File.WriteAllBytes(file, replay);
+
+			List<ReplayInfo> posted = null;
+			SimpleEventHandler<List<ReplayInfo>> handler = delegate(object sender, SimpleEventArgs<List<ReplayInfo>> e)
+			{
+				if (e.Value.Count == 1) posted = e.Value;
+			};
+			PostOffice.SelectedReplayInfosChanged += handler;
+			try
+			{
+				using (Form form = new Form())
+				{
+					form.Controls.Add(new FileSystemReplaySelector());
+					form.Show();
+					PostOffice.RequestOpenReplayFile(file);
+					DateTime end = DateTime.Now.AddSeconds(20);
+					// The first row is selected as it is added; the opened file is selected once the
+					// folder is listed.
+					while ((posted == null || posted[0].Name != "b") && DateTime.Now < end)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(20);
+					}
+				}
+			}
+			finally
+			{
+				PostOffice.SelectedReplayInfosChanged -= handler;
+			}
+			Assert.NotNull(posted);
+			Assert.Equal("b", posted[0].Name);
+			Assert.Equal(Path.GetFullPath(file), Path.GetFullPath(posted[0].GetFilePath()));
+		}
+	}
+}

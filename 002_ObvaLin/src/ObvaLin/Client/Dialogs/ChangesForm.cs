@@ -41,7 +41,7 @@ namespace ObvaLin.Client.Dialogs
             this.txtChanges.ReadOnly = true;
             this.txtChanges.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtChanges.Size = new System.Drawing.Size(420, 220);
-            this.txtChanges.TabIndex = 0;
+            this.txtChanges.TabIndex = 1;
             this.txtChanges.Text = "ObvaLin 1.5\r\n" +
                 "  - 录像收藏改用新的数据库.\r\n" +
                 "  - 从1.4版升级时导入已收藏的录像、观看记录和游戏补丁.\r\n";
@@ -53,7 +53,7 @@ namespace ObvaLin.Client.Dialogs
             this.btnClose.Location = new System.Drawing.Point(357, 240);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);
-            this.btnClose.TabIndex = 1;
+            this.btnClose.TabIndex = 0;
             this.btnClose.Text = "关闭";
             this.btnClose.UseVisualStyleBackColor = true;
             // 

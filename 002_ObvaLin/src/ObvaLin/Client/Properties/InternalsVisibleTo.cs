@@ -1,3 +1,2 @@
-// The csproj's InternalsVisibleTo item is not written while GenerateAssemblyInfo is false, so the
-// test project is named here.
+// The tests reach the client's internal classes.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("ObvaLin.Tests")]

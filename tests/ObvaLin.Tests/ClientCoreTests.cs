@@ -141,6 +141,29 @@ namespace ObvaLin.Tests
 		}
 
 		[Fact]
+		public void ExternalToolSurvivesItsStoredForm()
+		{
+			ExternalTool tool = new ExternalTool();
+			tool.Name = "录像工具";
+			tool.Path = Path.Combine(dir, "tool.exe");
+			tool.Parameters = "-a|b \"c d\"";
+			tool.Shortcut = Keys.Control | Keys.Shift | Keys.F5;
+			tool.GlobalHotkey = true;
+
+			ExternalTool back = ExternalTool.FromStringFormat(tool.ToStringFormat());
+			Assert.Equal(tool.Name, back.Name);
+			Assert.Equal(tool.Path, back.Path);
+			Assert.Equal(tool.Parameters, back.Parameters);
+			Assert.Equal(tool.Shortcut, back.Shortcut);
+			Assert.True(back.GlobalHotkey);
+			Assert.Equal("Ctrl + Shift + F5", KeysHelper.GetDescriptiveString(back.Shortcut));
+
+			Assert.Null(ExternalTool.FromStringFormat("name only"));
+			Assert.Throws<ClientException>(() => tool.Name = "a|b");
+			Assert.Equal("录像工具", tool.Name);
+		}
+
+		[Fact]
 		public void LoggerWritesEveryLine()
 		{
 			string file = Path.Combine(dir, "log.txt");

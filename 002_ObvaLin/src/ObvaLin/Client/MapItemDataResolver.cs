@@ -28,7 +28,7 @@ namespace ObvaLin.Client
             bool localMatches = false;
 
             // find local file
-            string fullname = Path.Combine(ClientSettings.War3Path, map.Path);
+            string fullname = Path.Combine(ClientSettings.War3Path, map.Path.Replace('\\', Path.DirectorySeparatorChar));
             // The file at the replay's path under War3Path counts only if its checksum for the
             // replay's map version matches.
             if (File.Exists(fullname))

@@ -78,9 +78,9 @@ namespace ObvaLin.Client
                         try
                         {
                             var parser = new XmlItemDataParser();
-                            parser.LoadItems(Path.Combine(ClientSettings.MapItemsDirectory, @"DotA\items.xml"));
-                            parser.LoadAbilities(Path.Combine(ClientSettings.MapItemsDirectory, @"DotA\abilities.xml"));
-                            parser.LoadHeroes(Path.Combine(ClientSettings.MapItemsDirectory, @"DotA\heroes.xml"));
+                            parser.LoadItems(Path.Combine(ClientSettings.MapItemsDirectory, "DotA", "items.xml"));
+                            parser.LoadAbilities(Path.Combine(ClientSettings.MapItemsDirectory, "DotA", "abilities.xml"));
+                            parser.LoadHeroes(Path.Combine(ClientSettings.MapItemsDirectory, "DotA", "heroes.xml"));
                             // Assigned only after all three loads succeed, so a reader passing the
                             // unlocked null check never gets a partly built result.
                             itemData = parser.GetResult();

@@ -857,7 +857,7 @@ namespace ObvaLin.Client.DAL {
       get 
       {
         return Path.Combine(Application.StartupPath,
-          "local\\db\\w3sclient.db3");
+          "local", "db", "w3sclient.db3");
       }
     }
     #endregion
@@ -928,7 +928,7 @@ namespace ObvaLin.Client.DAL {
       get 
       {
         return Path.Combine(Application.StartupPath,
-          "Databases\\maps.db3");
+          "Databases", "maps.db3");
       }
     }
     #endregion
@@ -939,7 +939,7 @@ namespace ObvaLin.Client.DAL {
       get 
       {
         return Path.Combine(Application.StartupPath,
-          "Databases\\replays.db3");
+          "Databases", "replays.db3");
       }
     }
     #endregion

@@ -161,7 +161,7 @@ namespace ObvaLin.Client
 
         public bool IsEmpty()
         {
-            return this == Empty;
+            return Equals(Empty);
         }
 
         /// <summary>

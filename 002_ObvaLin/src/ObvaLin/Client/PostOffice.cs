@@ -100,6 +100,26 @@ namespace ObvaLin.Client
 			Raise(ReplayWatched, hash);
 		}
 
+		public static void NotifyReplayStatusLoaded()
+		{
+			Raise(ReplayStatusLoaded);
+		}
+
+		public static void NotifyReplayDeleted(ReplayInfo info)
+		{
+			Raise(ReplayDeleted, info);
+		}
+
+		public static void NotifyReplayNoted(ReplayInfo info)
+		{
+			Raise(ReplayNoted, info);
+		}
+
+		public static void NotifyReplayRenamed(ReplayInfo info)
+		{
+			Raise(ReplayRenamed, info);
+		}
+
 		#endregion
 
 		#region Requests

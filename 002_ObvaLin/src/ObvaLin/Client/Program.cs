@@ -58,11 +58,6 @@ namespace ObvaLin.Client
                 }
             }
 
-            if ( Directory.Exists( Path.Combine( Application.StartupPath, "local" ) ) )
-            {
-                UpgradeFrom14();
-            }
-
             try
             {
                 // Invalid arguments show their message and end the program before the splash
@@ -85,6 +80,12 @@ namespace ObvaLin.Client
             }
 
             ControllerManager.InitControllers();
+
+            // After the controllers start, so the imported watched marks reach the one that keeps them.
+            if ( Directory.Exists( Path.Combine( Application.StartupPath, "local" ) ) )
+            {
+                UpgradeFrom14();
+            }
 
             if ( AppParameters.Instance.ShowForm )
             {

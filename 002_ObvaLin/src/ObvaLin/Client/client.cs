@@ -467,7 +467,6 @@ namespace ObvaLin.Client.Dialogs
             // btnCancel
             // 
             this.btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Enabled = false;
             this.btnCancel.Location = new Point(219, 227);
             this.btnCancel.Name = "btnCancel";

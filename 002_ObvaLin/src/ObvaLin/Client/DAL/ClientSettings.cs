@@ -938,8 +938,8 @@ namespace ObvaLin.Client.DAL {
     {
       get 
       {
-        return Path.Combine(Application.StartupPath,
-          "Databases\\replays.db3");
+        return Path.Combine(Path.Combine(Application.StartupPath,
+          "Databases"), "replays.db3");
       }
     }
     #endregion

@@ -19,7 +19,7 @@ namespace ObvaLin.Client.Dialogs
 		/// <summary>
         /// 1.4版本的数据库文件.
 		/// </summary>
-		private string w3sclient_db3 = Path.Combine(Application.StartupPath, @"local\db\w3sclient.db3");
+		private string w3sclient_db3 = Path.Combine(Application.StartupPath, Path.Combine("local", Path.Combine("db", "w3sclient.db3")));
 
 		public Upgrade14To15()
 		{
@@ -90,7 +90,7 @@ namespace ObvaLin.Client.Dialogs
 		private void CopyGamePatches()
 		{
 			//patches下的压缩包移动到gamePatches
-			string patchesFold=Path.Combine(Application.StartupPath, @"local\patches");
+			string patchesFold=Path.Combine(Application.StartupPath, Path.Combine("local", "patches"));
 			if (Directory.Exists(patchesFold))
 			{
 				string target=ClientSettings.GamePatchesDirectory;
@@ -147,7 +147,8 @@ namespace ObvaLin.Client.Dialogs
 					FileReplaySource s = new FileReplaySource(tmpFilePath);
 					ReplayParser parser = new ReplayParser(s, MapItemDataResolver.DefaultResolver);
 					Replay replay = parser.GetReplay(true);
-					ReplaysDataProvider.Instance.SaveReplay(replay, name);
+					if (ReplaysDataProvider.Instance.SaveReplay(replay, name))
+						PostOffice.NotifyReplaySaved(replay.Hash);
 					// i is increased before BeginInvoke, and the queued delegate reads i later, so
 					// the progress bar may skip values. It still reaches the final count.
 					i++;

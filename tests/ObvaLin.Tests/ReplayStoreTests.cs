@@ -35,6 +35,10 @@ namespace ObvaLin.Tests
 			ClientSettings.AutoSaveReplay = false;
 			ClientSettings.AutoRenameLastReplay = false;
 			Directory.Delete(dir, true);
+			// the store sits beside the test host: left as it was found
+			File.Delete(ClientSettings.ReplaysDatabasePath);
+			if (Directory.GetFileSystemEntries(Path.GetDirectoryName(ClientSettings.ReplaysDatabasePath)).Length == 0)
+				Directory.Delete(Path.GetDirectoryName(ClientSettings.ReplaysDatabasePath));
 		}
 
 		private static ReplaysDataProvider Store

@@ -178,6 +178,30 @@ namespace ObvaLin.Tests
 		}
 
 		[Fact]
+		public void MassRenameNamesEveryReplayByTheTemplates()
+		{
+			string folder = Path.Combine(dir, "mass");
+			string sub = Path.Combine(folder, "sub");
+			Directory.CreateDirectory(sub);
+			string a = WriteReplay("a.w3g", "Alice", 0x41, "Bob", 0x02, "(2)EchoIsles", 22, 600000);
+			File.Copy(a, Path.Combine(folder, "a.w3g"));
+			File.Copy(a, Path.Combine(folder, "b.w3g"));
+			File.Copy(a, Path.Combine(sub, "c.w3g"));
+			// imported settings: a flag that is no boolean reads as false
+			string file = Path.Combine(dir, "options.txt");
+			File.WriteAllText(file, "<name>(<race>)######+######-vs-######<teams>@<map>_<version>######yes######True");
+			RenameOptions options = RenameOptions.LoadFromFile(file);
+			Assert.False(options.WinnerFirst);
+
+			Assert.Equal(3, options.Execute(folder));
+			List<string> names = new List<string>(Directory.GetFiles(folder));
+			names = names.ConvertAll(f => Path.GetFileName(f));
+			names.Sort(StringComparer.Ordinal);
+			Assert.Equal(new[] { "Alice(Human)-vs-Bob(Orc)@EchoIsles_1.22.w3g", "Alice(Human)-vs-Bob(Orc)@EchoIsles_1.22_1.w3g" }, names);
+			Assert.True(File.Exists(Path.Combine(sub, "Alice(Human)-vs-Bob(Orc)@EchoIsles_1.22.w3g")));
+		}
+
+		[Fact]
 		public void ControllerKeepsMarksAndTheWatcherSavesAndRenamesNewReplays()
 		{
 			// a 1.4 install beside the exe: its replays and watched marks are imported

@@ -341,7 +341,7 @@ namespace ObvaLin.Client
                     {
                         options.winnerFirst = Convert.ToBoolean(strs[4]);
                     }
-                    catch (InvalidCastException)
+                    catch (FormatException)
                     {
                         options.winnerFirst = false;
                     }
@@ -353,7 +353,7 @@ namespace ObvaLin.Client
                     {
                         options.subDirIncluded = Convert.ToBoolean(strs[5]);
                     }
-                    catch (InvalidCastException ex)
+                    catch (FormatException ex)
                     {
                         Logger.Instance.Exception(ex);
                         options.subDirIncluded = false;

@@ -243,14 +243,14 @@ namespace ObvaLin.Client.Controllers
 				if (info == null) continue;
 				try
 				{
-					string source = info.GetFilePath();
 					string target = Path.Combine(dir, info.Name + ".w3g");
-					if (Path.GetFullPath(source) == Path.GetFullPath(target)) continue;
+					if (info.Source is FileReplaySource && Path.GetFullPath(info.GetFilePath()) == Path.GetFullPath(target)) continue;
 					for (int i = 1; File.Exists(target); i++)
 					{
 						target = Path.Combine(dir, string.Format("{0}_{1}.w3g", info.Name, i));
 					}
-					File.Copy(source, target);
+					// The bytes come from the source itself: a saved replay's temp file may be older.
+					File.WriteAllBytes(target, info.Source.GetBytes());
 					if (move && info.Delete()) Deleted(info);
 				}
 				catch (Exception ex)
@@ -404,6 +404,8 @@ namespace ObvaLin.Client.Controllers
 			try
 			{
 				int count = RenameOptions.GetOptions().Execute(dir);
+				// The folder is listed again under the new names.
+				PostOffice.RequestGoToDirectory(dir);
 				Alerter.Alert(string.Format("批量改名完成,共重命名了{0}个录像.", count), AlertType.Message);
 			}
 			catch (Exception ex)

@@ -38,6 +38,7 @@ namespace ObvaLin.Client.Controls
             if (VSDesignerFix.IsInDesignMode(this)) return;
             PostOffice.GoToDirectoryRequested += new SimpleEventHandler<string>(PostOffice_GoToDirectoryRequested);
             PostOffice.OpenReplayFileRequested += new SimpleEventHandler<string>(PostOffice_OpenReplayFileRequested);
+            PostOffice.ReplayDeleted += new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayDeleted);
             this.directoryTreeView1.LoadTopLevelObjects();
             // The folder shown when the program was last closed is shown again.
             if (!string.IsNullOrEmpty(ClientSettings.LastDirectory))
@@ -54,6 +55,12 @@ namespace ObvaLin.Client.Controls
         void PostOffice_OpenReplayFileRequested(object sender, SimpleEventArgs<string> e)
         {
             this.BeginInvoke((MethodInvoker)delegate { this.GoToDirectory(Path.GetDirectoryName(Path.GetFullPath(e.Value)), e.Value); });
+        }
+
+        void PostOffice_ReplayDeleted(object sender, SimpleEventArgs<ReplayInfo> e)
+        {
+            // Deleted or moved away files leave the list.
+            this.replayInfoListView1.RemoveData(delegate(ReplayInfo info) { return info == e.Value; });
         }
 
         /// <summary>
@@ -141,6 +148,7 @@ namespace ObvaLin.Client.Controls
             {
                 PostOffice.GoToDirectoryRequested -= new SimpleEventHandler<string>(PostOffice_GoToDirectoryRequested);
                 PostOffice.OpenReplayFileRequested -= new SimpleEventHandler<string>(PostOffice_OpenReplayFileRequested);
+                PostOffice.ReplayDeleted -= new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayDeleted);
                 if (this.components != null) this.components.Dispose();
             }
             base.Dispose(disposing);

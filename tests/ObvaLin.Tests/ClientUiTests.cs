@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ObvaLin.Client;
+using ObvaLin.Client.Controllers;
 using ObvaLin.Client.Controls;
 using ObvaLin.Client.DAL;
 using ObvaLin.Client.Dialogs;
@@ -59,6 +60,8 @@ namespace ObvaLin.Tests
 		{
 			string war3 = NewWar3Dir();
 			ClientSettings.War3Path = war3;
+			// the list asks the replay management controller for the saved and watched marks
+			if (ReplayManagementController.Instance == null) new ReplayManagementController();
 			string folder = Path.Combine(war3, "replay");
 			Directory.CreateDirectory(folder);
 			byte[] replay = new W3gWriter()

@@ -43,6 +43,12 @@ namespace ObvaLin.Client.Controls
 
         private void PostOffice_ReplayStatusLoaded(object sender, EventArgs e)
         {
+            // The status is loaded on a worker thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)delegate { PostOffice_ReplayStatusLoaded(sender, e); });
+                return;
+            }
             // Rows whose info cannot be resolved, either by Tag or by hash, are skipped rather
             // than cleared.
             foreach (DataGridViewRow row in grid.Rows)

@@ -857,7 +857,7 @@ namespace ObvaLin.Client.DAL {
       get 
       {
         return Path.Combine(Application.StartupPath,
-          "local\\db\\w3sclient.db3");
+          "local", "db", "w3sclient.db3");
       }
     }
     #endregion
@@ -928,7 +928,7 @@ namespace ObvaLin.Client.DAL {
       get 
       {
         return Path.Combine(Application.StartupPath,
-          "Databases\\maps.db3");
+          "Databases", "maps.db3");
       }
     }
     #endregion
@@ -938,8 +938,8 @@ namespace ObvaLin.Client.DAL {
     {
       get 
       {
-        return Path.Combine(Path.Combine(Application.StartupPath,
-          "Databases"), "replays.db3");
+        return Path.Combine(Application.StartupPath,
+          "Databases", "replays.db3");
       }
     }
     #endregion

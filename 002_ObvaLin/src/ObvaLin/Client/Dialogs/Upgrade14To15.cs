@@ -19,7 +19,7 @@ namespace ObvaLin.Client.Dialogs
 		/// <summary>
         /// 1.4版本的数据库文件.
 		/// </summary>
-		private string w3sclient_db3 = Path.Combine(Application.StartupPath, Path.Combine("local", Path.Combine("db", "w3sclient.db3")));
+		private string w3sclient_db3 = Path.Combine(Application.StartupPath, "local", "db", "w3sclient.db3");
 
 		public Upgrade14To15()
 		{
@@ -90,7 +90,7 @@ namespace ObvaLin.Client.Dialogs
 		private void CopyGamePatches()
 		{
 			//patches下的压缩包移动到gamePatches
-			string patchesFold=Path.Combine(Application.StartupPath, Path.Combine("local", "patches"));
+			string patchesFold=Path.Combine(Application.StartupPath, "local", "patches");
 			if (Directory.Exists(patchesFold))
 			{
 				string target=ClientSettings.GamePatchesDirectory;

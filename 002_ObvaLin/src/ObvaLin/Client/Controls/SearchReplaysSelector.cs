@@ -59,6 +59,7 @@ namespace ObvaLin.Client.Controls
             }
             this.replayInfoListView1.RefreshRequested += new EventHandler(this.replayInfoListView1_RefreshRequested);
             this.replayInfoListView1.SelectionChanged += new EventHandler<SimpleEventArgs<List<ReplayInfo>>>(this.replayInfoListView1_SelectionChanged);
+            PostOffice.ReplayDeleted += new SimpleEventHandler<ReplayInfo>(this.PostOffice_ReplayDeleted);
             Logger.Instance.Trace("+-SearchReplaysSelector");
         }
 
@@ -94,6 +95,13 @@ namespace ObvaLin.Client.Controls
         private void replayInfoListView1_RefreshRequested(object sender, EventArgs e)
         {
             if (lastConstraint != null) Search(lastConstraint);
+        }
+
+        private void PostOffice_ReplayDeleted(object sender, SimpleEventArgs<ReplayInfo> e)
+        {
+            // A saved replay deleted anywhere leaves the results too.
+            if (e.Value.Source is DbReplaySource)
+                replayInfoListView1.RemoveData(delegate(ReplayInfo info) { return info.Hash == e.Value.Hash; });
         }
 
         private void replayInfoListView1_SelectionChanged(object sender, SimpleEventArgs<List<ReplayInfo>> e)
@@ -132,6 +140,7 @@ namespace ObvaLin.Client.Controls
             {
                 components.Dispose();
             }
+            if (disposing) PostOffice.ReplayDeleted -= new SimpleEventHandler<ReplayInfo>(this.PostOffice_ReplayDeleted);
             base.Dispose(disposing);
         }
 

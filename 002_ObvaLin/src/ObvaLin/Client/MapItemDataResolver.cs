@@ -64,12 +64,9 @@ namespace ObvaLin.Client
 
             if (m != null)
             {
-                // Item data is always replaced by the fallback table, even when a real map was
-                // found.
+                // A DotA map takes the DotA tables; any other map found keeps its own item data.
                 if (isDota)
                     m.ItemData = UnknownDotAMap.GetDotaItemData();
-                else
-                    m.ItemData = UnknownMap.Instance.GetItemData();
 
                 return m;
             }

@@ -13,7 +13,7 @@ using ObvaLin.Components.Parsers;
 namespace ObvaLin.Client
 {
     /// <summary>
-    /// Map used when the replay's map is not recognised: it supplies melee item data and the no-map
+    /// Map used when a DotA replay's map is not found: it supplies the DotA item data and the no-map
     /// picture.
     /// </summary>
     internal class UnknownDotAMap : IMap
@@ -49,12 +49,9 @@ namespace ObvaLin.Client
         private static MapItemData itemData = null;
         private static object syncRoot = new Object();
 
-        /// <summary>
-        /// Always melee data. DotA data is reached only through the static GetDotaItemData.
-        /// </summary>
         public MapItemData GetItemData()
         {
-            return MeleeMapItemData.Instance;
+            return GetDotaItemData();
         }
 
         public MiniImageData GetMiniImageData()

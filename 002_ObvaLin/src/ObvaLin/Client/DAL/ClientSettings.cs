@@ -927,8 +927,8 @@ namespace ObvaLin.Client.DAL {
     {
       get 
       {
-        return Path.Combine(Application.StartupPath,
-          "Databases\\maps.db3");
+        return Path.Combine(Path.Combine(Application.StartupPath,
+          "Databases"), "maps.db3");
       }
     }
     #endregion

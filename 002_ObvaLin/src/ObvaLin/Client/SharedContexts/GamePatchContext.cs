@@ -25,7 +25,7 @@ namespace ObvaLin.Client.SharedContexts
 
 		/// <summary>
 		/// With autoDownload, a supported patch that is neither installed nor here is queued for
-		/// download at once, unless it is already queued or its download failed.
+		/// download at once, unless it is already queued or its download failed or was cancelled.
 		/// </summary>
 		public static GamePatchContext GetPatchContext(int version, bool autoDownload)
 		{
@@ -61,7 +61,9 @@ namespace ObvaLin.Client.SharedContexts
 			{
 				if (e.Error != null)
 					errorMessage = e.Error.Message;
-				else if (!e.Cancelled)
+				else if (e.Cancelled)
+					errorMessage = "已取消下载游戏补丁1." + version;
+				else
 					downloaded = ExistLocally;
 				if (!downloaded)
 					task = null;

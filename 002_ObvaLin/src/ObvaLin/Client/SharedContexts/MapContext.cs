@@ -34,7 +34,8 @@ namespace ObvaLin.Client.SharedContexts
 
 		/// <summary>
 		/// With autoDownload, a map that is not here is looked up on the server and, if the server
-		/// has it, downloaded; each step runs once per program run.
+		/// has it, downloaded; each step runs once per program run. A map in the server's map list
+		/// kept here (MapCacheTask) is downloaded without asking first.
 		/// </summary>
 		public static MapContext GetMapContext(MapChecksum checksum, string name, string path, bool autoDownload)
 		{
@@ -58,9 +59,19 @@ namespace ObvaLin.Client.SharedContexts
 			{
 				if (task != null || HasError || ExistLocally)
 					return;
-				querying = true;
-				task = new MapExistsTask(name, checksum);
-				task.TaskFinished += queryTask_TaskFinished;
+				downloading = true;
+				if (MapsDataProvider.Instance.ExistsAtServer(checksum))
+				{
+					existsAtServer = true;
+					task = new MapDownloadTask(name, checksum);
+					task.TaskFinished += downloadTask_TaskFinished;
+				}
+				else
+				{
+					querying = true;
+					task = new MapExistsTask(name, checksum);
+					task.TaskFinished += queryTask_TaskFinished;
+				}
 			}
 			TaskManager.Instance.AddTask(task);
 		}
@@ -71,11 +82,13 @@ namespace ObvaLin.Client.SharedContexts
 			{
 				if (e.Error != null)
 					errorMessage = e.Error.Message;
+				else if (e.Cancelled)
+					errorMessage = string.Format("已取消查询地图{0}", name);
 				else if (e.Result is bool)
 					existsAtServer = (bool)e.Result;
+				downloading = existsAtServer;
 				if (existsAtServer)
 				{
-					downloading = true;
 					task = new MapDownloadTask(name, checksum);
 					task.TaskFinished += downloadTask_TaskFinished;
 				}
@@ -91,7 +104,9 @@ namespace ObvaLin.Client.SharedContexts
 			{
 				if (e.Error != null)
 					errorMessage = e.Error.Message;
-				else if (!e.Cancelled && e.Result == null)
+				else if (e.Cancelled)
+					errorMessage = string.Format("已取消下载地图{0}", name);
+				else if (e.Result == null)
 					errorMessage = string.Format("下载的地图{0}与录像中的不符", name);
 				downloaded = e.Result != null;
 				downloading = false;
@@ -116,6 +131,9 @@ namespace ObvaLin.Client.SharedContexts
 			get { return querying; }
 		}
 
+		/// <summary>
+		/// The map is being fetched: asked for, or downloading, since autoDownload started it.
+		/// </summary>
 		public bool Downloading
 		{
 			get { return downloading; }
@@ -179,7 +197,8 @@ namespace ObvaLin.Client.SharedContexts
 
 		/// <summary>
 		/// Puts a matching copy of the map at the replay's map path under War3Path, where the game
-		/// looks for it. False when no matching copy is here.
+		/// looks for it; another map at that path is moved into "My Maps". False when no matching
+		/// copy is here.
 		/// </summary>
 		public bool Setup()
 		{
@@ -188,6 +207,8 @@ namespace ObvaLin.Client.SharedContexts
 			if (!MapsDataProvider.Instance.ExistsLocation(checksum))
 				return false;
 			Directory.CreateDirectory(Path.GetDirectoryName(War3MapPath));
+			if (File.Exists(War3MapPath))
+				File.Move(War3MapPath, MapsDataProvider.Instance.GetNewUserMapPath(Path.GetFileName(War3MapPath)));
 			File.WriteAllBytes(War3MapPath, MapsDataProvider.Instance.GetMap(checksum).GetBytes());
 			return true;
 		}

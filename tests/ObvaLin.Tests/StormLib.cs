@@ -64,6 +64,8 @@ namespace ObvaLin.Tests
 		{
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mpq");
 			IntPtr mpq;
+			// an existing file keeps StormLib off its failed-open path, which closes descriptor 0
+			File.WriteAllBytes(path, new byte[0]);
 			Check(SFileCreateArchive(path, 0, (uint)entries.Length + 4, out mpq), "SFileCreateArchive");
 			try
 			{

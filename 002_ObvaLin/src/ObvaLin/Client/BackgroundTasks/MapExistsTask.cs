@@ -29,10 +29,10 @@ namespace ObvaLin.Client.BackgroundTasks
             try
             {
                 // The body is decoded with the system default code page and must read "true" or
-                // "false" in any case; other text makes Boolean.Parse throw.
+                // "false" in any case; other text counts as false.
                 return Boolean.Parse(System.Text.Encoding.Default.GetString(data));
             }
-            catch (WebException ex)
+            catch (FormatException ex)
             {
                 Logger.Instance.Info("download failed: {0}", ex.Message);
                 return false;

@@ -336,8 +336,9 @@ namespace ObvaLin.Client
 					string originalFile = tmpFile.Substring(0, tmpFile.Length - ".tmp".Length);
 					try
 					{
-						// File.Move fails if the target exists, so a partly written new file left
-						// at the original name blocks the restore. The failure is only logged.
+						// The new file written at the original name is removed first, as File.Move
+						// will not overwrite it. A failure is only logged.
+						File.Delete(originalFile);
 						File.Move(tmpFile, originalFile);
 					}
 					catch (Exception e)
@@ -412,9 +413,9 @@ namespace ObvaLin.Client
 					catch (Exception e)
 					{
 						Logger.Instance.Exception(e);
-						// A write error is reported here, but the method still returns true, so
-						// the rollback in the caller does not run for it.
+						// A write error is reported here, and the caller rolls back.
 						Alerter.Alert(string.Format("试图解压文件{0}时失败:{1}", entry.Name, e.Message), AlertType.Exception);
+						return false;
 					}
 					finally
 					{

@@ -12,6 +12,8 @@ namespace ObvaLin.Client.Controllers
         public void Init()
         {
             PostOffice.ChangeGameVersionRequested += this.PostOffice_ChangeGameVersionRequested;
+            // The version chosen in the status panel ("退出时") is put back when the program exits.
+            PostOffice.ApplicationExiting += delegate { if (ClientSettings.RestoreVersion != -1) GameVersion.SetupVersion(ClientSettings.RestoreVersion); };
         }
 
         /// <summary>

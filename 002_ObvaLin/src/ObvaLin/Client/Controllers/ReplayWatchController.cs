@@ -20,6 +20,7 @@ namespace ObvaLin.Client.Controllers
             PostOffice.WatchRelaysRequested += this.PostOffice_WatchRelaysRequested;
             PostOffice.DownlaodMapsAndPatchesRequested += this.PostOffice_DownlaodMapsAndPatchesRequested;
             PostOffice.WatchNextReplayRequested += PostOffice_WatchNextReplayRequested;
+            PostOffice.LaunchWar3Requested += delegate { ReplayStarter.StartGame(); };
         }
 
         private void PostOffice_WatchNextReplayRequested(object sender, EventArgs e)

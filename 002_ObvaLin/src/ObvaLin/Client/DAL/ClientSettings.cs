@@ -258,11 +258,11 @@ namespace ObvaLin.Client.DAL {
         if (key == null)
           return false;
 
-        key = key.OpenSubKey("Watch Replay!");
+        key = key.OpenSubKey("Watch Replay!", true);
         if (key == null)
           return false;
 
-        RegistryKey subkey = key.OpenSubKey("command");
+        RegistryKey subkey = key.OpenSubKey("command", true);
         if (subkey == null) {
           subkey = key.CreateSubKey("command");
         }
@@ -277,7 +277,7 @@ namespace ObvaLin.Client.DAL {
       set 
       {
         if (value) {
-          RegistryKey key = Registry.ClassesRoot.OpenSubKey(".w3g", false);
+          RegistryKey key = Registry.ClassesRoot.OpenSubKey(".w3g", true);
           if (key == null) key = Registry.ClassesRoot.CreateSubKey(".w3g");
           // An existing file type name is reused and only the verb is added under it. "ObvaLin"
           // is written only when .w3g has no default value yet.
@@ -286,7 +286,7 @@ namespace ObvaLin.Client.DAL {
           }
 
           string fileType = (string)key.GetValue("");
-          key = Registry.ClassesRoot.OpenSubKey(fileType);
+          key = Registry.ClassesRoot.OpenSubKey(fileType, true);
           if (key == null) key = Registry.ClassesRoot.CreateSubKey(fileType);
 
           RegistryKey subkey = key.OpenSubKey("shell", true);
@@ -337,11 +337,11 @@ namespace ObvaLin.Client.DAL {
         if (key == null)
           return false;
 
-        key = key.OpenSubKey("ObvaLin");
+        key = key.OpenSubKey("ObvaLin", true);
         if (key == null)
           return false;
 
-        RegistryKey subkey = key.OpenSubKey("command");
+        RegistryKey subkey = key.OpenSubKey("command", true);
         if (subkey == null) {
           subkey = key.CreateSubKey("command");
         }
@@ -356,14 +356,14 @@ namespace ObvaLin.Client.DAL {
       set 
       {
         if (value) {
-          RegistryKey key = Registry.ClassesRoot.OpenSubKey(".w3g", false);
+          RegistryKey key = Registry.ClassesRoot.OpenSubKey(".w3g", true);
           if (key == null) key = Registry.ClassesRoot.CreateSubKey(".w3g");
           if (key.GetValue("") == null) {
             key.SetValue("", "ObvaLin");
           }
 
           string fileType = (string)key.GetValue("");
-          key = Registry.ClassesRoot.OpenSubKey(fileType);
+          key = Registry.ClassesRoot.OpenSubKey(fileType, true);
           if (key == null) key = Registry.ClassesRoot.CreateSubKey(fileType);
 
           RegistryKey subkey = key.OpenSubKey("shell", true);

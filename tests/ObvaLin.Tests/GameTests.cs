@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Win32;
+using ObvaLin.Client;
+using ObvaLin.Client.Controllers;
+using ObvaLin.Client.DAL;
+using ObvaLin.Client.Exceptions;
+using ObvaLin.Components.Models;
+using ObvaLin.Components.Models.Enums;
+using ObvaLin.Components.Models.GameItems;
+using Xunit;
+
+namespace ObvaLin.Tests
+{
+	// The stand-in game of stubs/war3 (build.sh): a fresh copy per test, in a folder whose path holds spaces.
+	[Collection("ClientSettings")]
+	public class GameTests : IDisposable
+	{
+		static GameTests()
+		{
+			new ReplayWatchController().Init();
+		}
+
+		private readonly string root = Path.Combine(Path.GetTempPath(), "obvalin game " + Guid.NewGuid().ToString("N"));
+		private readonly string game;
+		private readonly string patches = ClientSettings.GamePatchesDirectory;
+
+		public GameTests()
+		{
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(dir, "stubs")))
+				dir = Path.GetDirectoryName(dir);
+			string stub = Path.Combine(dir, "stubs", "war3", "out");
+			game = Path.Combine(root, "Warcraft III");
+			Copy(Path.Combine(stub, "Warcraft III"), game);
+			if (Directory.Exists(patches))
+				Directory.Delete(patches, true);
+			Copy(Path.Combine(stub, "Game Patches"), patches);
+			ClientSettings.War3Path = game;
+		}
+
+		public void Dispose()
+		{
+			ReplayStarter.KillWar3Process();
+			Directory.Delete(root, true);
+			Directory.Delete(patches, true);
+		}
+
+		private static void Copy(string from, string to)
+		{
+			Directory.CreateDirectory(to);
+			foreach (string dir in Directory.GetDirectories(from, "*", SearchOption.AllDirectories))
+				Directory.CreateDirectory(to + dir.Substring(from.Length));
+			foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+				File.Copy(file, to + file.Substring(from.Length));
+		}
+
+		// the lines war3.exe wrote, one per start, once there are that many
+		private string[] Starts(int count)
+		{
+			string log = Path.Combine(game, "war3-args.txt");
+			for (int i = 0; i < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); i++)
+				Thread.Sleep(100);
+			return File.ReadAllLines(log);
+		}
+
+		// runs action, closing the message boxes it shows (Alerter) and counting them
+		private static int Alerts(Action action)
+		{
+			int count = 0;
+			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form form in new List<Form>(Forms()))
+						if (form.Text == "ObvaLin")
+						{
+							count++;
+							form.Close();
+						}
+				};
+				timer.Start();
+				action();
+			}
+			return count;
+		}
+
+		private static IEnumerable<Form> Forms()
+		{
+			foreach (Form form in Application.OpenForms)
+				yield return form;
+		}
+
+		[Fact]
+		public void WatchStartsTheGameWithTheReplayAndMarksItWatched()
+		{
+			ClientSettings.OpenGLMode = false;
+			ClientSettings.WindowMode = true;
+			ClientSettings.KillWar3IfRunning = true;
+			List<long> marked = null;
+			SimpleEventHandler<List<long>> onMark = (sender, e) => marked = e.Value;
+			PostOffice.MarkAsWatchedRequested += onMark;
+			try
+			{
+				string replay = Path.Combine(game, "replay", "Stand In 1.22.w3g");
+				ReplayInfo info = new FileReplaySource(replay).GetReplayInfo();
+				PostOffice.RequestWatchReplays(new List<ReplayInfo> { info });
+				Assert.Equal("-loadfile \"" + replay + "\" -window", Starts(1)[0]);
+				Assert.Equal(new List<long> { info.GetReplay().Hash }, marked);
+
+				PostOffice.RequestLaunchWar3();
+				Assert.Equal("-window", Starts(2)[1]);
+				// the game started first was closed (kill-war3), the one launched since runs
+				Assert.Single(Process.GetProcessesByName("war3"));
+				Assert.True(ReplayStarter.KillWar3Process());
+				Assert.Empty(Process.GetProcessesByName("war3"));
+			}
+			finally
+			{
+				PostOffice.MarkAsWatchedRequested -= onMark;
+			}
+		}
+
+		[Fact]
+		public void VersionComesFromGameDll()
+		{
+			Assert.Equal(22, GameVersion.War3Version);
+			File.Delete(Path.Combine(game, "game.dll"));
+			Assert.Throws<PathSettingException>(() => GameVersion.War3Version);
+		}
+
+		[Fact]
+		public void SwitchExtractsThePatchAndKeepsTheCurrentFilesAsAZip()
+		{
+			byte[] mpq122 = File.ReadAllBytes(Path.Combine(game, "war3patch.mpq"));
+			Assert.True(GameVersion.SetupVersion(21));
+			Assert.Equal(21, GameVersion.War3Version);
+			Assert.NotEqual(mpq122, File.ReadAllBytes(Path.Combine(game, "war3patch.mpq")));
+			Assert.Empty(Directory.GetFiles(game, "*.tmp"));
+
+			Assert.True(GameVersion.SetupVersion(22));
+			Assert.Equal(22, GameVersion.War3Version);
+			Assert.Equal(mpq122, File.ReadAllBytes(Path.Combine(game, "war3patch.mpq")));
+		}
+
+		[Fact]
+		public void BadPatchRollsBackTheFilesAlreadyReplaced()
+		{
+			// 1.20: game.dll unpacks, then war3.exe fails its CRC check
+			string zip = Path.Combine(patches, "120.zip");
+			using (ZipOutputStream s = new ZipOutputStream(File.Create(zip)))
+			{
+				s.PutNextEntry(new ZipEntry("game.dll"));
+				s.Write(new byte[100], 0, 100);
+				byte[] exe = new byte[65536];
+				new Random(1).NextBytes(exe);
+				s.PutNextEntry(new ZipEntry("war3.exe"));
+				s.Write(exe, 0, exe.Length);
+			}
+			byte[] bytes = File.ReadAllBytes(zip);
+			bytes[bytes.Length - 1000] ^= 0xFF;
+			File.WriteAllBytes(zip, bytes);
+			byte[] war3 = File.ReadAllBytes(Path.Combine(game, "war3.exe"));
+
+			bool switched = true;
+			Assert.Equal(1, Alerts(delegate { switched = GameVersion.SetupVersion(20); }));
+			Assert.False(switched);
+			Assert.Equal(22, GameVersion.War3Version);
+			Assert.Equal(war3, File.ReadAllBytes(Path.Combine(game, "war3.exe")));
+			Assert.Empty(Directory.GetFiles(game, "*.tmp"));
+		}
+
+		[Fact]
+		public void HeroIconsComeFromBothArchives()
+		{
+			Replay replay = new FileReplaySource(Path.Combine(game, "replay", "Stand In 1.22.w3g")).GetReplay();
+			// Paladin and Archmage in war3.mpq, Blademaster in war3.mpq, Shadow Hunter in war3x.mpq
+			Assert.Equal(4, IconsManager.Instance.GetImageList(replay, ItemType.Hero).Images.Count);
+			Image shadowHunter = IconsManager.Instance.GetImage(new List<HeroItem>(replay.Players[1].Heroes.HeroItems)[1]);
+			Assert.Equal(new Size(64, 64), shadowHunter.Size);
+		}
+
+		[Fact]
+		public void StaleWatchCommandIsRewritten()
+		{
+			bool had = Registry.ClassesRoot.OpenSubKey(".w3g") != null;
+			try
+			{
+				ClientSettings.FileAssociation = true;
+				string type = (string)Registry.ClassesRoot.OpenSubKey(".w3g").GetValue("");
+				string command = type + "\\shell\\Watch Replay!\\command";
+				Registry.ClassesRoot.OpenSubKey(command, true).SetValue("", "old.exe \"%1\"");
+				Assert.True(ClientSettings.FileAssociation);
+				Assert.Equal(ReplayStarter.GetMyWatchCommandLine("%1"), Registry.ClassesRoot.OpenSubKey(command).GetValue(""));
+			}
+			finally
+			{
+				if (!had)
+				{
+					Registry.ClassesRoot.DeleteSubKeyTree(".w3g");
+					Registry.ClassesRoot.DeleteSubKeyTree("ObvaLin");
+				}
+			}
+		}
+	}
+}

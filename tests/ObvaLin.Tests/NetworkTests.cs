@@ -113,7 +113,11 @@ namespace ObvaLin.Tests
 			MapChecksum checksum = ChecksumOf(map, 22);
 			PutMap(22, checksum.Checksum, map);
 
+			// started on a window's thread, as the status panel starts it
+			SynchronizationContext xunit = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 			MapContext context = MapContext.GetMapContext(checksum, "Test Map", @"Maps\Test\Test Map.w3x", true);
+			SynchronizationContext.SetSynchronizationContext(xunit);
 			Assert.True(context.Downloading);
 			WaitFor(() => !context.Downloading);
 

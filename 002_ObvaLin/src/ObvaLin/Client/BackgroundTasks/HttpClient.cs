@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading;
 
 namespace ObvaLin.Client.BackgroundTasks
 {
@@ -26,9 +27,23 @@ namespace ObvaLin.Client.BackgroundTasks
 			return new HttpClient();
 		}
 
+		/// <summary>
+		/// WebClient raises its events through the SynchronizationContext of the thread that starts
+		/// the download (a window's message loop, which under Mono never delivers them), so the
+		/// download starts with none and the events come on a worker thread.
+		/// </summary>
 		public void DownloadDataAsync(string url)
 		{
-			client.DownloadDataAsync(new Uri(url));
+			SynchronizationContext context = SynchronizationContext.Current;
+			SynchronizationContext.SetSynchronizationContext(null);
+			try
+			{
+				client.DownloadDataAsync(new Uri(url));
+			}
+			finally
+			{
+				SynchronizationContext.SetSynchronizationContext(context);
+			}
 		}
 
 		public void CancelAsync()

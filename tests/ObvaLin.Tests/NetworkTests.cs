@@ -13,7 +13,9 @@ using ObvaLin.Client.BackgroundTasks;
 using ObvaLin.Client.Controllers;
 using ObvaLin.Client.DAL;
 using ObvaLin.Client.SharedContexts;
+using ObvaLin.Components.Interfaces;
 using ObvaLin.Components.Models;
+using ObvaLin.Components.Parsers;
 using Xunit;
 
 namespace ObvaLin.Tests
@@ -48,8 +50,9 @@ namespace ObvaLin.Tests
 				server.WaitForExit();
 			}
 			Directory.Delete(folder, true);
-			if (Directory.Exists(ClientSettings.DownloadedMapsDirectory))
-				Directory.Delete(ClientSettings.DownloadedMapsDirectory, true);
+			foreach (string maps in new string[] { ClientSettings.DownloadedMapsDirectory, ClientSettings.UserMapsDirectory })
+				if (Directory.Exists(maps))
+					Directory.Delete(maps, true);
 			if (!hadSettings)
 				File.Delete(settings);
 		}
@@ -142,6 +145,27 @@ namespace ObvaLin.Tests
 			Assert.False(context.Downloaded);
 			Assert.True(context.HasError);
 			Assert.False(File.Exists(Path.Combine(ClientSettings.DownloadedMapsDirectory, "Wrong Map.w3x")));
+		}
+
+		[Fact]
+		public void AddedMapIsFoundWithItsOwnItemData()
+		{
+			byte[] w3u = new byte[12];
+			w3u[0] = 1;
+			byte[] map = StormLib.CreateArchive(
+				new StormLib.Entry("war3map.j", Encoding.ASCII.GetBytes("custom" + Guid.NewGuid()), StormLib.MPQ_FILE_COMPRESS, StormLib.MPQ_COMPRESSION_ZLIB),
+				new StormLib.Entry("war3map.w3u", w3u, StormLib.MPQ_FILE_COMPRESS, StormLib.MPQ_COMPRESSION_ZLIB));
+			string file = Path.Combine(folder, "Custom.w3x");
+			File.WriteAllBytes(file, map);
+			File.WriteAllText(Path.Combine(folder, "Not a map.w3x"), "text");
+
+			Assert.Equal("添加了1张地图, 0张地图已经存在.\r\n以下文件不是可用的地图:\r\n" + Path.Combine(folder, "Not a map.w3x"),
+				MapManagementController.AddMaps(new string[] { file, Path.Combine(folder, "Not a map.w3x") }));
+			Assert.Equal("添加了0张地图, 1张地图已经存在.", MapManagementController.AddMaps(new string[] { file }));
+
+			IMap found = MapItemDataResolver.FindMap(new MapKey(22, ChecksumOf(map, 22).Checksum, @"Maps\Elsewhere\Custom.w3x"));
+			Assert.IsType<Map>(found);
+			Assert.NotSame(MeleeMapItemData.Instance, found.GetItemData());
 		}
 
 		[Fact]

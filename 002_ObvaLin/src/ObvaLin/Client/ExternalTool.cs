@@ -47,7 +47,7 @@ namespace ObvaLin.Client
 			set
 			{
 				path = value ?? string.Empty;
-				icon = File.Exists(path) ? Icon.ExtractAssociatedIcon(path).ToBitmap() : null;
+				icon = File.Exists(path) ? System.Drawing.Icon.ExtractAssociatedIcon(path).ToBitmap() : null;
 			}
 		}
 

@@ -121,8 +121,9 @@ namespace ObvaLin.Client
             int index = Tools.IndexOf(tool);
             if (index >= 0)
             {
-                ClientSettings.RemoveString(GetKey(index));
+                ClientSettings.RemoveString(GetKey(Tools.Count - 1));
                 Tools.Remove(tool);
+                Flush();
             }
         }
 

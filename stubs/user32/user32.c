@@ -37,7 +37,8 @@ typedef intptr_t (*HOOKPROC)(int code, uintptr_t wParam, intptr_t lParam);
 typedef struct { uint32_t vkCode, scanCode, flags, time; uintptr_t dwExtraInfo; } KBDLLHOOKSTRUCT;
 typedef struct { int32_t x, y; uint32_t mouseData, flags, time; uintptr_t dwExtraInfo; } MSLLHOOKSTRUCT;
 
-static struct { int id; HOOKPROC proc; } hooks[MAX_HOOKS];
+static struct { int id; HOOKPROC proc; unsigned seq; } hooks[MAX_HOOKS];
+static unsigned hookSeq;
 static struct { uint8_t vk; uint32_t flags; } sent[MAX_SENT];
 static int sentCount;
 static int altDown;
@@ -52,14 +53,15 @@ static void Log(const char *fmt, unsigned a, unsigned b)
 	fflush(logFile);
 }
 
-/* Runs the hooks of one kind from the slot below 'from', newest first. */
-static intptr_t CallFrom(int id, int from, int code, uintptr_t wParam, intptr_t lParam)
+/* Runs the newest hook of one kind installed before 'before' (a sequence number). */
+static intptr_t CallBefore(int id, unsigned before, int code, uintptr_t wParam, intptr_t lParam)
 {
-	int i;
-	for (i = from - 1; i >= 0; i--)
-		if (hooks[i].proc != NULL && hooks[i].id == id)
-			return hooks[i].proc(code, wParam, lParam);
-	return 0;
+	int i, found = -1;
+	for (i = 0; i < MAX_HOOKS; i++)
+		if (hooks[i].proc != NULL && hooks[i].id == id && hooks[i].seq < before
+			&& (found < 0 || hooks[i].seq > hooks[found].seq))
+			found = i;
+	return found < 0 ? 0 : hooks[found].proc(code, wParam, lParam);
 }
 
 static void *FeedThread(void *path);
@@ -85,6 +87,7 @@ void *SetWindowsHookEx(int idHook, HOOKPROC lpfn, void *hmod, uint32_t threadId)
 		{
 			hooks[i].id = idHook;
 			hooks[i].proc = lpfn;
+			hooks[i].seq = ++hookSeq;
 			Log("hook %u installed (%u)\n", (unsigned)idHook, (unsigned)i + 1);
 			return (void *)(intptr_t)(i + 1);
 		}
@@ -107,7 +110,7 @@ intptr_t CallNextHookEx(void *hhk, int code, uintptr_t wParam, intptr_t lParam)
 	intptr_t i = (intptr_t)hhk - 1;
 	if (i < 0 || i >= MAX_HOOKS)
 		return 0;
-	return CallFrom(hooks[i].id, (int)i, code, wParam, lParam);
+	return CallBefore(hooks[i].id, hooks[i].seq, code, wParam, lParam);
 }
 
 void keybd_event(uint8_t bVk, uint8_t bScan, uint32_t dwFlags, uintptr_t dwExtraInfo)
@@ -138,7 +141,7 @@ int FeedKey(uint32_t vk, int down, uint32_t flags)
 	msg = altDown ? (down ? WM_SYSKEYDOWN : WM_SYSKEYUP) : (down ? WM_KEYDOWN : WM_KEYUP);
 	if (isAlt && !down)
 		altDown = 0;
-	swallowed = CallFrom(WH_KEYBOARD_LL, MAX_HOOKS, 0, msg, (intptr_t)&info) != 0;
+	swallowed = CallBefore(WH_KEYBOARD_LL, ~0u, 0, msg, (intptr_t)&info) != 0;
 	Log(swallowed ? "key %u %u swallowed\n" : "key %u %u passed\n", vk, (unsigned)down);
 	return swallowed;
 }
@@ -150,7 +153,7 @@ int FeedWheel(int delta)
 	int swallowed;
 	memset(&info, 0, sizeof(info));
 	info.mouseData = (uint32_t)delta << 16;
-	swallowed = CallFrom(WH_MOUSE_LL, MAX_HOOKS, 0, WM_MOUSEWHEEL, (intptr_t)&info) != 0;
+	swallowed = CallBefore(WH_MOUSE_LL, ~0u, 0, WM_MOUSEWHEEL, (intptr_t)&info) != 0;
 	Log(swallowed ? "wheel %d %u swallowed\n" : "wheel %d %u passed\n", (unsigned)delta, 0);
 	return swallowed;
 }

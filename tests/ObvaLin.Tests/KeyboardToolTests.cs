@@ -95,13 +95,19 @@ namespace ObvaLin.Tests
 			ClientSettings.Reload();
 		}
 
-		/// <summary>
-		/// Made without a synchronization context, the manager runs hotkey actions at once.
-		/// </summary>
 		private static void NewManager()
 		{
-			SynchronizationContext.SetSynchronizationContext(null);
 			new KeyboardManager();
+		}
+
+		/// <summary>
+		/// Feeds a hotkey's key press; the action it queued runs on the next DoEvents.
+		/// </summary>
+		private static int FeedHotkey(Keys key)
+		{
+			int swallowed = FeedKey((uint)key, 1, 0);
+			Application.DoEvents();
+			return swallowed;
 		}
 
 		private static void Press(params Keys[] keys)
@@ -215,17 +221,17 @@ namespace ObvaLin.Tests
 				NewManager();
 				FeedKey((uint)Keys.LControlKey, 1, 0);
 				FeedKey((uint)Keys.RShiftKey, 1, 0);
-				Assert.Equal(1, FeedKey((uint)Keys.Delete, 1, 0));
+				Assert.Equal(1, FeedHotkey(Keys.Delete));
 				Assert.Equal(1, watchNext);
-				Assert.Equal(1, FeedKey((uint)Keys.Return, 1, 0));
+				Assert.Equal(1, FeedHotkey(Keys.Return));
 				Assert.True(ClientSettings.PreventWinKey);
-				Assert.Equal(1, FeedKey((uint)Keys.Back, 1, 0));
+				Assert.Equal(1, FeedHotkey(Keys.Back));
 				Assert.True(ClientSettings.HoldAltKey);
-				Assert.Equal(1, FeedKey((uint)Keys.F12, 1, 0));
+				Assert.Equal(1, FeedHotkey(Keys.F12));
 				Assert.True(ClientSettings.MouseWheelTuneReplaySpeed);
 				FeedKey((uint)Keys.RShiftKey, 0, 0);
 				// Without Shift, Ctrl+Delete is no hotkey.
-				Assert.Equal(0, FeedKey((uint)Keys.Delete, 1, 0));
+				Assert.Equal(0, FeedHotkey(Keys.Delete));
 				Assert.Equal(1, watchNext);
 			}
 			finally
@@ -250,7 +256,7 @@ namespace ObvaLin.Tests
 			FeedKey((uint)Keys.LControlKey, 1, 0);
 			Assert.Equal(0, FeedKey((uint)Keys.L, 1, 0));
 			FeedKey((uint)Keys.LMenu, 1, 0);
-			Assert.Equal(1, FeedKey((uint)Keys.G, 1, 0));
+			Assert.Equal(1, FeedHotkey(Keys.G));
 			Assert.Equal("global", WaitForOutput());
 		}
 

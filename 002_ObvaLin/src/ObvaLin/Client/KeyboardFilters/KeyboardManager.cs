@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Threading;
 using System.Windows.Forms;
 using ObvaLin.Client.DAL;
 
@@ -13,8 +12,9 @@ namespace ObvaLin.Client.KeyboardFilters
 	/// + and - (MouseWheelTuneReplaySpeed); and handles the global hotkeys: Ctrl+Shift+Enter,
 	/// Ctrl+Shift+Backspace and Ctrl+Shift+F12 switch those three, Ctrl+Shift+Delete watches the
 	/// next selected replay, and each tool marked global runs on its shortcut.
-	/// Keys are judged at once in the hook; the actions they start run on the thread that created
-	/// the manager. Without KeepKeyboardFileter the three options start off.
+	/// Keys are judged at once in the hook; the actions they start run later through the message
+	/// loop of the thread that created the manager. Without KeepKeyboardFileter the three options
+	/// start off.
 	/// </summary>
 	internal class KeyboardManager
 	{
@@ -65,7 +65,11 @@ namespace ObvaLin.Client.KeyboardFilters
 		// Held in fields so the delegates handed to user32 are not collected.
 		private readonly HookProc keyboardProc;
 		private readonly HookProc mouseProc;
-		private readonly SynchronizationContext context;
+		/// <summary>
+		/// Belongs to the creating thread: hotkey actions are queued to it, so the hook returns at
+		/// once (a hook that keeps Windows waiting is dropped).
+		/// </summary>
+		private readonly Control invoker = new Control();
 		private IntPtr keyboardHook = IntPtr.Zero;
 		private IntPtr mouseHook = IntPtr.Zero;
 		/// <summary>
@@ -81,7 +85,7 @@ namespace ObvaLin.Client.KeyboardFilters
 		{
 			keyboardProc = KeyboardHookProc;
 			mouseProc = MouseHookProc;
-			context = SynchronizationContext.Current;
+			invoker.CreateControl();
 			if (!ClientSettings.KeepKeyboardFileter)
 			{
 				ClientSettings.PreventWinKey = false;
@@ -274,12 +278,9 @@ namespace ObvaLin.Client.KeyboardFilters
 			heldAlt = Keys.None;
 		}
 
-		private void Post(SendOrPostCallback action)
+		private void Post(MethodInvoker action)
 		{
-			if (context != null)
-				context.Post(action, null);
-			else
-				action(null);
+			invoker.BeginInvoke(action);
 		}
 	}
 }

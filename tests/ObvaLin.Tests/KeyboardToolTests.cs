@@ -95,11 +95,6 @@ namespace ObvaLin.Tests
 			ClientSettings.Reload();
 		}
 
-		private static void NewManager()
-		{
-			new KeyboardManager();
-		}
-
 		/// <summary>
 		/// Feeds a hotkey's key press; the action it queued runs on the next DoEvents.
 		/// </summary>
@@ -110,12 +105,10 @@ namespace ObvaLin.Tests
 			return swallowed;
 		}
 
-		private static void Press(params Keys[] keys)
+		private static void Press(Keys key)
 		{
-			foreach (Keys key in keys)
-				FeedKey((uint)key, 1, 0);
-			for (int i = keys.Length - 1; i >= 0; i--)
-				FeedKey((uint)keys[i], 0, 0);
+			FeedKey((uint)key, 1, 0);
+			FeedKey((uint)key, 0, 0);
 		}
 
 		[Fact]
@@ -160,7 +153,7 @@ namespace ObvaLin.Tests
 		[Fact]
 		public void WinKeyIsSwallowedOnlyWhilePrevented()
 		{
-			NewManager();
+			new KeyboardManager();
 			Assert.Equal(0, FeedKey((uint)Keys.LWin, 1, 0));
 			ClientSettings.PreventWinKey = true;
 			Assert.Equal(1, FeedKey((uint)Keys.LWin, 1, 0));
@@ -174,7 +167,7 @@ namespace ObvaLin.Tests
 		public void AltStaysHeldFromOnePressToTheNext()
 		{
 			ClientSettings.HoldAltKey = true;
-			NewManager();
+			new KeyboardManager();
 			Assert.Equal(0, FeedKey((uint)Keys.LMenu, 1, 0));
 			Assert.Equal(1, FeedKey((uint)Keys.LMenu, 0, 0));
 			Assert.Equal(0, FeedKey((uint)Keys.LMenu, 1, 0));
@@ -194,7 +187,7 @@ namespace ObvaLin.Tests
 		[Fact]
 		public void WheelPressesTheSpeedKeysWhileTuning()
 		{
-			NewManager();
+			new KeyboardManager();
 			Assert.Equal(0, FeedWheel(120));
 			Assert.Equal(0, SentKeyCount());
 
@@ -218,7 +211,7 @@ namespace ObvaLin.Tests
 			PostOffice.WatchNextReplayRequested += handler;
 			try
 			{
-				NewManager();
+				new KeyboardManager();
 				FeedKey((uint)Keys.LControlKey, 1, 0);
 				FeedKey((uint)Keys.RShiftKey, 1, 0);
 				Assert.Equal(1, FeedHotkey(Keys.Delete));
@@ -251,7 +244,7 @@ namespace ObvaLin.Tests
 			global.Parameters = "global";
 			ExternalTools.Append(local);
 			ExternalTools.Append(global);
-			NewManager();
+			new KeyboardManager();
 
 			FeedKey((uint)Keys.LControlKey, 1, 0);
 			Assert.Equal(0, FeedKey((uint)Keys.L, 1, 0));
@@ -264,7 +257,7 @@ namespace ObvaLin.Tests
 		public void SwitchingTheFilterOffUnhooksAndLetsAltGo()
 		{
 			ClientSettings.HoldAltKey = true;
-			NewManager();
+			new KeyboardManager();
 			Assert.Equal(1, HookCount(13));
 			Assert.Equal(1, HookCount(14));
 			Press(Keys.LMenu);
@@ -283,12 +276,12 @@ namespace ObvaLin.Tests
 		public void OptionsStartOffUnlessKept()
 		{
 			ClientSettings.PreventWinKey = true;
-			NewManager();
+			new KeyboardManager();
 			Assert.True(ClientSettings.PreventWinKey);
 			PostOffice.NotifyApplicationExiting();
 
 			ClientSettings.KeepKeyboardFileter = false;
-			NewManager();
+			new KeyboardManager();
 			Assert.False(ClientSettings.PreventWinKey);
 		}
 	}

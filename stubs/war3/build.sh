@@ -2,7 +2,8 @@
 # Builds the stand-in for a Warcraft III install (the game is a host program, not rebuilt) into
 # out/ (git-ignored), afresh each run:
 #   out/Warcraft III/   the folder for the war3-dir setting: war3.exe (records its arguments in
-#                       war3-args.txt, runs until closed), game.dll (1.22, build 6328),
+#                       war3-args.txt, then runs StandIn/war3.exe until that is closed),
+#                       game.dll (1.22, build 6328),
 #                       war3patch.mpq, war3.mpq and war3x.mpq (BLP icons of melee heroes and
 #                       units), replay/*.w3g, Maps/FrozenThrone/(2)StandIn.w3x
 #   out/Game Patches/   121.zip, the 1.21 patch as GameVersion.SetupVersion reads it (copy the
@@ -12,8 +13,9 @@ cd "$(dirname "$0")"
 rm -rf out
 game="out/Warcraft III"
 tmp=out/build
-mkdir -p "$game/replay" "$game/Maps/FrozenThrone" "out/Game Patches" "$tmp/1.21/Warcraft III 1.21"
-gcc -O2 -Wall -o "$game/war3.exe" war3.c
+mkdir -p "$game/StandIn" "$game/replay" "$game/Maps/FrozenThrone" "out/Game Patches" "$tmp/1.21/Warcraft III 1.21"
+gcc -O2 -Wall -o "$game/StandIn/war3.exe" war3.c
+mcs -nologo -out:"$game/war3.exe" war3.cs
 gcc -O2 -Wall -o "$tmp/mpqtool" mpqtool.c -ljpeg -lstorm
 mcs -nologo -target:library -out:"$game/game.dll" game.cs
 python3 mkdata.py "$game" "$tmp/map"

@@ -117,9 +117,10 @@ namespace ObvaLin.Tests
 
 				PostOffice.RequestLaunchWar3();
 				Assert.Equal("-window", Starts(2)[1]);
-				// the game started first was closed (kill-war3), the one launched since runs
-				Assert.Single(Process.GetProcessesByName("war3"));
+				// the game started first was closed (kill-war3), the one launched since runs until closed
 				Assert.True(ReplayStarter.KillWar3Process());
+				for (int i = 0; i < 30 && Process.GetProcessesByName("war3").Length > 0; i++)
+					Thread.Sleep(100);
 				Assert.Empty(Process.GetProcessesByName("war3"));
 			}
 			finally

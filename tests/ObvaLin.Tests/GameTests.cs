@@ -39,6 +39,7 @@ namespace ObvaLin.Tests
 			string stub = Path.Combine(dir, "stubs", "war3", "out");
 			game = Path.Combine(root, "Warcraft III");
 			Copy(Path.Combine(stub, "Warcraft III"), game);
+			File.Delete(Path.Combine(game, "war3-args.txt"));
 			if (Directory.Exists(patches))
 				Directory.Delete(patches, true);
 			Copy(Path.Combine(stub, "Game Patches"), patches);

@@ -35,7 +35,7 @@ icons "$game/war3.mpq" BTNHeroPaladin BTNHeroArchMage BTNHeroMountainKing BTNHer
 	BTNHeroFarseer BTNHeroTaurenChieftain BTNHeroDemonHunter BTNKeeperOfTheGrove BTNPriestessOfTheMoon \
 	BTNHeroDeathKnight BTNHeroDreadLord BTNLichVersion2 BTNFootman BTNPeasant BTNRifleman BTNGrunt \
 	BTNPeon BTNArcher BTNWisp BTNGhoul BTNAcolyte
-icons "$game/war3x.mpq" BTNHeroBloodElfPrince BTNShadowHunter BTNHeroWarden BTNHeroCryptLord
+icons "$game/war3x.mpq" BTNHeroBloodElfPrince BTNShadowHunter BTNHeroWarden BTNHeroCryptLord BTNPandarenBrewmaster
 
 echo "1.22" > "$tmp/patch.txt"
 "$tmp/mpqtool" mpq "$game/war3patch.mpq" "version.txt=$tmp/patch.txt"

@@ -118,7 +118,7 @@ namespace ObvaLin.Tests
 
 				PostOffice.RequestLaunchWar3();
 				Assert.Equal("-window", Starts(2)[1]);
-				// the game started first was closed (kill-war3), the one launched since runs until closed
+				// the stand-in game is found by its process name and closed
 				Assert.True(ReplayStarter.KillWar3Process());
 				for (int i = 0; i < 30 && Process.GetProcessesByName("war3").Length > 0; i++)
 					Thread.Sleep(100);

@@ -68,6 +68,8 @@ namespace ObvaLin.Tests
 		{
 			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mpq");
 			IntPtr mpq;
+			// StormLib closes descriptor 0 when the file to create does not exist yet
+			File.WriteAllBytes(path, new byte[0]);
 			Check(SFileCreateArchive(path, 0, (uint)entries.Length + 4, out mpq), "SFileCreateArchive");
 			try
 			{

@@ -19,7 +19,7 @@ namespace ObvaLin.Client
             // ever tracked in WatchingProcess.
             if (WatchingProcess != null && !WatchingProcess.HasExited)
             {
-                WatchingProcess.CloseMainWindow();
+                // Killed at once: a close request that ends it first would make Kill throw.
                 WatchingProcess.Kill();
                 WatchingProcess.WaitForExit();
             }

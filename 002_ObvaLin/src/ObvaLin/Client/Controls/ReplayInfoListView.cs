@@ -37,12 +37,27 @@ namespace ObvaLin.Client.Controls
             PostOffice.ReplaySaved += new SimpleEventHandler<long>(PostOffice_ReplaySaved);
             PostOffice.ReplayNoted += new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayNoted);
             PostOffice.ReplayRenamed += new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayRenamed);
+            // The static events would otherwise keep calling a disposed list.
+            this.Disposed += delegate
+            {
+                PostOffice.ReplayStatusLoaded -= new EventHandler(PostOffice_ReplayStatusLoaded);
+                PostOffice.ReplayWatched -= new SimpleEventHandler<long>(PostOffice_ReplayWatched);
+                PostOffice.ReplaySaved -= new SimpleEventHandler<long>(PostOffice_ReplaySaved);
+                PostOffice.ReplayNoted -= new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayNoted);
+                PostOffice.ReplayRenamed -= new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayRenamed);
+            };
 
             Logger.Instance.Trace("+-ReplayInfoListView");
         }
 
         private void PostOffice_ReplayStatusLoaded(object sender, EventArgs e)
         {
+            // The status is loaded on a worker thread.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)delegate { PostOffice_ReplayStatusLoaded(sender, e); });
+                return;
+            }
             // Rows whose info cannot be resolved, either by Tag or by hash, are skipped rather
             // than cleared.
             foreach (DataGridViewRow row in grid.Rows)

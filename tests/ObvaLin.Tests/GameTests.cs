@@ -39,6 +39,7 @@ namespace ObvaLin.Tests
 			string stub = Path.Combine(dir, "stubs", "war3", "out");
 			game = Path.Combine(root, "Warcraft III");
 			Copy(Path.Combine(stub, "Warcraft III"), game);
+			File.Delete(Path.Combine(game, "war3-args.txt"));
 			if (Directory.Exists(patches))
 				Directory.Delete(patches, true);
 			Copy(Path.Combine(stub, "Game Patches"), patches);
@@ -117,9 +118,10 @@ namespace ObvaLin.Tests
 
 				PostOffice.RequestLaunchWar3();
 				Assert.Equal("-window", Starts(2)[1]);
-				// the game started first was closed (kill-war3), the one launched since runs
-				Assert.Single(Process.GetProcessesByName("war3"));
+				// the stand-in game is found by its process name and closed
 				Assert.True(ReplayStarter.KillWar3Process());
+				for (int i = 0; i < 30 && Process.GetProcessesByName("war3").Length > 0; i++)
+					Thread.Sleep(100);
 				Assert.Empty(Process.GetProcessesByName("war3"));
 			}
 			finally

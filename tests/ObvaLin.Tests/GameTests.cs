@@ -72,7 +72,7 @@ namespace ObvaLin.Tests
 		}
 
 		// runs action, closing the message boxes it shows (Alerter) and counting them
-		private static int Alerts(Action action)
+		internal static int Alerts(Action action)
 		{
 			int count = 0;
 			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())

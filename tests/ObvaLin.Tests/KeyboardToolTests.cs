@@ -214,7 +214,8 @@ namespace ObvaLin.Tests
 				new KeyboardManager();
 				FeedKey((uint)Keys.LControlKey, 1, 0);
 				FeedKey((uint)Keys.RShiftKey, 1, 0);
-				Assert.Equal(1, FeedHotkey(Keys.Delete));
+				// a controller from another test may answer that nothing is left to watch
+				GameTests.Alerts(delegate { Assert.Equal(1, FeedHotkey(Keys.Delete)); });
 				Assert.Equal(1, watchNext);
 				Assert.Equal(1, FeedHotkey(Keys.Return));
 				Assert.True(ClientSettings.PreventWinKey);

@@ -183,6 +183,11 @@ namespace ObvaLin.Components.Parsers
 				replay.CustomData["Hash"] = hash;
 				needFlushCustomData = true;
 			}
+			if (!replay.CustomData.ContainsKey("Date"))
+			{
+				replay.CustomData["Date"] = source.GetCreateTime().ToString();
+				needFlushCustomData = true;
+			}
 		}
 
 		#endregion

@@ -28,6 +28,8 @@ namespace ObvaLin.Client
             Logger.Instance.Trace("-+ MainForm");
             base.OnLoad(e);
             PostOffice.NotifyMainFormLoaded(this);
+            PostOffice.BringToFrontRequested += delegate { BeginInvoke(new MethodInvoker(delegate { notifyIcon1_DoubleClick(this, EventArgs.Empty); Activate(); })); };
+            PostOffice.OpenDirectoryWithMyComputerRequested += delegate(object sender, SimpleEventArgs<string> args) { System.Diagnostics.Process.Start(args.Value); };
 
             SplashScreen.CloseForm();
 

@@ -269,6 +269,11 @@ namespace ObvaLin.Client
 		{
 			if (keyData == Keys.None)
 				return false;
+			if (keyData == Keys.F9)
+			{
+				RequestLaunchWar3();
+				return true;
+			}
 			foreach (ExternalTool tool in ExternalTools.GetTools())
 			{
 				if (tool.Shortcut == keyData)

@@ -47,7 +47,7 @@ namespace ObvaLin.Client.Controls
                     // The trailing backslash is removed so the last segment is the folder name,
                     // e.g. "D:\Games\Replays\" gives "Replays".
                     string tag = directory.Substring(0, directory.Length - 1);
-                    return tag.Substring(tag.LastIndexOf("\\", StringComparison.Ordinal) + 1);
+                    return tag.Substring(tag.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             }
         }
 

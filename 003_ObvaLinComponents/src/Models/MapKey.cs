@@ -30,7 +30,7 @@ namespace ObvaLin.Components.Models {
         public string GetName() {
             // A key without a path has no name.
             if (path == null) return null;
-            string realName = System.IO.Path.GetFileNameWithoutExtension(path);
+            string realName = System.IO.Path.GetFileNameWithoutExtension(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             // Removes every parenthesised digit run, e.g. "(4)Lost Temple" becomes "Lost Temple".
             return Regex.Replace(realName, @"\(\d+\)", "");
         }

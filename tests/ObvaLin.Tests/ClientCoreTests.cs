@@ -141,41 +141,19 @@ namespace ObvaLin.Tests
 		}
 
 		[Fact]
-		public void ExternalToolSurvivesItsStoredForm()
-		{
-			ExternalTool tool = new ExternalTool();
-			tool.Name = "录像工具";
-			tool.Path = Path.Combine(dir, "tool.exe");
-			tool.Parameters = "-a|b \"c d\"";
-			tool.Shortcut = Keys.Control | Keys.Shift | Keys.F5;
-			tool.GlobalHotkey = true;
-
-			ExternalTool back = ExternalTool.FromStringFormat(tool.ToStringFormat());
-			Assert.Equal(tool.Name, back.Name);
-			Assert.Equal(tool.Path, back.Path);
-			Assert.Equal(tool.Parameters, back.Parameters);
-			Assert.Equal(tool.Shortcut, back.Shortcut);
-			Assert.True(back.GlobalHotkey);
-			Assert.Equal("Ctrl + Shift + F5", KeysHelper.GetDescriptiveString(back.Shortcut));
-
-			Assert.Null(ExternalTool.FromStringFormat("name only"));
-			Assert.Throws<ClientException>(() => tool.Name = "a|b");
-			Assert.Equal("录像工具", tool.Name);
-		}
-
-		[Fact]
 		public void LoggerWritesEveryLine()
 		{
-			string file = Path.Combine(dir, "log.txt");
-			Logger logger = new Logger(file);
-			logger.Info("starting task {0}", "下载地图");
-			logger.Error("no {0} here");
-			logger.Exception(new InvalidOperationException("boom"));
+			string tag = Guid.NewGuid().ToString("N");
+			Logger.Instance.Info("starting task {0} {1}", "下载地图", tag);
+			Logger.Instance.Error("no {0} here " + tag);
+			Logger.Instance.Exception(new InvalidOperationException("boom " + tag));
 
-			string[] lines = File.ReadAllLines(file);
-			Assert.Contains("INFO: starting task 下载地图", lines[0]);
-			Assert.Contains("ERROR: no {0} here", lines[1]);
-			Assert.Contains("EXCEPTION: System.InvalidOperationException: boom", lines[2]);
+			string text;
+			using (var reader = new StreamReader(new FileStream(Path.Combine(Application.StartupPath, "log.txt"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+				text = reader.ReadToEnd();
+			Assert.Contains("INFO: starting task 下载地图 " + tag, text);
+			Assert.Contains("ERROR: no {0} here " + tag, text);
+			Assert.Contains("EXCEPTION: System.InvalidOperationException: boom " + tag, text);
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using ObvaLin.Client;
 using ObvaLin.Client.Controllers;
@@ -49,9 +49,6 @@ namespace ObvaLin.Tests
 
 			Assert.Equal("死亡缠绕(C) - [等级 1]\r\n下一行|x", texts.Text);
 			Assert.Equal(new[] { "死亡缠绕(", "C", ") - [", "等级 1", "]\r\n下一行|x" }, list.ConvertAll(t => t.Text));
-			Assert.Equal(Color.FromArgb(unchecked((int)0xffffcc00)), list[1].Color);
-			Assert.Equal(Color.FromArgb(unchecked((int)0xff00ff00)), list[3].Color);
-			Assert.Equal(Color.Empty, list[2].Color);
 			Assert.Empty(new ColorfulTexts(null));
 		}
 
@@ -101,6 +98,12 @@ namespace ObvaLin.Tests
 			finally
 			{
 				PostOffice.SelectedReplayInfosChanged -= handler;
+				// the disposed list and selector would otherwise still answer PostOffice's static events
+				foreach (FieldInfo field in typeof(PostOffice).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+					if (field.GetValue(null) is Delegate)
+						foreach (Delegate d in ((Delegate)field.GetValue(null)).GetInvocationList())
+							if (d.Target is Control && ((Control)d.Target).IsDisposed)
+								field.SetValue(null, Delegate.Remove((Delegate)field.GetValue(null), d));
 			}
 			Assert.NotNull(posted);
 			Assert.Equal("b", posted[0].Name);

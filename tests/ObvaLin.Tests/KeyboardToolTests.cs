@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ObvaLin.Client;
 using ObvaLin.Client.DAL;
+using ObvaLin.Client.Exceptions;
 using ObvaLin.Client.KeyboardFilters;
 using Xunit;
 
@@ -128,6 +129,10 @@ namespace ObvaLin.Tests
 			Assert.True(loaded.GlobalHotkey);
 			loaded.Run();
 			Assert.Equal("-x a b", WaitForOutput());
+
+			Assert.Null(ExternalTool.FromStringFormat("name only"));
+			Assert.Throws<ClientException>(() => tool.Name = "a|b");
+			Assert.Equal("记录", tool.Name);
 		}
 
 		[Fact]

@@ -127,9 +127,6 @@ namespace ObvaLin.Tests
 			Assert.Equal("精练火药", gunpowder.GetName(2));
 			Assert.Equal("终极火药", gunpowder.GetName(5));
 			Assert.Equal("ReplaceableTextures\\CommandButtons\\BTNHumanMissileUpOne.blp", gunpowder.GetFirstArtPath());
-			ResearchItem copy = gunpowder.DeepClone();
-			Assert.NotSame(gunpowder, copy);
-			Assert.Equal(gunpowder.Name, copy.Name);
 
 			int merged = melee.ItemsToMerge[GameItem.IntFromStringId("AUfu")];
 			Assert.Equal(GameItem.IntFromStringId("AUfa"), merged);

@@ -48,10 +48,11 @@ namespace ObvaLin.Components.Models {
             // A repeat is the same Id within 500 ms of the last counted order. Example: orders at
             // 0, 400, 800 ms count at 0 and 800 only, since lastTime stays 0 after the ignored
             // 400. Listed unit codes always count.
+            string code = ParserUtility.StringFromInt(item.Id);
             return (this.lastItem == null || this.lastItem.Id != item.Id || time - this.lastTime > actionDelay
-                || ParserUtility.StringFromInt(item.Id) == "hpea" || ParserUtility.StringFromInt(item.Id) == "opeo" || ParserUtility.StringFromInt(item.Id) == "ewsp"
-                || ParserUtility.StringFromInt(item.Id) == "uaco" || ParserUtility.StringFromInt(item.Id) == "hgtw" || ParserUtility.StringFromInt(item.Id) == "hatw"
-                || ParserUtility.StringFromInt(item.Id) == "uzg1" || ParserUtility.StringFromInt(item.Id) == "uzg2") ;
+                || code == "hpea" || code == "opeo" || code == "ewsp"
+                || code == "uaco" || code == "hgtw" || code == "hatw"
+                || code == "uzg1" || code == "uzg2") ;
         }
 
         /// <summary>

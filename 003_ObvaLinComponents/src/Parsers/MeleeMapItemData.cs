@@ -10,15 +10,13 @@ namespace ObvaLin.Components.Parsers
         /// as the only way to obtain the catalogue.
         /// </summary>
         private static MeleeMapItemData instance;
-        private static readonly object sync = new object();
 
         public static MeleeMapItemData Instance
         {
             get
             {
-                lock (sync)
-                    if (instance == null)
-                        instance = new MeleeMapItemData();
+                if (instance == null)
+                    instance = new MeleeMapItemData();
 
                 return instance;
             }

@@ -27,8 +27,6 @@ namespace ObvaLin.Client
 					return "技能加点";
 				case ActionType.Item:
 					return "使用物品";
-				// This type is labelled as cancelling training even though its name refers to the
-				// ability menu.
 				case ActionType.RemoveUnit:
 					return "取消训练";
 				case ActionType.RightClick:

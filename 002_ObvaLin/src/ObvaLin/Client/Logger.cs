@@ -23,7 +23,7 @@ namespace ObvaLin.Client
 		private readonly string file;
 		private StreamWriter writer;
 
-		internal Logger(string file)
+		private Logger(string file)
 		{
 			this.file = file;
 		}

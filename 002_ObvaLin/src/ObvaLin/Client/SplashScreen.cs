@@ -8,7 +8,7 @@ using System.Threading;
 namespace ObvaLin.Client
 {
     /// <summary>
-    /// Splash form run on its own thread; its progress bar is paced by the fractions and per-tick
+    /// Splash form shown on the main thread; its progress bar is paced by the fractions and per-tick
     /// step saved at the end of the previous start-up.
     /// </summary>
     public class SplashScreen : System.Windows.Forms.Form
@@ -155,15 +155,13 @@ namespace ObvaLin.Client
             // Starts invisible; the timer fades it in.
             Opacity = 0.0;
             lblVersion.Text = String.Format("ObvaLin {0}", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
-            // Need to set this to false so we can launch the the splash screen on a separate thread and
-            // then update it from out original thread
             Control.CheckForIllegalCrossThreadCalls = false;
             timer1.Interval = TIMER_INTERVAL;
             timer1.Start();
         }
 
         /// <summary>
-        /// brings the splash screen up on it's own thread
+        /// brings the splash screen up on the calling thread
         /// </summary>
         public static void ShowSplashScreen()
         {
@@ -276,8 +274,7 @@ namespace ObvaLin.Client
             }
             else
             {
-                // Fade out until transparent, then save timings and close, which ends
-                // Application.Run on the splash thread.
+                // Fade out until transparent, then save timings and close.
                 if (this.Opacity > 0)
                     this.Opacity += m_dblOpacityIncrement;
                 else

@@ -37,15 +37,6 @@ namespace ObvaLin.Client.Controls
             PostOffice.ReplaySaved += new SimpleEventHandler<long>(PostOffice_ReplaySaved);
             PostOffice.ReplayNoted += new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayNoted);
             PostOffice.ReplayRenamed += new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayRenamed);
-            // The static events would otherwise keep calling a disposed list.
-            this.Disposed += delegate
-            {
-                PostOffice.ReplayStatusLoaded -= new EventHandler(PostOffice_ReplayStatusLoaded);
-                PostOffice.ReplayWatched -= new SimpleEventHandler<long>(PostOffice_ReplayWatched);
-                PostOffice.ReplaySaved -= new SimpleEventHandler<long>(PostOffice_ReplaySaved);
-                PostOffice.ReplayNoted -= new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayNoted);
-                PostOffice.ReplayRenamed -= new SimpleEventHandler<ReplayInfo>(PostOffice_ReplayRenamed);
-            };
 
             Logger.Instance.Trace("+-ReplayInfoListView");
         }

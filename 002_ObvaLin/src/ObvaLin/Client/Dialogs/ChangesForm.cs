@@ -42,9 +42,6 @@ namespace ObvaLin.Client.Dialogs
             this.txtChanges.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtChanges.Size = new System.Drawing.Size(420, 220);
             this.txtChanges.TabIndex = 1;
-            this.txtChanges.Text = "ObvaLin 1.5\r\n" +
-                "  - 录像收藏改用新的数据库.\r\n" +
-                "  - 从1.4版升级时导入已收藏的录像、观看记录和游戏补丁.\r\n";
             // 
             // btnClose
             // 

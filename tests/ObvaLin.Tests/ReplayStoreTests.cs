@@ -202,6 +202,39 @@ namespace ObvaLin.Tests
 		}
 
 		[Fact]
+		public void MassSaveStoresEveryReplayOfTheFolderOnce()
+		{
+			string folder = Path.Combine(dir, "mass");
+			Directory.CreateDirectory(Path.Combine(folder, "sub"));
+			string a = WriteReplay("a.w3g", "Alice", 0x41, "Bob", 0x02, "(2)EchoIsles", 22, 600000);
+			File.Copy(a, Path.Combine(folder, "a.w3g"));
+			File.Copy(a, Path.Combine(folder, "a2.w3g"));
+			File.Copy(WriteReplay("b.w3g", "Erin", 0x01, "Frank", 0x01, "(2)EchoIsles", 22, 300000), Path.Combine(folder, "sub", "b.w3g"));
+			File.WriteAllText(Path.Combine(folder, "broken.w3g"), "no replay");
+
+			using (MassSaveForm form = new MassSaveForm(folder))
+			{
+				form.Show();
+				Control[] found = form.Controls.Find("chkInculdeSubDirectory", true);
+				((CheckBox)found[0]).Checked = true;
+				((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
+				Button close = (Button)form.Controls.Find("btnClose", true)[0];
+				DateTime end = DateTime.Now.AddSeconds(20);
+				while (!close.Enabled && DateTime.Now < end)
+				{
+					Application.DoEvents();
+					Thread.Sleep(20);
+				}
+				Assert.Contains("共收藏了2个录像", ((Label)form.Controls.Find("lblMessage", true)[0]).Text);
+			}
+			// a2 is a copy of a: one of the two names is stored
+			List<string> names = Names(new ReplayConstraint());
+			Assert.Equal(2, names.Count);
+			Assert.StartsWith("a", names[0]);
+			Assert.Equal("b", names[1]);
+		}
+
+		[Fact]
 		public void ControllerKeepsMarksAndTheWatcherSavesAndRenamesNewReplays()
 		{
 			// a 1.4 install beside the exe: its replays and watched marks are imported

@@ -252,6 +252,9 @@ namespace ObvaLin.Tests
 			FeedKey((uint)Keys.LMenu, 1, 0);
 			Assert.Equal(1, FeedHotkey(Keys.G));
 			Assert.Equal("global", WaitForOutput());
+			// a tool whose program is gone is reported, and the program goes on
+			File.Delete(global.Path);
+			Assert.Equal(1, GameTests.Alerts(delegate { FeedHotkey(Keys.G); }));
 		}
 
 		[Fact]

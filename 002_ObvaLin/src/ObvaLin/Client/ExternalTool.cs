@@ -79,7 +79,14 @@ namespace ObvaLin.Client
 
 		public void Run()
 		{
-			Process.Start(path, parameters);
+			try
+			{
+				Process.Start(path, parameters);
+			}
+			catch (Exception ex)
+			{
+				Alerter.Alert(string.Format("启动{0}时出错: {1}", name, ex.Message), AlertType.Error);
+			}
 		}
 
 		public string ToStringFormat()

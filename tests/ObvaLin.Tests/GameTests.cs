@@ -112,9 +112,12 @@ namespace ObvaLin.Tests
 			{
 				string replay = Path.Combine(game, "replay", "Stand In 1.22.w3g");
 				ReplayInfo info = new FileReplaySource(replay).GetReplayInfo();
-				PostOffice.RequestWatchReplays(new List<ReplayInfo> { info });
+				// as the toolbar's 观看 asks: the selection stays for the next click
+				PostOffice.NotifySelectedReplayInfosChanged(new List<ReplayInfo> { info });
+				PostOffice.RequestWatchReplays(PostOffice.SelectedReplayInfos);
 				Assert.Equal("-loadfile \"" + replay + "\" -window", Starts(1)[0]);
 				Assert.Equal(new List<long> { info.GetReplay().Hash }, marked);
+				Assert.Single(PostOffice.SelectedReplayInfos);
 
 				PostOffice.RequestLaunchWar3();
 				Assert.Equal("-window", Starts(2)[1]);

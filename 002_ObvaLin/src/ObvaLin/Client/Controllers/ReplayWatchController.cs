@@ -42,7 +42,7 @@ namespace ObvaLin.Client.Controllers
         /// </summary>
         void PostOffice_WatchRelaysRequested(object sender, SimpleEventArgs<List<ReplayInfo>> e)
         {
-            batchWatchList = e.Value;
+            batchWatchList = new List<ReplayInfo>(e.Value);
             nextReplayInfoToWatchIndex = 0;
             Replay replay = null;
             if (batchWatchList.Count == 1)

@@ -265,6 +265,13 @@ namespace ObvaLin.Tests
 				string name = RenameOptions.GetOptions().GetReplayString(new FileReplaySource(fresh).GetReplay());
 				Assert.Equal(name, Store.GetReplayInfo(freshHash).Name);
 				Assert.True(File.Exists(Path.Combine(ClientSettings.War3ReplayDirectory, name + ".w3g")));
+
+				// a LastReplay.w3g already there is renamed when auto-rename is turned on
+				ClientSettings.AutoSaveReplay = false;
+				ClientSettings.AutoRenameLastReplay = false;
+				File.Copy(fresh, Path.Combine(ClientSettings.War3ReplayDirectory, "LastReplay.w3g"));
+				ClientSettings.AutoRenameLastReplay = true;
+				Assert.False(File.Exists(Path.Combine(ClientSettings.War3ReplayDirectory, "LastReplay.w3g")));
 			}
 			finally
 			{

@@ -38,7 +38,7 @@ namespace ObvaLin.Client {
                     if (ClientSettings.AutoRenameLastReplay) {
                         // The watcher only reports files created from now on, so a lastreplay.w3g
                         // already on disk is handled here.
-                        string file = Path.Combine(ClientSettings.War3ReplayDirectory, "lastreplay.w3g");
+                        string file = Path.Combine(ClientSettings.War3ReplayDirectory, "LastReplay.w3g");
                         if (File.Exists(file)) {
                             PerformActionsToReplayFile(file);
                         }

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using ObvaLin.Client;
 using ObvaLin.Client.Controllers;
+using ObvaLin.Client.Controls;
 using ObvaLin.Client.DAL;
 using ObvaLin.Client.Dialogs;
 using ObvaLin.Components.Models;
@@ -175,6 +176,21 @@ namespace ObvaLin.Tests
 			c = new ReplayConstraint();
 			c.DateFrom = new DateTime(2009, 1, 1).Ticks;
 			Assert.Equal(new[] { "hu-hu", "hu-orc" }, Names(c));
+
+			// the same through the 录像搜索 tab's fields: minutes, rating, date, first hero
+			Func<string, string, List<string>> search = delegate(string field, string text)
+			{
+				using (SearchReplaysSelector selector = new SearchReplaysSelector())
+				{
+					selector.Controls.Find(field, true)[0].Text = text;
+					return Names(selector.GetConstraint());
+				}
+			};
+			Assert.Equal(new[] { "ud-ne" }, search("txtLengthFrom", "15"));
+			Assert.Equal(new[] { "ud-ne" }, search("txtRatingFrom", "2"));
+			Assert.Equal(new[] { "ud-ne" }, search("txtDateTo", "2008-11-09"));
+			Assert.Equal(new[] { "hu-hu", "hu-orc", "ud-ne" }, search("txtHeroA", "Hpal"));
+			Assert.Empty(search("txtHeroA", "Hamg"));
 		}
 
 		[Fact]

@@ -74,8 +74,15 @@ namespace ObvaLin.Tests
 			File.WriteAllBytes(Path.Combine(folder, "a.w3g"), replay);
 			string file = Path.Combine(folder, "b.w3g");
 			File.WriteAllBytes(file, replay);
+			// The last folder shown is loaded at start; -o's load must win over it.
+			string last = Path.Combine(war3, "last");
+			Directory.CreateDirectory(last);
+			for (int i = 0; i < 40; i++)
+				File.WriteAllBytes(Path.Combine(last, "l" + i + ".w3g"), replay);
+			ClientSettings.LastDirectory = last;
 
 			List<ReplayInfo> posted = null;
+			List<string> rows = new List<string>();
 			SimpleEventHandler<List<ReplayInfo>> handler = delegate(object sender, SimpleEventArgs<List<ReplayInfo>> e)
 			{
 				if (e.Value.Count == 1) posted = e.Value;
@@ -96,15 +103,35 @@ namespace ObvaLin.Tests
 						Application.DoEvents();
 						System.Threading.Thread.Sleep(20);
 					}
+					// rows of the superseded load would come in after this
+					for (int i = 0; i < 25; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(20);
+					}
+					foreach (DataGridViewRow row in FindGrid(form).Rows)
+						rows.Add(((ReplayInfo)row.Tag).Name);
 				}
 			}
 			finally
 			{
 				PostOffice.SelectedReplayInfosChanged -= handler;
+				ClientSettings.LastDirectory = null;
 			}
+			Assert.Equal(new[] { "a", "b" }, rows);
 			Assert.NotNull(posted);
 			Assert.Equal("b", posted[0].Name);
 			Assert.Equal(Path.GetFullPath(file), Path.GetFullPath(posted[0].GetFilePath()));
+		}
+
+		private static DataGridView FindGrid(Control parent)
+		{
+			foreach (Control c in parent.Controls)
+			{
+				DataGridView grid = c as DataGridView ?? FindGrid(c);
+				if (grid != null) return grid;
+			}
+			return null;
 		}
 	}
 }

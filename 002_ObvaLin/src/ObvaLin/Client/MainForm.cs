@@ -164,9 +164,9 @@ namespace ObvaLin.Client
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // PostOffice gets the first chance at every command key; returning true stops default
-            // form handling such as menu mnemonics.
-            if (PostOffice.ProcessCmdKey(ref msg, keyData))
+            // PostOffice gets the first chance at every command key, then the toolbar's own
+            // shortcuts; returning true stops default form handling such as menu mnemonics.
+            if (PostOffice.ProcessCmdKey(ref msg, keyData) || myToolBar1.ProcessShortcut(keyData))
                 return true;
 
             return base.ProcessCmdKey(ref msg, keyData);

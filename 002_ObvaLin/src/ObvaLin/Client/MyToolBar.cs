@@ -187,6 +187,23 @@ namespace ObvaLin.Client
             btnRenameLastReplay.Checked = ClientSettings.AutoRenameLastReplay;
         }
 
+        /// <summary>
+        /// The main window's keys that the tooltips advertise: Ctrl+O opens a replay, Ctrl+D goes
+        /// to the desktop, Ctrl+R to the game's replay folder. Returns whether the key was one.
+        /// </summary>
+        internal bool ProcessShortcut(Keys keyData)
+        {
+            if (keyData == (Keys.Control | Keys.O))
+                btnOpenReplay_Click(this, EventArgs.Empty);
+            else if (keyData == (Keys.Control | Keys.D))
+                btnGoDesktop_ButtonClick(this, EventArgs.Empty);
+            else if (keyData == (Keys.Control | Keys.R))
+                btnGoReplaysFolder_Click(this, EventArgs.Empty);
+            else
+                return false;
+            return true;
+        }
+
         private void btnGoDesktop_ButtonClick(object sender, EventArgs e)
         {
             string path = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);

@@ -31,11 +31,11 @@ namespace ObvaLin.Client.Controllers
             int count = infos.Count;
             if (count == 1)
             {
+                // The number is taken here, not when the thread runs, so the latest selection
+                // wins even when an earlier selection's thread starts later.
+                int taskNo = Interlocked.Increment(ref currentTaskNo);
                 ThreadStart st = delegate()
                 {
-                    // The number is taken when the thread runs, so numbering follows thread start
-                    // order, not event order.
-                    int taskNo = Interlocked.Increment(ref currentTaskNo);
                     ParseAndSetCurrentReplay(infos[0], taskNo);
                 };
                 Thread t = new Thread(st);

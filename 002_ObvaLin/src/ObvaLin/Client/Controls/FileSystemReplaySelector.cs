@@ -119,7 +119,11 @@ namespace ObvaLin.Client.Controls
                 if (jobId != this.loadReplaysCounter) return;
                 try
                 {
-                    this.replayInfoListView1.AppendData(new FileReplaySource(file).GetReplayInfo());
+                    ReplayInfo info = new FileReplaySource(file).GetReplayInfo();
+                    // Checked again on the UI thread, where a newer load clears the list, so a row
+                    // already on its way from a superseded load is dropped. Invoke, not
+                    // BeginInvoke: Mono runs posted calls out of order, which shuffled the rows.
+                    this.Invoke((MethodInvoker)delegate { if (jobId == this.loadReplaysCounter) this.replayInfoListView1.AppendData(info); });
                 }
                 catch (Exception ex)
                 {

@@ -16,11 +16,14 @@ namespace ObvaLin.Client.Controls
                 return null;
 
             string newPath = oldPath;
-            if (upperCase)
+            char separator = System.IO.Path.DirectorySeparatorChar;
+            // Upper case only where paths ignore case (Windows); elsewhere "/tmp/a" and "/TMP/A"
+            // are different folders.
+            if (upperCase && separator == '\\')
                 newPath = newPath.ToUpper();
-            // Ensures exactly one trailing backslash, so "C:\GAMES" and "C:\GAMES\" compare equal.
-            if (newPath[newPath.Length - 1] != '\\')
-                return newPath + '\\';
+            // Ensures exactly one trailing separator, so "C:\GAMES" and "C:\GAMES\" compare equal.
+            if (newPath[newPath.Length - 1] != separator)
+                return newPath + separator;
 
             return newPath;
         }
@@ -44,9 +47,11 @@ namespace ObvaLin.Client.Controls
                     // Drops the backslash and the colon, so "C:\" gives "C".
                     return directory.Substring(0, directory.Length - 2);
                 default:
-                    // The trailing backslash is removed so the last segment is the folder name,
+                    // The trailing separator is removed so the last segment is the folder name,
                     // e.g. "D:\Games\Replays\" gives "Replays".
                     string tag = directory.Substring(0, directory.Length - 1);
+                    // The root "/" has no last segment and is shown as it is.
+                    if (tag.Length == 0) return directory;
                     return tag.Substring(tag.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             }
         }

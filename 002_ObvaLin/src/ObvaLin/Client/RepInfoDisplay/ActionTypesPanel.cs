@@ -207,9 +207,9 @@ namespace ObvaLin.Client.RepInfoDisplay
             GraphPane.Title.Text = "操作比例";
             GraphPane.YAxis.Title.Text = "操作";
             GraphPane.XAxis.Title.Text = "数量";
-            // Bars grow along X: X carries the counts and Y carries the action types as text
-            // labels.
-            GraphPane.BarSettings.Base = BarBase.X;
+            // Horizontal bars: they stand on the Y axis, which carries the action types as text
+            // labels, and grow along X, which carries the counts.
+            GraphPane.BarSettings.Base = BarBase.Y;
             GraphPane.YAxis.Type = AxisType.Text;
             GraphPane.YAxis.Title.FontSpec.Size = 16;
             GraphPane.YAxis.MajorGrid.IsVisible = true;

@@ -71,8 +71,15 @@ namespace ObvaLin.Tests
 			File.WriteAllBytes(Path.Combine(folder, "a.w3g"), replay);
 			string file = Path.Combine(folder, "b.w3g");
 			File.WriteAllBytes(file, replay);
+			// The last folder shown is loaded at start; -o's load must win over it.
+			string last = Path.Combine(war3, "last");
+			Directory.CreateDirectory(last);
+			for (int i = 0; i < 40; i++)
+				File.WriteAllBytes(Path.Combine(last, "l" + i + ".w3g"), replay);
+			ClientSettings.LastDirectory = last;
 
 			List<ReplayInfo> posted = null;
+			List<string> rows = new List<string>();
 			SimpleEventHandler<List<ReplayInfo>> handler = delegate(object sender, SimpleEventArgs<List<ReplayInfo>> e)
 			{
 				if (e.Value.Count == 1) posted = e.Value;
@@ -93,6 +100,14 @@ namespace ObvaLin.Tests
 						Application.DoEvents();
 						System.Threading.Thread.Sleep(20);
 					}
+					// rows of the superseded load would come in after this
+					for (int i = 0; i < 25; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(20);
+					}
+					foreach (DataGridViewRow row in ((DataGridView)form.Controls.Find("grid", true)[0]).Rows)
+						rows.Add(((ReplayInfo)row.Tag).Name);
 				}
 			}
 			finally
@@ -104,7 +119,9 @@ namespace ObvaLin.Tests
 						foreach (Delegate d in ((Delegate)field.GetValue(null)).GetInvocationList())
 							if (d.Target is Control && ((Control)d.Target).IsDisposed)
 								field.SetValue(null, Delegate.Remove((Delegate)field.GetValue(null), d));
+				ClientSettings.LastDirectory = null;
 			}
+			Assert.Equal(new[] { "a", "b" }, rows);
 			Assert.NotNull(posted);
 			Assert.Equal("b", posted[0].Name);
 			Assert.Equal(Path.GetFullPath(file), Path.GetFullPath(posted[0].GetFilePath()));

@@ -84,14 +84,9 @@ namespace ObvaLin.Tests
 			return File.ReadAllText(file).Trim();
 		}
 
-		/// <summary>
-		/// Settings kept in memory are replaced from the file by the first Reload; ExternalTools
-		/// reads them before that, so the second one loads the tools from the file.
-		/// </summary>
 		private static void SaveAndReload()
 		{
 			ClientSettings.Save();
-			ClientSettings.Reload();
 			ClientSettings.Reload();
 		}
 

@@ -72,12 +72,12 @@ namespace ObvaLin.Client.DAL {
     }
 
     /// <summary>
-    /// Listeners are notified before the stored values are replaced by the file's contents.
+    /// Listeners are notified after the stored values are replaced by the file's contents.
     /// </summary>
     public static void Reload() 
     {
-      PostOffice.NotifyReloadingClientSettings();
       Manager.Load();
+      PostOffice.NotifyReloadingClientSettings();
     }
 
     private static void SetConfig(string key, string value) 

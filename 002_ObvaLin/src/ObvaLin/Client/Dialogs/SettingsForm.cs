@@ -1317,8 +1317,7 @@ namespace ObvaLin.Client.Dialogs
 		}
 
 		/// <summary>
-		/// Discards any settings assigned through Apply but not saved. External tool edits are made
-		/// directly on the tool objects and are not reverted here.
+		/// Discards any settings assigned through Apply but not saved, external tools included.
 		/// </summary>
 		private void btnCancel_Click(object sender, EventArgs e)
 		{

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using ObvaLin.Client;
 using ObvaLin.Client.Controllers;
 using ObvaLin.Client.Controls;
@@ -38,6 +39,31 @@ namespace ObvaLin.Tests
 
 				Assert.Null(form.SetWar3Path(war3));
 				Assert.Equal(war3, ClientSettings.War3Path);
+			}
+		}
+
+		[Fact]
+		public void SettingsDialogAppliesToTheFileAndCancelGivesBackItsValues()
+		{
+			string file = Path.Combine(Application.StartupPath, "obvalin.settings");
+			ClientSettings.War3Path = NewWar3Dir();
+			// Apply writes the run-at-start entry here: Windows always has this key, Mono's registry may not
+			Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").Close();
+			using (SettingsForm form = new SettingsForm())
+			{
+				form.Show();
+				((CheckBox)form.Controls.Find("chkMinimizeWhenClose", true)[0]).Checked = true;
+				((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
+				Assert.True(new ConfigManager(file).GetBool("minimize-when-close", false));
+
+				// a tool added in the dialog (as its 新建 button does), then 取消
+				int count = ExternalTools.ToolsCount;
+				ExternalTool tool = new ExternalTool();
+				tool.Name = "tool";
+				tool.Path = file;
+				ExternalTools.Append(tool);
+				((Button)form.Controls.Find("btnCancel", true)[0]).PerformClick();
+				Assert.Equal(count, ExternalTools.ToolsCount);
 			}
 		}
 

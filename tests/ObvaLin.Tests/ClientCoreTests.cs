@@ -133,6 +133,11 @@ namespace ObvaLin.Tests
 
 				Assert.Throws<PathSettingException>(() => ClientSettings.War3Path = dir);
 				Assert.Equal(war3, ClientSettings.War3Path);
+
+				// what the program changes while it runs is in the file once it exits
+				ClientSettings.ShowObserversChat = false;
+				PostOffice.NotifyApplicationExiting();
+				Assert.False(new ConfigManager(file).GetBool("show-observers-chat", true));
 			}
 			finally
 			{

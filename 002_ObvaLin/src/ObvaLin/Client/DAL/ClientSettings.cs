@@ -45,6 +45,14 @@ namespace ObvaLin.Client.DAL {
     /// </summary>
     private static readonly EventSet eventSet = new EventSet();
 
+    /// <summary>
+    /// Settings changed while the program runs are saved when it exits.
+    /// </summary>
+    static ClientSettings() 
+    {
+      PostOffice.ApplicationExiting += delegate { Save(); };
+    }
+
     private static string FilePath 
     {
       get 

@@ -45,6 +45,14 @@ namespace ObvaLin.Client.DAL {
     /// </summary>
     private static readonly EventSet eventSet = new EventSet();
 
+    /// <summary>
+    /// Settings changed while the program runs are saved when it exits.
+    /// </summary>
+    static ClientSettings() 
+    {
+      PostOffice.ApplicationExiting += delegate { Save(); };
+    }
+
     private static string FilePath 
     {
       get 
@@ -72,12 +80,12 @@ namespace ObvaLin.Client.DAL {
     }
 
     /// <summary>
-    /// Listeners are notified before the stored values are replaced by the file's contents.
+    /// Listeners are notified after the stored values are replaced by the file's contents.
     /// </summary>
     public static void Reload() 
     {
-      PostOffice.NotifyReloadingClientSettings();
       Manager.Load();
+      PostOffice.NotifyReloadingClientSettings();
     }
 
     private static void SetConfig(string key, string value) 

@@ -960,7 +960,7 @@ namespace ObvaLin.Client.DAL {
     {
       get 
       {
-        return Path.Combine(War3Path, "maps");
+        return Path.Combine(War3Path, "Maps");
       }
     }
     #endregion

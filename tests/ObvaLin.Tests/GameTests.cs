@@ -116,8 +116,16 @@ namespace ObvaLin.Tests
 				Assert.Equal("-loadfile \"" + replay + "\" -window", Starts(1)[0]);
 				Assert.Equal(new List<long> { info.GetReplay().Hash }, marked);
 
+				// a replay of the same map under another path gets the map at its own path
+				string other = Path.Combine(game, "replay", "Other Path.w3g");
+				File.WriteAllBytes(other, new W3gWriter().Player(0x00, 1, "Alice").GameName("gn", @"Maps\Other\(2)StandIn.w3x", (uint)info.Map.Checksum, "Alice")
+					.Slots(new byte[] { 1, 0, 0, 0, 0x01 }).ToBytes(22, 1000));
+				PostOffice.RequestWatchReplays(new List<ReplayInfo> { new FileReplaySource(other).GetReplayInfo() });
+				Assert.Equal("-loadfile \"" + other + "\" -window", Starts(2)[1]);
+				Assert.True(File.Exists(Path.Combine(game, "Maps", "Other", "(2)StandIn.w3x")));
+
 				PostOffice.RequestLaunchWar3();
-				Assert.Equal("-window", Starts(2)[1]);
+				Assert.Equal("-window", Starts(3)[2]);
 				// the stand-in game is found by its process name and closed
 				Assert.True(ReplayStarter.KillWar3Process());
 				for (int i = 0; i < 30 && Process.GetProcessesByName("war3").Length > 0; i++)

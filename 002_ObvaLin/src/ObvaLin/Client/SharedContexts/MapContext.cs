@@ -17,7 +17,7 @@ namespace ObvaLin.Client.SharedContexts
 
 		private readonly MapChecksum checksum;
 		private readonly string name;
-		private readonly string path;
+		private string path;
 		private NetworkTask task;
 		private bool querying;
 		private bool existsAtServer;
@@ -47,6 +47,8 @@ namespace ObvaLin.Client.SharedContexts
 					context = new MapContext(checksum, name, path);
 					contexts.Add(checksum, context);
 				}
+				// the replay asked about now: its own map path is checked and set up
+				context.path = path;
 			}
 			if (autoDownload)
 				context.StartQuery();

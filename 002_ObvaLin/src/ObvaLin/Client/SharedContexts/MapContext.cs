@@ -82,10 +82,10 @@ namespace ObvaLin.Client.SharedContexts
 		{
 			lock (this)
 			{
-				if (e.Error != null)
-					errorMessage = e.Error.Message;
-				else if (e.Cancelled)
+				if (e.Cancelled)
 					errorMessage = string.Format("已取消查询地图{0}", name);
+				else if (e.Error != null)
+					errorMessage = e.Error.Message;
 				else if (e.Result is bool)
 					existsAtServer = (bool)e.Result;
 				downloading = existsAtServer;
@@ -104,10 +104,10 @@ namespace ObvaLin.Client.SharedContexts
 		{
 			lock (this)
 			{
-				if (e.Error != null)
-					errorMessage = e.Error.Message;
-				else if (e.Cancelled)
+				if (e.Cancelled)
 					errorMessage = string.Format("已取消下载地图{0}", name);
+				else if (e.Error != null)
+					errorMessage = e.Error.Message;
 				else if (e.Result == null)
 					errorMessage = string.Format("下载的地图{0}与录像中的不符", name);
 				downloaded = e.Result != null;

@@ -188,7 +188,7 @@ namespace ObvaLin.Tests
 		}
 
 		[Fact]
-		public void CancelStopsPatchDownloadAndKeepsTmp()
+		public void CancelStopsPatchDownloadAndANewRequestResumes()
 		{
 			byte[] patch = new byte[400000];
 			new Random(2).NextBytes(patch);
@@ -202,11 +202,17 @@ namespace ObvaLin.Tests
 			TaskManager.Instance.CancelCurrent();
 			WaitFor(() => !context.Downloading);
 
-			Assert.True(context.HasError);
-			Assert.False(GamePatchContext.GetPatchContext(16, true).Downloading);
+			Assert.False(context.HasError);
 			Assert.False(File.Exists(path));
 			Assert.InRange(new FileInfo(path + ".tmp").Length, 1, patch.Length - 1);
-			File.Delete(path + ".tmp");
+
+			// asked again, it starts anew and resumes from the .tmp
+			ClientSettings.SetString("server", "127.0.0.1:" + StartServer(0));
+			Assert.True(GamePatchContext.GetPatchContext(16, true).Downloading);
+			WaitFor(() => !context.Downloading);
+			Assert.True(context.Downloaded, context.ErrorMessage);
+			Assert.Equal(patch, File.ReadAllBytes(path));
+			File.Delete(path);
 		}
 
 		[Fact]

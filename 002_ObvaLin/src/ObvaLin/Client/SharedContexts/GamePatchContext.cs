@@ -25,7 +25,7 @@ namespace ObvaLin.Client.SharedContexts
 
 		/// <summary>
 		/// With autoDownload, a supported patch that is neither installed nor here is queued for
-		/// download at once, unless it is already queued or its download failed or was cancelled.
+		/// download at once, unless it is already queued or its download failed.
 		/// </summary>
 		public static GamePatchContext GetPatchContext(int version, bool autoDownload)
 		{
@@ -59,11 +59,10 @@ namespace ObvaLin.Client.SharedContexts
 		{
 			lock (this)
 			{
+				// a cancel is no error: the next request starts again, resuming from the .tmp
 				if (e.Error != null)
 					errorMessage = e.Error.Message;
-				else if (e.Cancelled)
-					errorMessage = "已取消下载游戏补丁1." + version;
-				else
+				else if (!e.Cancelled)
 					downloaded = ExistLocally;
 				if (!downloaded)
 					task = null;

@@ -159,7 +159,10 @@ namespace ObvaLin.Client
 
                     if ( !mapContext.ExistsAtServer )
                     {
-                        // If the server does not have the map, this returns without an alert.
+                        // Neither here nor on the server: the window's watch says the same.
+                        string message = "无法观看此录像,可能是本地和服务器上都没有所需要的地图.";
+                        Logger.Instance.Error( message );
+                        Alerter.Alert( message, AlertType.Error );
                         return;
                     }
 

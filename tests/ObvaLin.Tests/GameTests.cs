@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
@@ -136,6 +137,28 @@ namespace ObvaLin.Tests
 			{
 				PostOffice.MarkAsWatchedRequested -= onMark;
 			}
+		}
+
+		[Fact]
+		public void BackgroundWatchSetsVersionAndMapAndStartsTheGame()
+		{
+			// obvalin.exe file.w3g: the 1.21 replay's map only elsewhere under Maps
+			string replay = Path.Combine(game, "replay", "Stand In 1.21.w3g");
+			string map = Path.Combine(game, "Maps", "FrozenThrone", "(2)StandIn.w3x");
+			Directory.CreateDirectory(Path.Combine(game, "Maps", "Elsewhere"));
+			File.Move(map, Path.Combine(game, "Maps", "Elsewhere", "(2)StandIn.w3x"));
+			AppParameters.Initialize(new[] { replay });
+			// the watch waits for the game to end: end it once it runs
+			new Thread(delegate ()
+			{
+				for (int i = 0; i < 100 && Process.GetProcessesByName("war3").Length == 0; i++)
+					Thread.Sleep(100);
+				ReplayStarter.KillWar3Process();
+			}).Start();
+			Assert.Equal(0, Alerts(delegate { typeof(Program).GetMethod("BackgroundWatchReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null); }));
+			Assert.StartsWith("-loadfile \"" + replay + "\"", Starts(1)[0]);
+			Assert.Equal(21, GameVersion.War3Version);
+			Assert.True(File.Exists(map));
 		}
 
 		[Fact]

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
@@ -119,8 +120,16 @@ namespace ObvaLin.Tests
 				Assert.Equal(new List<long> { info.GetReplay().Hash }, marked);
 				Assert.Single(PostOffice.SelectedReplayInfos);
 
+				// a replay of the same map under another path gets the map at its own path
+				string other = Path.Combine(game, "replay", "Other Path.w3g");
+				File.WriteAllBytes(other, new W3gWriter().Player(0x00, 1, "Alice").GameName("gn", @"Maps\Other\(2)StandIn.w3x", (uint)info.Map.Checksum, "Alice")
+					.Slots(new byte[] { 1, 0, 0, 0, 0x01 }).ToBytes(22, 1000));
+				PostOffice.RequestWatchReplays(new List<ReplayInfo> { new FileReplaySource(other).GetReplayInfo() });
+				Assert.Equal("-loadfile \"" + other + "\" -window", Starts(2)[1]);
+				Assert.True(File.Exists(Path.Combine(game, "Maps", "Other", "(2)StandIn.w3x")));
+
 				PostOffice.RequestLaunchWar3();
-				Assert.Equal("-window", Starts(2)[1]);
+				Assert.Equal("-window", Starts(3)[2]);
 				// the stand-in game is found by its process name and closed
 				Assert.True(ReplayStarter.KillWar3Process());
 				for (int i = 0; i < 30 && Process.GetProcessesByName("war3").Length > 0; i++)
@@ -131,6 +140,28 @@ namespace ObvaLin.Tests
 			{
 				PostOffice.MarkAsWatchedRequested -= onMark;
 			}
+		}
+
+		[Fact]
+		public void BackgroundWatchSetsVersionAndMapAndStartsTheGame()
+		{
+			// obvalin.exe file.w3g: the 1.21 replay's map only elsewhere under Maps
+			string replay = Path.Combine(game, "replay", "Stand In 1.21.w3g");
+			string map = Path.Combine(game, "Maps", "FrozenThrone", "(2)StandIn.w3x");
+			Directory.CreateDirectory(Path.Combine(game, "Maps", "Elsewhere"));
+			File.Move(map, Path.Combine(game, "Maps", "Elsewhere", "(2)StandIn.w3x"));
+			AppParameters.Initialize(new[] { replay });
+			// the watch waits for the game to end: end it once it runs
+			new Thread(delegate ()
+			{
+				for (int i = 0; i < 100 && Process.GetProcessesByName("war3").Length == 0; i++)
+					Thread.Sleep(100);
+				ReplayStarter.KillWar3Process();
+			}).Start();
+			Assert.Equal(0, Alerts(delegate { typeof(Program).GetMethod("BackgroundWatchReplay", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null); }));
+			Assert.StartsWith("-loadfile \"" + replay + "\"", Starts(1)[0]);
+			Assert.Equal(21, GameVersion.War3Version);
+			Assert.True(File.Exists(map));
 		}
 
 		[Fact]

@@ -17,7 +17,7 @@ namespace ObvaLin.Client.SharedContexts
 
 		private readonly MapChecksum checksum;
 		private readonly string name;
-		private readonly string path;
+		private string path;
 		private NetworkTask task;
 		private bool querying;
 		private bool existsAtServer;
@@ -47,6 +47,8 @@ namespace ObvaLin.Client.SharedContexts
 					context = new MapContext(checksum, name, path);
 					contexts.Add(checksum, context);
 				}
+				// the replay asked about now: its own map path is checked and set up
+				context.path = path;
 			}
 			if (autoDownload)
 				context.StartQuery();
@@ -80,10 +82,10 @@ namespace ObvaLin.Client.SharedContexts
 		{
 			lock (this)
 			{
-				if (e.Error != null)
-					errorMessage = e.Error.Message;
-				else if (e.Cancelled)
+				if (e.Cancelled)
 					errorMessage = string.Format("已取消查询地图{0}", name);
+				else if (e.Error != null)
+					errorMessage = e.Error.Message;
 				else if (e.Result is bool)
 					existsAtServer = (bool)e.Result;
 				downloading = existsAtServer;
@@ -102,10 +104,10 @@ namespace ObvaLin.Client.SharedContexts
 		{
 			lock (this)
 			{
-				if (e.Error != null)
-					errorMessage = e.Error.Message;
-				else if (e.Cancelled)
+				if (e.Cancelled)
 					errorMessage = string.Format("已取消下载地图{0}", name);
+				else if (e.Error != null)
+					errorMessage = e.Error.Message;
 				else if (e.Result == null)
 					errorMessage = string.Format("下载的地图{0}与录像中的不符", name);
 				downloaded = e.Result != null;

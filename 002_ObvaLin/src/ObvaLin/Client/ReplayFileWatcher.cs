@@ -36,7 +36,7 @@ namespace ObvaLin.Client {
 
                     // 立即对 lastreplay.w3g 作相应的设置的操作
                     if (ClientSettings.AutoRenameLastReplay) {
-                        // The watcher only reports files created from now on, so a lastreplay.w3g
+                        // The watcher only reports files created from now on, so a LastReplay.w3g
                         // already on disk is handled here.
                         string file = Path.Combine(ClientSettings.War3ReplayDirectory, "LastReplay.w3g");
                         if (File.Exists(file)) {

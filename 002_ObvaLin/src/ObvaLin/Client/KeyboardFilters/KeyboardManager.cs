@@ -139,7 +139,7 @@ namespace ObvaLin.Client.KeyboardFilters
 		}
 
 		/// <summary>
-		/// Unhooks for good; with KeepKeyboardFileter the options are saved for the next start.
+		/// Unhooks for good.
 		/// </summary>
 		private void PostOffice_ApplicationExiting(object sender, EventArgs e)
 		{
@@ -147,8 +147,6 @@ namespace ObvaLin.Client.KeyboardFilters
 			ClientSettings.HoldAltKeyChanged -= ClientSettings_HoldAltKeyChanged;
 			PostOffice.ApplicationExiting -= PostOffice_ApplicationExiting;
 			Stop();
-			if (ClientSettings.KeepKeyboardFileter)
-				ClientSettings.Save();
 		}
 
 		private IntPtr KeyboardHookProc(int code, IntPtr wParam, IntPtr lParam)

@@ -134,6 +134,19 @@ namespace ObvaLin.Tests
 					}
 					foreach (DataGridViewRow row in ((DataGridView)form.Controls.Find("grid", true)[0]).Rows)
 						rows.Add(((ReplayInfo)row.Tag).Name);
+					Assert.NotNull(posted);
+					Assert.Equal("b", posted[0].Name);
+					Assert.Equal(Path.GetFullPath(file), Path.GetFullPath(posted[0].GetFilePath()));
+					// going to the folder shown (as a mass rename does) lists it again, once
+					File.Move(file, Path.Combine(folder, "c.w3g"));
+					PostOffice.RequestGoToDirectory(folder);
+					for (int i = 0; i < 50; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(20);
+					}
+					foreach (DataGridViewRow row in ((DataGridView)form.Controls.Find("grid", true)[0]).Rows)
+						rows.Add(((ReplayInfo)row.Tag).Name);
 				}
 			}
 			finally
@@ -147,10 +160,7 @@ namespace ObvaLin.Tests
 								field.SetValue(null, Delegate.Remove((Delegate)field.GetValue(null), d));
 				ClientSettings.LastDirectory = null;
 			}
-			Assert.Equal(new[] { "a", "b" }, rows);
-			Assert.NotNull(posted);
-			Assert.Equal("b", posted[0].Name);
-			Assert.Equal(Path.GetFullPath(file), Path.GetFullPath(posted[0].GetFilePath()));
+			Assert.Equal(new[] { "a", "b", "a", "c" }, rows);
 		}
 	}
 }

@@ -64,12 +64,14 @@ namespace ObvaLin.Client.Controls
         }
 
         /// <summary>
-        /// Selects the folder in the tree, which loads it; a folder the tree cannot reach is listed
-        /// all the same. A given file is selected once the list is loaded.
+        /// Selects the folder in the tree, which loads it; a folder the tree cannot reach, or whose
+        /// node is already selected (no load started), is listed all the same. A given file is
+        /// selected once the list is loaded.
         /// </summary>
         private void GoToDirectory(string directory, string fileToSelect)
         {
-            if (!this.directoryTreeView1.SelectDirectory(directory) || fileToSelect != null)
+            int loads = this.loadReplaysCounter;
+            if (!this.directoryTreeView1.SelectDirectory(directory) || fileToSelect != null || loads == this.loadReplaysCounter)
             {
                 this.LoadReplayInfos(directory, fileToSelect);
             }

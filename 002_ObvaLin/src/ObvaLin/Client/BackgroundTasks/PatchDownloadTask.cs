@@ -50,10 +50,17 @@ namespace ObvaLin.Client.BackgroundTasks
             Trace.WriteLine("DoDownload");
             if (error == null)
             {
+                HttpWebResponse response = null;
+                Stream stream = null;
                 try
                 {
-                    HttpWebResponse response = (HttpWebResponse)req.GetResponse();
-                    Stream stream = response.GetResponseStream();
+                    response = (HttpWebResponse)req.GetResponse();
+                    stream = response.GetResponseStream();
+                    if (response.StatusCode != HttpStatusCode.PartialContent)
+                    {
+                        fileStream.Close();
+                        fileStream = new FileStream(tmp, FileMode.Create, FileAccess.Write);
+                    }
                     total = (int)response.ContentLength;
                     downloaded = 0;
                     byte[] bytes = new byte[4096];
@@ -91,6 +98,10 @@ namespace ObvaLin.Client.BackgroundTasks
                 }
                 finally
                 {
+                    if (stream != null)
+                        stream.Close();
+                    if (response != null)
+                        response.Close();
                     if (fileStream != null)
                         fileStream.Close();
                 }

@@ -195,7 +195,15 @@ namespace ObvaLin.Client.Controllers
                         break;
                     }
                 }
-                replay = batchWatchList[nextReplayInfoToWatchIndex].GetReplay();
+                try
+                {
+                    replay = batchWatchList[nextReplayInfoToWatchIndex].GetReplay();
+                }
+                catch (Exception)
+                {
+                    // 无法读取的录像跳过，继续尝试下一个.
+                    replay = null;
+                }
                 if (replay != null)
                 {
                     // Only offline mode stops downloads here; the DownloadMode flags are ignored.

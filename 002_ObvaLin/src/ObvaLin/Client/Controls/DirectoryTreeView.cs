@@ -59,8 +59,8 @@ namespace ObvaLin.Client.Controls
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread. Failures are only logged, because no user action asked for
-        /// this load.
+        /// Runs on the UI thread, queued behind the current message. Failures are only logged,
+        /// because no user action asked for this load.
         /// </summary>
         static void LoadChildrenFor(DirectoryTreeNode[] nodes)
         {
@@ -207,11 +207,25 @@ namespace ObvaLin.Client.Controls
 
         private void AsynLoadChildrenFor(DirectoryTreeNode[] topNodes)
         {
-            ThreadPool.QueueUserWorkItem(new WaitCallback(LoadChildrenFor), topNodes);
+            if (this.IsHandleCreated)
+            {
+                this.BeginInvoke(new WaitCallback(LoadChildrenFor), new object[] { topNodes });
+            }
+            else
+            {
+                LoadChildrenFor((object)topNodes);
+            }
         }
         void LoadChildrenFor(object state)
         {
-            LoadChildrenFor(state as DirectoryTreeNode[]);
+            try
+            {
+                LoadChildrenFor(state as DirectoryTreeNode[]);
+            }
+            catch (Exception ex)
+            {
+                Logger.Instance.Exception(ex);
+            }
         }
         #endregion
 
@@ -287,7 +301,11 @@ namespace ObvaLin.Client.Controls
         }
         private void mnuCopyPath_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(SelectedDirectory);
+            string dir = SelectedDirectory;
+            if (!string.IsNullOrEmpty(dir))
+            {
+                Clipboard.SetText(dir);
+            }
         }
         #endregion
 

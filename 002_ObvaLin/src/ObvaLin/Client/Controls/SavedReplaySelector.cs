@@ -17,6 +17,11 @@ namespace ObvaLin.Client.Controls
 		ReplayInfoListView replayInfoListView1;
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				PostOffice.ReplayDeleted -= this.PostOffice_ReplayDeleted;
+				PostOffice.ReplaySaved -= this.PostOffice_ReplaySaved;
+			}
 			if (disposing && (this.components != null))
 			{
 				this.components.Dispose();
@@ -149,9 +154,12 @@ namespace ObvaLin.Client.Controls
 			foreach (var info in replayInfos)
 			{
 				// Checked per item so a newer refresh halts an older load midway instead of mixing
-				// two result sets.
+				// two result sets; the final check and the append run together on the UI thread.
 				if (jobId != loadReplaysCounter) return;
-				this.replayInfoListView1.AppendData(info);
+				this.Invoke((MethodInvoker)delegate
+				{
+					if (jobId == loadReplaysCounter) this.replayInfoListView1.AppendData(info);
+				});
 			}
 		}
 

@@ -91,6 +91,7 @@ namespace ObvaLin.Client.Dialogs
 		private Label label22;
 		private CheckBox chkAlwaysShowTrayIcon;
 		private Label label23;
+		private bool war3PathRejected;
 
 
 		protected override void Dispose(bool disposing)
@@ -1180,9 +1181,11 @@ namespace ObvaLin.Client.Dialogs
 			try
 			{
 				ClientSettings.War3Path = txtWar3Path.Text;
+				war3PathRejected = false;
 			}
 			catch (PathSettingException exp)
 			{
+				war3PathRejected = true;
 				Alerter.Alert(exp.Message, AlertType.Error);
 				return;
 			}
@@ -1271,11 +1274,13 @@ namespace ObvaLin.Client.Dialogs
 		}
 
 		/// <summary>
-		/// The dialog closes with OK even if Apply stopped early on a bad game path.
+		/// The dialog stays open if Apply stopped early on a bad game path.
 		/// </summary>
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			Apply();
+			if (war3PathRejected)
+				return;
 			DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Close();
 		}
@@ -1435,6 +1440,7 @@ namespace ObvaLin.Client.Dialogs
 				{
 					// Any edit to the path or parameters shows the notice that a restart is
 					// needed.
+					lblEditedWarning.Text = "注意：对这里选项的修改需要重新启动才会起作用。";
 					lblEditedWarning.Visible = true;
                     // The path is stored only when the file exists, so partial typing does not
                     // overwrite a valid path or icon. The box can therefore show text that differs
@@ -1459,6 +1465,7 @@ namespace ObvaLin.Client.Dialogs
 			{
 				try
 				{
+					lblEditedWarning.Text = "注意：对这里选项的修改需要重新启动才会起作用。";
 					lblEditedWarning.Visible = true;
 					tool.Parameters = txtToolParameters.Text;
 				}

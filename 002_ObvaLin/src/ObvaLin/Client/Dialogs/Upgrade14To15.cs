@@ -56,17 +56,20 @@ namespace ObvaLin.Client.Dialogs
 		{
 			if (File.Exists(w3sclient_db3))
 			{
-				SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}", w3sclient_db3));
-
-				SQLiteCommand cmd = new SQLiteCommand(conn);
-				cmd.CommandText = "select hash from watchedReplays";
-				conn.Open();
-				SQLiteDataReader reader = cmd.ExecuteReader();
-				while (reader.Read())
+				using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}", w3sclient_db3)))
+				using (SQLiteCommand cmd = new SQLiteCommand(conn))
 				{
-					PostOffice.NotifyReplayWatched(reader.GetInt64(0));
+					cmd.CommandText = "select hash from watchedReplays";
+					conn.Open();
+					using (SQLiteDataReader reader = cmd.ExecuteReader())
+					{
+						while (reader.Read())
+						{
+							PostOffice.NotifyReplayWatched(reader.GetInt64(0));
+						}
+					}
+					conn.Close();
 				}
-				conn.Close();
 			}
 		}
 
@@ -79,8 +82,8 @@ namespace ObvaLin.Client.Dialogs
 			Directory.Delete(localPath, true);
 
             List<string> files = new List<string>(new string[] {
-                "Obmevia.ObvaLin.Components.dll",//1.4到1.5的版本更新中删掉的旧文件
-                "Obmevia.ObvaLin.Client.Icons.dll",
+                Path.Combine(Application.StartupPath, "Obmevia.ObvaLin.Components.dll"),//1.4到1.5的版本更新中删掉的旧文件
+                Path.Combine(Application.StartupPath, "Obmevia.ObvaLin.Client.Icons.dll"),
             });
             files.AddRange(Directory.GetFiles(Application.StartupPath, "*.old"));
             files.AddRange(Directory.GetFiles(Application.StartupPath, "*.tmp"));
@@ -113,55 +116,65 @@ namespace ObvaLin.Client.Dialogs
 			//载入旧的录像
 			if (File.Exists(w3sclient_db3))
 			{
-				SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}", w3sclient_db3));
-
-				SQLiteCommand cmd = new SQLiteCommand(conn);
-				cmd.CommandText = @"select count(*) from replay";
-				conn.Open();
-				// SQLite returns count(*) as a 64-bit integer. It is unboxed as long first, then
-				// narrowed to int.
-				int count = (int)(long)cmd.ExecuteScalar();
-				this.BeginInvoke(new MethodInvoker(delegate()
+				using (SQLiteConnection conn = new SQLiteConnection(string.Format(@"Data Source={0}", w3sclient_db3)))
+				using (SQLiteCommand cmd = new SQLiteCommand(conn))
 				{
-					progressBar1.Minimum = 0;
-					progressBar1.Maximum = count;
-				}));
-
-				cmd.CommandText = @"select data, name from replay";
-				// One temporary file is reused for every replay. FileMode.Truncate needs the file
-				// to exist already, which GetTempFileName ensures.
-				string tmpFilePath = Path.GetTempFileName();
-
-				SQLiteDataReader reader = cmd.ExecuteReader();
-				int i = 0;
-				while (reader.Read())
-				{
-					byte[] data = reader[0] as byte[];
-					string name = reader[1] as string;
-					using (FileStream f = new FileStream(tmpFilePath, FileMode.Truncate))
+					cmd.CommandText = @"select count(*) from replay";
+					conn.Open();
+					// SQLite returns count(*) as a 64-bit integer. It is unboxed as long first, then
+					// narrowed to int.
+					int count = (int)(long)cmd.ExecuteScalar();
+					this.BeginInvoke(new MethodInvoker(delegate()
 					{
-						f.Write(data, 0, data.Length);
-					}
-					// Each replay blob is written to the temporary file first because the parser
-					// reads from a file source.
-					FileReplaySource s = new FileReplaySource(tmpFilePath);
-					ReplayParser parser = new ReplayParser(s, MapItemDataResolver.DefaultResolver);
-					Replay replay = parser.GetReplay(true);
-					if (ReplaysDataProvider.Instance.SaveReplay(replay, name))
-						PostOffice.NotifyReplaySaved(replay.Hash);
-					// i is increased before BeginInvoke, and the queued delegate reads i later, so
-					// the progress bar may skip values. It still reaches the final count.
-					i++;
-					this.BeginInvoke(
-						new MethodInvoker(
-							delegate
+						progressBar1.Minimum = 0;
+						progressBar1.Maximum = count;
+					}));
+
+					cmd.CommandText = @"select data, name from replay";
+					// One temporary file is reused for every replay. FileMode.Truncate needs the file
+					// to exist already, which GetTempFileName ensures.
+					string tmpFilePath = Path.GetTempFileName();
+
+					try
+					{
+						using (SQLiteDataReader reader = cmd.ExecuteReader())
+						{
+							int i = 0;
+							while (reader.Read())
 							{
-								progressBar1.Value = i;
+								byte[] data = reader[0] as byte[];
+								string name = reader[1] as string;
+								using (FileStream f = new FileStream(tmpFilePath, FileMode.Truncate))
+								{
+									f.Write(data, 0, data.Length);
+								}
+								// Each replay blob is written to the temporary file first because the parser
+								// reads from a file source.
+								FileReplaySource s = new FileReplaySource(tmpFilePath);
+								ReplayParser parser = new ReplayParser(s, MapItemDataResolver.DefaultResolver);
+								Replay replay = parser.GetReplay(true);
+								if (ReplaysDataProvider.Instance.SaveReplay(replay, name))
+									PostOffice.NotifyReplaySaved(replay.Hash);
+								// i is increased before BeginInvoke, and the queued delegate reads i later, so
+								// the progress bar may skip values. It still reaches the final count.
+								i++;
+								this.BeginInvoke(
+									new MethodInvoker(
+										delegate
+										{
+											progressBar1.Value = i;
+										}
+									)
+								);
 							}
-						)
-					);
+						}
+					}
+					finally
+					{
+						File.Delete(tmpFilePath);
+					}
+					conn.Close();
 				}
-				conn.Close();
 			}
 		}
 	}

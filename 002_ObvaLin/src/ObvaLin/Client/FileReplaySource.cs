@@ -89,6 +89,7 @@ namespace ObvaLin.Client
             catch (Exception ex)
             {
                 Logger.Instance.Exception(ex);
+                File.Delete(newFile);
                 return;
             }
             
@@ -108,8 +109,8 @@ namespace ObvaLin.Client
             }
             finally
             {
-                // The backup is deleted whether or not the swap succeeded.
-                File.Delete(oldFile);
+                // The backup is deleted only once a file is in place under the original name.
+                if (File.Exists(filename)) File.Delete(oldFile);
             }
         }
 

@@ -121,6 +121,8 @@ namespace ObvaLin.Client
 
         public Image GetImage(GameItem item)
         {
+            if (item.GetFirstArtPath() == null)
+                return null;
             if (!images.ContainsKey(item.GetFirstArtPath()))
             {
                 using (war3mpq = new MpqArchive(File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3.mpq"))))

@@ -52,6 +52,7 @@ namespace ObvaLin.Client
             // find local stored map
             if (!localMatches)
             {
+                m = null;
                 MapChecksum checksum = new MapChecksum(map.Version, map.Checksum);
                 if (MapsDataProvider.Instance.ExistsLocation(checksum))
                 {

@@ -15,6 +15,8 @@ namespace ObvaLin.Client
 {
     public partial class MyToolBar : UserControl
     {
+        private Font boldVersionFont;
+
         /// <summary>
         /// Each toggle button's state is copied from ClientSettings before its change event is
         /// subscribed. This way the toolbar starts in sync and later changes made elsewhere, such
@@ -400,31 +402,34 @@ namespace ObvaLin.Client
             mnuVersions120.Font = this.Font;
             mnuVersions121.Font = this.Font;
             mnuVersions122.Font = this.Font;
+            if (boldVersionFont != null)
+                boldVersionFont.Dispose();
+            boldVersionFont = new Font(this.Font, FontStyle.Bold);
             switch (GameVersion.War3Version)
             {
                 case 22:
-                    mnuVersions122.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions122.Font = boldVersionFont;
                     break;
                 case 21:
-                    mnuVersions121.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions121.Font = boldVersionFont;
                     break;
                 case 20:
-                    mnuVersions120.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions120.Font = boldVersionFont;
                     break;
                 case 19:
-                    mnuVersions119.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions119.Font = boldVersionFont;
                     break;
                 case 18:
-                    mnuVersions118.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions118.Font = boldVersionFont;
                     break;
                 case 17:
-                    mnuVersions117.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions117.Font = boldVersionFont;
                     break;
                 case 16:
-                    mnuVersions116.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions116.Font = boldVersionFont;
                     break;
                 case 15:
-                    mnuVersions115.Font = new Font(this.Font, FontStyle.Bold);
+                    mnuVersions115.Font = boldVersionFont;
                     break;
             }
         }

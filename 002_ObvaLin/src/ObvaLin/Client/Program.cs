@@ -243,7 +243,7 @@ namespace ObvaLin.Client
             if ( ex != null )
                 Logger.Instance.Exception( ex );
             else
-                Logger.Instance.Error( "AppDomain_UnhandledException: {0}", e );
+                Logger.Instance.Error( "AppDomain_UnhandledException: {0}", e.ExceptionObject );
         }
 
         static Boolean ShowFirstRun()

@@ -341,7 +341,7 @@ namespace ObvaLin.Client.RepInfoDisplay
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Size = new System.Drawing.Size(71, 12);
             this.lblMessage.TabIndex = 4;
-            this.lblMessage.Text = "平滑度:20秒";
+            this.lblMessage.Text = "平滑度:30秒";
             // 
             // graph
             // 

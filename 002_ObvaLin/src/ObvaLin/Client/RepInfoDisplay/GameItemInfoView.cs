@@ -19,6 +19,11 @@ namespace ObvaLin.Client.RepInfoDisplay
             {
                 components.Dispose();
             }
+            if (disposing && headerFont != null)
+            {
+                headerFont.Dispose();
+                headerFont = null;
+            }
             base.Dispose(disposing);
         }
 
@@ -161,7 +166,10 @@ namespace ObvaLin.Client.RepInfoDisplay
                 startWidth = 0f;
             }
             if (size.Width + startWidth < layoutRect.Width)
-                return new string[] { text };
+            {
+                list.Add(text);
+                return list.ToArray();
+            }
 
             List<Region> allRegions = new List<Region>();
             // GDI+ measures at most 32 character ranges per StringFormat.
@@ -175,7 +183,7 @@ namespace ObvaLin.Client.RepInfoDisplay
                 CharacterRange[] ranges = new CharacterRange[charCount];
                 for (int k = 0; k < charCount; k++)
                 {
-                    ranges[k] = new CharacterRange(k, 1);
+                    ranges[k] = new CharacterRange(j + k, 1);
                 }
                 using (StringFormat strFormat = new StringFormat())
                 {

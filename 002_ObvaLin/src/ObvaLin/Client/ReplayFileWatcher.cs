@@ -58,10 +58,14 @@ namespace ObvaLin.Client {
                         watcher.EnableRaisingEvents = true;
                     }
                     else {
-                        // Setting Path to a missing or invalid directory throws ArgumentException,
-                        // which the handler below logs.
+                        // Setting Path to an invalid directory throws ArgumentException, which the
+                        // handler below logs.
+                        string path = Path.Combine(ClientSettings.War3Path, "replay");
+                        if (!Directory.Exists(path)) {
+                            Directory.CreateDirectory(path);
+                        }
+                        watcher.Path = path;
                         watcher.EnableRaisingEvents = true;
-                        watcher.Path = Path.Combine(ClientSettings.War3Path, "replay");
                     }
                 }
                 else {
@@ -192,6 +196,9 @@ namespace ObvaLin.Client {
 
 
         public void Dispose() {
+            ClientSettings.AutoRenameLastReplayChanged -= ClientSettings_AutoRenameLastReplayChanged;
+            ClientSettings.AutoSaveReplayChanged -= ClientSettings_AutoSaveReplayChanged;
+            ClientSettings.War3PathChanged -= ClientSettings_War3PathChanged;
             if (watcher != null)
                 watcher.Dispose();
             GC.SuppressFinalize(this);

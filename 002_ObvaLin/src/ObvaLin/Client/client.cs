@@ -92,8 +92,12 @@ namespace ObvaLin.Client
             {
                 // OpenSubKey returns null for a missing key, so the next call in the chain throws
                 // NullReferenceException. That is caught below and treated as "no path".
-                return Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("Blizzard Entertainment").OpenSubKey("Warcraft III")
-                    .GetValue("InstallPathX") as string;
+                using (Microsoft.Win32.RegistryKey software = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software"))
+                using (Microsoft.Win32.RegistryKey blizzard = software.OpenSubKey("Blizzard Entertainment"))
+                using (Microsoft.Win32.RegistryKey war3 = blizzard.OpenSubKey("Warcraft III"))
+                {
+                    return war3.GetValue("InstallPathX") as string;
+                }
             }
             catch (System.Security.SecurityException ex)
             {

@@ -27,7 +27,7 @@ namespace System.Drawing.IconLib.BitmapEncoders {
         public override int ImageSize {
             get {
                 MemoryStream stream = new MemoryStream();
-                this.Icon.ToBitmap().Save(stream, ImageFormat.Png);
+                using (Bitmap bitmap = this.Icon.ToBitmap()) bitmap.Save(stream, ImageFormat.Png);
                 return (int)stream.Length;
             }
         }
@@ -55,7 +55,7 @@ namespace System.Drawing.IconLib.BitmapEncoders {
         /// <param name="stream">Stream to write to</param>
         public override void Write(Stream stream) {
             MemoryStream iconStream = new MemoryStream();
-            this.Icon.ToBitmap().Save(iconStream, ImageFormat.Png);
+            using (Bitmap bitmap = this.Icon.ToBitmap()) bitmap.Save(iconStream, ImageFormat.Png);
             byte[] btmpData = iconStream.GetBuffer();
             stream.Write(btmpData, 0, (int)iconStream.Length);
         }

@@ -147,7 +147,7 @@ namespace System.Drawing.IconLib.EncodingFormats
             if (entry.wBitCount == 0)
             {
                 int dib, maskLine, maskSize;
-                int maxsizeImageData = (ushort)entry.dwBytesInRes - sizeof(BITMAPINFOHEADER);
+                int maxsizeImageData = (int)entry.dwBytesInRes - sizeof(BITMAPINFOHEADER);
                 // Rows are padded to 32 bits. At 32 pixels wide and 1 bit per pixel, that gives
                 // ((32 + 31) & ~31) >> 3 = 4 bytes per row.
                 int cXORBytesWidth = ((entry.bWidth + (32 - 1)) & ~(31)) >> 3;

@@ -116,6 +116,7 @@ namespace System.Drawing.IconLib.EncodingFormats
 		{
             string mTempFilePath = null;
             IntPtr hResLib = IntPtr.Zero;
+            IntPtr mUpdateHandle = IntPtr.Zero;
             try
             {
                 stream.Position = 0;
@@ -126,18 +127,17 @@ namespace System.Drawing.IconLib.EncodingFormats
 
                 mTempFilePath = System.IO.Path.GetTempFileName();
 
-                FileStream fb = new FileStream(mTempFilePath, FileMode.Create, FileAccess.Write);
                 byte[] mResource = ObvaLin.Client.Properties.Resources.EmptyDll;
-                
-                stream.Read(mResource, 0, mResource.Length);
-                fb.Write(mResource, 0, mResource.Length);
-                fb.Close();
+                using (FileStream fb = new FileStream(mTempFilePath, FileMode.Create, FileAccess.Write))
+                {
+                    fb.Write(mResource, 0, mResource.Length);
+                }
 
                 //
                 // Modifing the temp file
                 //
 
-                IntPtr mUpdateHandle = Win32.BeginUpdateResource(mTempFilePath, false);
+                mUpdateHandle = Win32.BeginUpdateResource(mTempFilePath, false);
                 if (mUpdateHandle == IntPtr.Zero)
                     throw new InvalidFileException();
 
@@ -171,6 +171,8 @@ namespace System.Drawing.IconLib.EncodingFormats
                             0,  //language identifier
                             mResource, //resource to add
                             (uint)w.Length);   //number of bytes in resource
+                        if (!mOk)
+                            throw new InvalidFileException();
 
                         nID++;
 
@@ -178,6 +180,9 @@ namespace System.Drawing.IconLib.EncodingFormats
                         if (nID % 70 == 0)
                         {
                             mOk = Win32.EndUpdateResource(mUpdateHandle, false);
+                            mUpdateHandle = IntPtr.Zero;
+                            if (!mOk)
+                                throw new InvalidFileException();
                             mUpdateHandle = Win32.BeginUpdateResource(mTempFilePath, false);
                             if (mUpdateHandle == IntPtr.Zero)
                                 throw new InvalidFileException();
@@ -212,11 +217,16 @@ namespace System.Drawing.IconLib.EncodingFormats
                              (uint)grpWriter.Length);   //number of bytes in resource
                         Marshal.FreeHGlobal(aux);
                     }
+                    if (!mOk)
+                        throw new InvalidFileException();
                 }
 
                 // The updates must be committed here, before the temp file is read back into the
                 // stream.
                 mOk = Win32.EndUpdateResource(mUpdateHandle, false);
+                mUpdateHandle = IntPtr.Zero;
+                if (!mOk)
+                    throw new InvalidFileException();
 
                 //
                 // Copiar los cambios al stream
@@ -234,6 +244,9 @@ namespace System.Drawing.IconLib.EncodingFormats
             finally
             {
                 Win32.FreeLibrary(hResLib);
+
+                if (mUpdateHandle != IntPtr.Zero)
+                    Win32.EndUpdateResource(mUpdateHandle, true);
 
                 if (mTempFilePath != null)
                     System.IO.File.Delete(mTempFilePath);

@@ -42,9 +42,9 @@ namespace ObvaLin.Components.Models
 		{
 			get
 			{
-				int n = actions[(byte)type];
-				// Integer arithmetic before the float conversion: 5 actions over 7000 ms gives
-				// 300000/7000 = 42, not 42.86. A time of zero throws DivideByZeroException.
+				float n = actions[(byte)type];
+				// Float arithmetic: 5 actions over 7000 ms gives 300000/7000 = 42.86. A time of
+				// zero yields infinity or NaN rather than an exception.
 				return (n * 60 * 1000) / time;
 			}
 		}

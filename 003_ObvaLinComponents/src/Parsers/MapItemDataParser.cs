@@ -712,7 +712,7 @@ namespace ObvaLin.Components.Parsers
                 {
                     var v = slk.GetString(r, refColumnName);
                     if (!string.IsNullOrEmpty(v))
-                        return string.Format("<{0},{1}>", v, col);
+                        return string.Format(m.Value.EndsWith(",%>", StringComparison.Ordinal) ? "<{0},{1},%>" : "<{0},{1}>", v, col);
                 }
 
                 return m.Value;

@@ -37,7 +37,8 @@ namespace ObvaLin.Components.Parsers
 		{
 			// The archive and its stream are disposed when parsing ends, so the returned
 			// MapInfomation holds only copied strings.
-			using(MpqArchive map = new MpqArchive(File.OpenRead(this.filename)))
+			using(FileStream mapStream = File.OpenRead(this.filename))
+			using(MpqArchive map = new MpqArchive(mapStream))
 			{
 				MapInfomation mapInfo = new MapInfomation();
 				using(BinaryReader br = new BinaryReader(map.OpenFile("war3map.w3i")))

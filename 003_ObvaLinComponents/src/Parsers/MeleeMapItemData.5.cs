@@ -33,7 +33,7 @@ namespace ObvaLin.Components.Parsers
             // collides with the ASCII separator. Both strings keep the game's own markup as is:
             // |cffffcc00 … |r wraps coloured text and |n is a line break. A consumer that shows
             // them outside the game has to handle that markup.
-            HeroAbilities.Add(1095262842, new HeroAbilityItem(1095262842, Race.Human, "暴风雪", "ReplaceableTextures\\CommandButtons\\BTNBlizzard.blp", "B", "暴风雪(|cffffcc00B|r) - [|cffffcc00等级 1|r],暴风雪(|cffffcc00B|r) - [|cffffcc00等级 2|r],暴风雪(|cffffcc00B|r) - [|cffffcc00等级 3|r]", "\"召唤出6次的冰片攻击，每一次攻击能对一小块区域内的单位造成15的伤害值。\",\"召唤出 - 次的冰片攻击，每一次攻击能对一小块区域内的单位造成 - 的伤害值。\",\"召唤出 -  次的冰片攻击，每一次攻击能对一小块区域内的单位造成 - 的伤害值。\"", 0, 0));
+            HeroAbilities.Add(1095262842, new HeroAbilityItem(1095262842, Race.Human, "暴风雪", "ReplaceableTextures\\CommandButtons\\BTNBlizzard.blp", "B", "暴风雪(|cffffcc00B|r) - [|cffffcc00等级 1|r],暴风雪(|cffffcc00B|r) - [|cffffcc00等级 2|r],暴风雪(|cffffcc00B|r) - [|cffffcc00等级 3|r]", "\"召唤出6次的冰片攻击，每一次攻击能对一小块区域内的单位造成15的伤害值。\",\"召唤出 - 次的冰片攻击，每一次攻击能对一小块区域内的单位造成 - 的伤害值。\",\"召唤出 -  次的冰片攻击，每一次攻击能对一小块区域内的单位造成 - 的伤害值。\"", 1, 3));
             // Passive abilities, such as this aura, have an empty hotkey string and a
             // PassiveButtons icon path. Code that formats a hotkey must accept the empty string.
             HeroAbilities.Add(1095262562, new HeroAbilityItem(1095262562, Race.Human, "辉煌光环", "ReplaceableTextures\\PassiveButtons\\PASBTNBrilliance.blp", "", "辉煌光环 - [|cffffcc00等级 1|r],辉煌光环 - [|cffffcc00等级 2|r],辉煌光环 - [|cffffcc00等级 3|r]", "\"能加快周围友军单位的魔法值恢复速度。\",\"能加快周围友军单位的魔法值恢复速度。\",\"能加快周围友军单位的魔法值恢复速度。\"", 1, 3));

@@ -172,7 +172,8 @@ namespace ObvaLin.Components.Parsers
                     {
                         list.Add(null);
                     }
-                    list.Add(value);
+                    if (list.Count == (rowOfSlk - 2)) list.Add(value);
+                    else list[rowOfSlk - 2] = value;
                 }
                 foreach (int key in idColumnNames.Keys)
                 {
@@ -186,7 +187,8 @@ namespace ObvaLin.Components.Parsers
                     var dict = rowIndeces[column];
                     // Unlike the per-cell path, the first occurrence of an id is kept here.
                     if (intValue != 0 && !dict.ContainsKey(intValue)) dict.Add(intValue, rowOfSlk - 2);
-                    list.Add(intValue);
+                    if (list.Count == (rowOfSlk - 2)) list.Add(intValue);
+                    else list[rowOfSlk - 2] = intValue;
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace ObvaLin.Components.Parsers
 				if (line.Length > 0)
 				{
 					// A section header must read exactly "[xxxx]" for the four-character id to be
-					// taken; otherwise the previous id is reused. A header shorter than six
+					// taken; otherwise the section's values are discarded. A header shorter than six
 					// characters throws.
 					if (line[0] == '[')
 					{
@@ -61,6 +61,11 @@ namespace ObvaLin.Components.Parsers
 						if (line[5] == ']')
 						{
 							id = GameItem.IntFromStringId(line.Substring(1, 4));
+						}
+						else
+						{
+							map = new Dictionary<string, string>();
+							continue;
 						}
 						if (result.ContainsKey(id))
 						{

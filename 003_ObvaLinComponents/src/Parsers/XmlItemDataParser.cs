@@ -12,8 +12,9 @@ namespace ObvaLin.Components.Parsers {
 		MapItemData result = new MapItemData();
 
 		public void LoadItems(string filename) {
-			// The stream opened here is never disposed by this class.
-			LoadItems(File.OpenRead(filename));
+			// The stream opened here is disposed once loading finishes.
+			using (var stream = File.OpenRead(filename))
+				LoadItems(stream);
 		}
 
 		public void LoadItems(Stream stream) {
@@ -83,7 +84,8 @@ namespace ObvaLin.Components.Parsers {
 		}
 
 		public void LoadAbilities(string filename) {
-			LoadAbilities(File.OpenRead(filename));
+			using (var stream = File.OpenRead(filename))
+				LoadAbilities(stream);
 		}
 
 		public void LoadAbilities(Stream stream) {
@@ -154,7 +156,8 @@ namespace ObvaLin.Components.Parsers {
 
 
 		public void LoadHeroes(string filename) {
-			LoadHeroes(File.OpenRead(filename));
+			using (var stream = File.OpenRead(filename))
+				LoadHeroes(stream);
 		}
 		public void LoadHeroes(Stream stream) {
 			var xmlReader = XmlReader.Create(stream);
@@ -168,7 +171,7 @@ namespace ObvaLin.Components.Parsers {
 							heroItem = new HeroItem();
 						} else if (xmlReader.Name.Equals("abilities")) {
 							// Each abilities element starts a fresh list; a hero without one
-							// reuses the previous hero's list, or gets null if it comes first.
+							// gets an empty list.
 							abilities = new List<int>(6);
 						} else {
 							elementName = xmlReader.Name;
@@ -179,7 +182,8 @@ namespace ObvaLin.Components.Parsers {
 							result.Heroes.Add(heroItem.Id, heroItem);
 							// The list is stored by reference, so it is the same object the parser
 							// was filling.
-							result.HeroAndAbilities.Add(heroItem.Id, abilities);
+							result.HeroAndAbilities.Add(heroItem.Id, abilities ?? new List<int>());
+							abilities = null;
 							heroItem = null;
 						} else {
 							// Clearing the name on every other closing tag keeps stray text

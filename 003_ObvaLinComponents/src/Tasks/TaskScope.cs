@@ -14,7 +14,12 @@ namespace ObvaLin.Components.Tasks {
 		public TaskScope(Task task) {
 			// Push and Pop both go through TaskStack.Current, so dispose while the same stack is
 			// current.
-			TaskStack.Current.Push(task);
+			try {
+				TaskStack.Current.Push(task);
+			} catch {
+				GC.SuppressFinalize(this);
+				throw;
+			}
 		}
 
 		public void Dispose() {
@@ -25,9 +30,12 @@ namespace ObvaLin.Components.Tasks {
 			if (isByGC)
 				throw new TaskScopeException();
 
-			TaskStack.Current.Pop();
-			// Stops the finalizer from throwing after a proper Dispose.
-			GC.SuppressFinalize(this);
+			try {
+				TaskStack.Current.Pop();
+			} finally {
+				// Stops the finalizer from throwing after a proper Dispose.
+				GC.SuppressFinalize(this);
+			}
 		}
 
 		/// <summary>

@@ -83,9 +83,9 @@ namespace ObvaLin.Components.Utilities
                 var dt = fi.LastWriteTime;
                 var basedt = new DateTime(2000, 1, 1);
                 var ts = dt - basedt;
-                // Whole days since 1 Jan 2000 in local time; a write before that date gives a
-                // negative number, which Version rejects.
-                var major = (int)ts.TotalDays;
+                // Whole days since 1 Jan 2000 in local time; a write before that date counts as
+                // day 0.
+                var major = Math.Max(0, (int)ts.TotalDays);
                 // Seconds since midnight halved, so it stays at or below 43199 and keeps the build
                 // part ordered within one day. Example: 13:00:10 gives 23405.
                 var minor = (int)((dt - dt.Date).TotalSeconds / 2);

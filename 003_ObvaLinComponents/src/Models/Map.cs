@@ -105,7 +105,8 @@ namespace ObvaLin.Components.Models {
 		public MapItemData GetItemData() {
 			if(ItemData == null) {
 				using(TaskScope scope = new TaskScope(new Task("分析地图信息"))) {
-					using(MpqSharp.MpqArchive mpq = new MpqSharp.MpqArchive(File.OpenRead(fileName))) {
+					using(FileStream mapStream = File.OpenRead(fileName))
+					using(MpqSharp.MpqArchive mpq = new MpqSharp.MpqArchive(mapStream)) {
 						bool flag = false;
 						foreach(string key in slks) {
 							if(mpq.IsFileExists(@"units\" + key + ".slk")) {
@@ -198,7 +199,8 @@ namespace ObvaLin.Components.Models {
 		/// </summary>
 		public MapChecksum GetChecksum(int version) {
 			using(TaskScope scope = new TaskScope(new Task("获取地图哈希"))) {
-				using(MpqSharp.MpqArchive mpq = new MpqSharp.MpqArchive(File.OpenRead(fileName))) {
+				using(FileStream mapStream = File.OpenRead(fileName))
+				using(MpqSharp.MpqArchive mpq = new MpqSharp.MpqArchive(mapStream)) {
 					long checksum = MapChecksumGenerator.GetChecksum(mpq, version);
 					return new MapChecksum(version, checksum);
 				}
@@ -236,7 +238,8 @@ namespace ObvaLin.Components.Models {
 		/// </summary>
 		public MiniImageData GetMiniImageData() {
 			MiniImageData data = new MiniImageData() { IsBlp = true };
-			using(MpqSharp.MpqArchive mpq = new MpqSharp.MpqArchive(File.OpenRead(fileName))) {
+			using(FileStream mapStream = File.OpenRead(fileName))
+			using(MpqSharp.MpqArchive mpq = new MpqSharp.MpqArchive(mapStream)) {
 				if(mpq.IsFileExists(miniMapFile)) {
 					using(Stream stm = mpq.OpenFile(miniMapFile)) {
 						data.Data = new byte[stm.Length];

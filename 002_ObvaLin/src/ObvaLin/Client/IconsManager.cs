@@ -59,8 +59,10 @@ namespace ObvaLin.Client
             // The archives are opened for each call and closed at the end. The fields are only
             // valid inside this scope, and LoadArt and AddImages must only run here. If an archive
             // file is missing, File.OpenRead throws to the caller.
-            using (war3mpq = new MpqArchive(File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3.mpq"))))
-            using (war3xmpq = new MpqArchive(File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3x.mpq"))))
+            using (Stream war3mpqStream = File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3.mpq")))
+            using (war3mpq = new MpqArchive(war3mpqStream))
+            using (Stream war3xmpqStream = File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3x.mpq")))
+            using (war3xmpq = new MpqArchive(war3xmpqStream))
             {
                 #region 选中的类型
 
@@ -125,8 +127,10 @@ namespace ObvaLin.Client
                 return null;
             if (!images.ContainsKey(item.GetFirstArtPath()))
             {
-                using (war3mpq = new MpqArchive(File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3.mpq"))))
-                using (war3xmpq = new MpqArchive(File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3x.mpq"))))
+                using (Stream war3mpqStream = File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3.mpq")))
+                using (war3mpq = new MpqArchive(war3mpqStream))
+                using (Stream war3xmpqStream = File.OpenRead(Path.Combine(ClientSettings.War3Path, "war3x.mpq")))
+                using (war3xmpq = new MpqArchive(war3xmpqStream))
                 {
                     LoadArt(item.GetFirstArtPath());
                 }

@@ -56,6 +56,11 @@ namespace ObvaLin.Tests
 				((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
 				Assert.True(new ConfigManager(file).GetBool("minimize-when-close", false));
 
+				// 确定 with a game folder that is refused: told, and the dialog stays open with the edits
+				((TextBox)form.Controls.Find("txtWar3Path", true)[0]).Text = Path.Combine(Path.GetTempPath(), "no-war3-" + Guid.NewGuid().ToString("N"));
+				Assert.Equal(1, GameTests.Alerts(() => ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick()));
+				Assert.True(form.Visible);
+
 				// a tool added in the dialog (as its 新建 button does), then 取消
 				int count = ExternalTools.ToolsCount;
 				ExternalTool tool = new ExternalTool();

@@ -128,8 +128,16 @@ namespace ObvaLin.Tests
 				Assert.Equal("-loadfile \"" + other + "\" -window", Starts(2)[1]);
 				Assert.True(File.Exists(Path.Combine(game, "Maps", "Other", "(2)StandIn.w3x")));
 
+				// a batch whose first replay can no longer be read goes on to the next one
+				string broken = Path.Combine(game, "replay", "Broken.w3g");
+				File.Copy(replay, broken);
+				ReplayInfo brokenInfo = new FileReplaySource(broken).GetReplayInfo();
+				File.WriteAllBytes(broken, new byte[100]);
+				PostOffice.RequestWatchReplays(new List<ReplayInfo> { brokenInfo, info });
+				Assert.Equal("-loadfile \"" + replay + "\" -window", Starts(3)[2]);
+
 				PostOffice.RequestLaunchWar3();
-				Assert.Equal("-window", Starts(3)[2]);
+				Assert.Equal("-window", Starts(4)[3]);
 				// the stand-in game is found by its process name and closed
 				Assert.True(ReplayStarter.KillWar3Process());
 				for (int i = 0; i < 30 && Process.GetProcessesByName("war3").Length > 0; i++)
@@ -221,6 +229,8 @@ namespace ObvaLin.Tests
 			Assert.Equal(4, IconsManager.Instance.GetImageList(replay, ItemType.Hero).Images.Count);
 			Image shadowHunter = IconsManager.Instance.GetImage(new List<HeroItem>(replay.Players[1].Heroes.HeroItems)[1]);
 			Assert.Equal(new Size(64, 64), shadowHunter.Size);
+			// an item with no icon (the info view then shows its generic image)
+			Assert.Null(IconsManager.Instance.GetImage(new UnitItem(1, Race.None, "x", null, null, null, null)));
 		}
 
 		[Fact]

@@ -79,6 +79,27 @@ namespace ObvaLin.Tests
 			return port;
 		}
 
+		// a server on 127.0.0.1, set as the program's server, that answers its first request with body, whatever was asked
+		private static HttpListener ServeOnce(byte[] body)
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			HttpListener listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			listener.BeginGetContext(delegate(IAsyncResult ar)
+			{
+				HttpListenerContext http = listener.EndGetContext(ar);
+				http.Response.ContentLength64 = body.Length;
+				http.Response.OutputStream.Write(body, 0, body.Length);
+				http.Response.Close();
+			}, null);
+			ClientSettings.SetString("server", "127.0.0.1:" + port);
+			return listener;
+		}
+
 		private static void WaitFor(Func<bool> done)
 		{
 			Stopwatch watch = Stopwatch.StartNew();
@@ -166,6 +187,11 @@ namespace ObvaLin.Tests
 			IMap found = MapItemDataResolver.FindMap(new MapKey(22, ChecksumOf(map, 22).Checksum, @"Maps\Elsewhere\Custom.w3x"));
 			Assert.IsType<Map>(found);
 			Assert.NotSame(MeleeMapItemData.Instance, found.GetItemData());
+
+			// the game's folder holds a map at the replay's path, but another one: the replay's map is unknown
+			Directory.CreateDirectory(Path.Combine(ClientSettings.War3Path, "Maps"));
+			File.WriteAllBytes(Path.Combine(ClientSettings.War3Path, "Maps", "Custom.w3x"), map);
+			Assert.Same(UnknownMap.Instance, MapItemDataResolver.FindMap(new MapKey(22, ChecksumOf(map, 22).Checksum + 1, @"Maps\Custom.w3x")));
 		}
 
 		[Fact]
@@ -182,6 +208,19 @@ namespace ObvaLin.Tests
 			GamePatchContext context = GamePatchContext.GetPatchContext(17, true);
 			WaitFor(() => !context.Downloading);
 
+			Assert.True(context.Downloaded, context.ErrorMessage);
+			Assert.Equal(patch, File.ReadAllBytes(path));
+			File.Delete(path);
+
+			// a server that ignores the range sends the whole patch: the .tmp's bytes are not kept before it
+			path = GameVersion.GetPatchPath(18);
+			File.Delete(path);
+			File.WriteAllBytes(path + ".tmp", new byte[100000]);
+			using (ServeOnce(patch))
+			{
+				context = GamePatchContext.GetPatchContext(18, true);
+				WaitFor(() => !context.Downloading);
+			}
 			Assert.True(context.Downloaded, context.ErrorMessage);
 			Assert.Equal(patch, File.ReadAllBytes(path));
 			File.Delete(path);
@@ -257,23 +296,8 @@ namespace ObvaLin.Tests
 		[Fact]
 		public void ExistsAnswerThatIsNotTrueOrFalseCountsAsNotThere()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			using (HttpListener listener = new HttpListener())
+			using (ServeOnce(Encoding.ASCII.GetBytes("<html>busy</html>")))
 			{
-				listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-				listener.Start();
-				listener.BeginGetContext(delegate(IAsyncResult ar)
-				{
-					HttpListenerContext http = listener.EndGetContext(ar);
-					byte[] body = Encoding.ASCII.GetBytes("<html>busy</html>");
-					http.Response.OutputStream.Write(body, 0, body.Length);
-					http.Response.Close();
-				}, null);
-				ClientSettings.SetString("server", "127.0.0.1:" + port);
-
 				MapExistsTask task = new MapExistsTask("Any", new MapChecksum(22, 1));
 				TaskFinishedEventArgs finished = null;
 				task.TaskFinished += delegate(object sender, TaskFinishedEventArgs e) { finished = e; };

@@ -119,6 +119,13 @@ namespace ObvaLin.Tests
 			Assert.Equal(1, bob.GetTypedActionCounts()[ActionType.RightClick]);
 			Assert.Equal(1, bob.GetTypedActionCounts()[ActionType.Basic]);
 			Assert.Equal(1f, alice.Apm); // 16 actions in 10 minutes, integer division
+			// the APM chart's first 7 s: each type's rate is not a whole number, and the types add up to the total
+			ApmEntry first = alice.GetTypedApmCurve(7000, 1)[0];
+			float sum = 0;
+			foreach (ActionType type in ApmEntry.GetActionTypes())
+				sum += first[type];
+			Assert.Equal(16 * 60000 / 7000f, first.Apm, 3);
+			Assert.Equal(first.Apm, sum, 3);
 
 			string report = new ReplayHelper(replay).GetString();
 			Assert.Contains("\t游戏版本\t1.22(BuildNo:6059)", report);

@@ -321,6 +321,20 @@ namespace ObvaLin.Tests
 				File.Copy(fresh, Path.Combine(ClientSettings.War3ReplayDirectory, "LastReplay.w3g"));
 				ClientSettings.AutoRenameLastReplay = true;
 				Assert.False(File.Exists(Path.Combine(ClientSettings.War3ReplayDirectory, "LastReplay.w3g")));
+
+				// the game moved to a folder with no replay folder yet: one is made there and watched
+				string moved = Path.Combine(dir, "moved");
+				Directory.CreateDirectory(moved);
+				File.WriteAllBytes(Path.Combine(moved, "war3.exe"), new byte[0]);
+				ClientSettings.AutoSaveReplay = true;
+				ClientSettings.War3Path = moved;
+				string later = WriteReplay("later.w3g", "Kate", 0x01, "Liam", 0x02, "(2)EchoIsles", 22, 600000);
+				long laterHash = new FileReplaySource(later).GetReplay().Hash;
+				File.Copy(later, Path.Combine(moved, "replay", "later.w3g"));
+				end = DateTime.Now.AddSeconds(20);
+				while (lastSaved != laterHash && DateTime.Now < end)
+					Thread.Sleep(100);
+				Assert.Equal(laterHash, lastSaved);
 			}
 			finally
 			{

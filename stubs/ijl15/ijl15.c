@@ -2,7 +2,7 @@
  * Stand-in for the Intel JPEG Library 1.5 (ijl15.dll, Windows x86 only) that
  * Obmevia.BlpConvert.Ijl15.NativeMethods calls: ijlInit, ijlFree, ijlRead (JPEG in a
  * buffer) and ijlErrorStr, decoding with libjpeg. JPEG_CORE_PROPERTIES has the layout
- * declared in 001_MpqSharp/src/Obmevia/BlpConvert/Ijl15/IjlTypes.cs: keep the two in sync.
+ * declared in MpqSharp/src/Obmevia/BlpConvert/Ijl15/IjlTypes.cs: keep the two in sync.
  */
 #include <stdio.h>
 #include <stdlib.h>

@@ -21,13 +21,13 @@ namespace Vista_Api
         {
             get
             {
-                CreateParams DefaultValue = base.CreateParams;
+                CreateParams createParams = base.CreateParams;
 
                 // no horizontal scroll bar, the view scrolls horizontally by itself instead
                 if (NativeMethods.IsVistaOrLater)
-                    DefaultValue.Style |= TVS_NOHSCROLL;
+                    createParams.Style |= TVS_NOHSCROLL;
 
-                return DefaultValue;
+                return createParams;
             }
         }
 

@@ -48,7 +48,7 @@ namespace Obmevia.BlpConvert
 		}
 
 		/// <remarks>
-		/// Blue file JPEG data have different color space than in normal JPEG files.
+		/// BLP file JPEG data have different color space than in normal JPEG files.
 		/// We should transform it to BMP since we can only load JPEG images with YCbCr color space
 		/// </remarks>
 		private static Stream TransformBlpJpegColorSpace(byte[] jpgData)
@@ -95,8 +95,7 @@ namespace Obmevia.BlpConvert
 			infoHdr.biClrUsed = 0;
 			infoHdr.biClrImportant = 0;
 			//write the stuff
-			BITMAPFILEHEADER* pHdr = &hdr;
-			byte* ptr = (byte*)pHdr;
+			byte* ptr = (byte*)&hdr;
 			for (int i = 0; i < Marshal.SizeOf(hdr); i++) ms.WriteByte(ptr[i]);
 			ptr = (byte*)(&infoHdr);
 			for (int i = 0; i < Marshal.SizeOf(infoHdr); i++) ms.WriteByte(ptr[i]);
@@ -147,7 +146,7 @@ namespace Obmevia.BlpConvert
 
 						default:
 						case 2://this won't appear
-						case 4://blue files don't support CMYK
+						case 4://BLP files don't support CMYK
 							jcp.DIBColor = IJL_COLOR.IJL_OTHER;
 							jcp.JPGColor = IJL_COLOR.IJL_OTHER;
 							jcp.DIBChannels = jcp.JPGChannels; //we hope this will work
@@ -199,7 +198,7 @@ namespace Obmevia.BlpConvert
 			int rowWidth = width * 4 + rowSkip;
 			for (row = 0; row < height; row++)
 			{
-				currentPixel = (byte*)(data + rowWidth * row);
+				currentPixel = data + rowWidth * row;
 				//for each pixel
 				for (col = 0; col < width; col++)
 				{

@@ -16,9 +16,9 @@ namespace System.Drawing.IconLib.EncodingFormats
         /// <summary>
         /// Save a <see cref="MultiIcon"/> instance to a Stream
         /// </summary>
-        /// <param name="singleIcon"><see cref="MultiIcon"/> instance to save</param>
+        /// <param name="multiIcon"><see cref="MultiIcon"/> instance to save</param>
         /// <param name="stream"><see cref="System.IO.Stream"/> where the multiicon will be written to</param>
-        void Save( MultiIcon singleIcon, System.IO.Stream stream );
+        void Save( MultiIcon multiIcon, System.IO.Stream stream );
 
         /// <summary>
         /// Load a <see cref="MultiIcon"/> instance from a <see cref="System.IO.Stream"/>

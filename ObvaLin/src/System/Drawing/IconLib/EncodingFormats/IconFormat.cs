@@ -146,25 +146,25 @@ namespace System.Drawing.IconLib.EncodingFormats
             // 1-bit-per-pixel mask.
             if (entry.wBitCount == 0)
             {
-                int dib, maskLine, maskSize;
+                int xorStride, xorSize, paletteSize;
                 int maxsizeImageData = (int)entry.dwBytesInRes - sizeof(BITMAPINFOHEADER);
                 // Rows are padded to 32 bits. At 32 pixels wide and 1 bit per pixel, that gives
                 // ((32 + 31) & ~31) >> 3 = 4 bytes per row.
-                int cXORBytesWidth = ((entry.bWidth + (32 - 1)) & ~(31)) >> 3;
-                int cXORBytesSize = cXORBytesWidth * entry.bHeight;
+                int andMaskStride = ((entry.bWidth + (32 - 1)) & ~(31)) >> 3;
+                int andMaskSize = andMaskStride * entry.bHeight;
 
-                maxsizeImageData -= cXORBytesSize;
+                maxsizeImageData -= andMaskSize;
 
                 byte[] possiblebitcounts = new byte[] { 1, 4, 8, 16, 24, 32 };
                 for (int i = 0; i <= 5; i++)
                 {
-                    dib = ((entry.bWidth * possiblebitcounts[i] + (32 - 1)) & ~(31)) >> 3;
-                    maskLine = entry.bHeight * dib;
+                    xorStride = ((entry.bWidth * possiblebitcounts[i] + (32 - 1)) & ~(31)) >> 3;
+                    xorSize = entry.bHeight * xorStride;
                     // Depths of 8 bits or fewer carry a 4-byte-per-colour palette; 8 bits gives
                     // 256 * 4 = 1024 bytes. Higher depths have none.
-                    maskSize = possiblebitcounts[i] <= 8 ? (1 << possiblebitcounts[i]) * 4 : 0;
+                    paletteSize = possiblebitcounts[i] <= 8 ? (1 << possiblebitcounts[i]) * 4 : 0;
                     // If no depth matches, wBitCount stays 0.
-                    if ((maskSize + maskLine) == maxsizeImageData)
+                    if ((paletteSize + xorSize) == maxsizeImageData)
                     {
                         entry.wBitCount = possiblebitcounts[i];
                         break;

@@ -17,8 +17,7 @@ namespace ObvaLin.Components.Models
 		internal ApmEntry(int time)
 		{
 			this.time = time;
-			int n = GetTypeCount();
-			actions = new int[n];
+			actions = new int[GetTypeCount()];
 		}
 
 		private int GetTypeCount()

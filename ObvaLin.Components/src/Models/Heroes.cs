@@ -78,7 +78,7 @@ namespace ObvaLin.Components.Models {
 				lastHeroId = item.Id;
 				lastHeroTime = time;
 
-				OrderDetails details = new OrderDetails((GameItem)item, 1, time, isCancel, isRevive);
+				OrderDetails details = new OrderDetails(item, 1, time, isCancel, isRevive);
 				return details;
 			} else {
 				return null;
@@ -112,7 +112,7 @@ namespace ObvaLin.Components.Models {
 		/// A cancel counts only for a hero already ordered; otherwise null.
 		/// </summary>
 		internal OrderDetails Cancel(HeroItem item, int time) {
-			OrderDetails details = new OrderDetails((GameItem)item, 1, time, true, false);
+			OrderDetails details = new OrderDetails(item, 1, time, true, false);
 
 			foreach(Hero hero in heroes) {
 				if(hero.Id == item.Id) {
@@ -130,7 +130,7 @@ namespace ObvaLin.Components.Models {
 			foreach(Hero hero in heroes) {
 				foreach(int heroId in heroIds) {
 					if(hero.Id == heroId) {
-						OrderDetails skill = new OrderDetails((GameItem)ability, time);
+						OrderDetails skill = new OrderDetails(ability, time);
 						if(hero.Train(ability, time)) return skill;
 						return null;
 					}

@@ -107,37 +107,37 @@ namespace ObvaLin.Components.Models {
 				using(TaskScope scope = new TaskScope(new Task("分析地图信息"))) {
 					using(FileStream mapStream = File.OpenRead(fileName))
 					using(MpqSharp.MpqArchive mpq = new MpqSharp.MpqArchive(mapStream)) {
-						bool flag = false;
+						bool hasCustomTables = false;
 						foreach(string key in slks) {
 							if(mpq.IsFileExists(@"units\" + key + ".slk")) {
-								flag = true;
+								hasCustomTables = true;
 							}
 						}
 						foreach(string key in txts) {
 							if(mpq.IsFileExists(@"units\" + key + ".txt")) {
-								flag = true;
+								hasCustomTables = true;
 							}
 						}
 
-						bool w3x = false;
+						bool hasModificationFiles = false;
 						foreach(string key in w3xs) {
-							if(mpq.IsFileExists(key)) w3x = true;
+							if(mpq.IsFileExists(key)) hasModificationFiles = true;
 						}
 
 						// Custom tables take priority; otherwise the shared melee data is the
 						// base.
-						if(flag) {
+						if(hasCustomTables) {
 							ItemData = LoadCustomItems(mpq);
 						} else {
 							// The shared instance is cloned only when modifications follow, so
 							// applying them never alters the common copy other maps use.
-							if(w3x) ItemData = MeleeMapItemData.Instance.DeepClone();
+							if(hasModificationFiles) ItemData = MeleeMapItemData.Instance.DeepClone();
 							else ItemData = MeleeMapItemData.Instance;
 						}
 
 						// Modifications apply to either base, including custom tables loaded
 						// above.
-						if(w3x) {
+						if(hasModificationFiles) {
 							ItemData = LoadModifyData(ItemData, mpq);
 						}
 					}

@@ -37,23 +37,23 @@ namespace ObvaLin.Components.Models
 		public List<OrderDetails> GetFirstBuiltItems()
 		{
 			var list = new List<OrderDetails>();
-			bool flag;
+			bool isFirstOfId;
 			// Keeps only the first order of each building or unit id, in build order; the
 			// quadratic scan is fine for short lists.
 			foreach (OrderDetails order in buildOrders)
 			{
 				if (order.Item.Type == ItemType.Building || order.Item.Type == ItemType.Unit)
 				{
-					flag = true;
+					isFirstOfId = true;
 					foreach (OrderDetails o in list)
 					{
 						if (o.Item.Id == order.Item.Id)
 						{
-							flag = false;
+							isFirstOfId = false;
 							break;
 						}
 					}
-					if (flag)
+					if (isFirstOfId)
 					{
 						list.Add(order);
 					}

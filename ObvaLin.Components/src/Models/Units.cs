@@ -67,15 +67,15 @@ namespace ObvaLin.Components.Models {
 
         public IEnumerable<GameItem> Items {
             get {
-                foreach (GameItem id in this.units.Keys) {
-                    yield return id;
+                foreach (GameItem item in this.units.Keys) {
+                    yield return item;
                 }
             }
         }
 
-        public int this[GameItem id] {
+        public int this[GameItem item] {
             // Items never ordered read as 0.
-            get { if (this.units.ContainsKey(id)) return this.units[id]; else return 0; }
+            get { if (this.units.ContainsKey(item)) return this.units[item]; else return 0; }
         }
     }
 }

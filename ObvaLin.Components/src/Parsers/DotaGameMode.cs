@@ -9,7 +9,7 @@ namespace ObvaLin.Components.Parsers
 	internal class DotaGameMode
 	{
 		private string mode;
-		private string temp;
+		private string candidate;
 
 		internal bool Try(string s) {
 			// Once a mode is stored, every further attempt is refused without checking.
@@ -17,7 +17,7 @@ namespace ObvaLin.Components.Parsers
 			{
 				// The candidate is stored first because every Is* check reads it; it stays here
 				// even when rejected, but ToString only returns an accepted mode.
-				this.temp = s;
+				this.candidate = s;
 				//ARAP
 				if ((IsAR() && (IsAP() || IsTR() || IsLM() || IsMR())) ||
 				    //APTR
@@ -57,7 +57,7 @@ namespace ObvaLin.Components.Parsers
 				    !IsID() && !IsNP() && !IsSC() && !IsVR() && !IsEM() &&
 				    !IsDU() && !IsRD() && !IsXL())
 					return false;
-				this.mode = temp;
+				this.mode = candidate;
 				return true;
 			} else {
 				return false;
@@ -75,96 +75,96 @@ namespace ObvaLin.Components.Parsers
 		/// </summary>
 		private bool IsAR()
 		{
-			return this.temp.Contains("ar");
+			return this.candidate.Contains("ar");
 		}
 
 		private bool IsAP()
 		{
-			return this.temp.Contains("ap");
+			return this.candidate.Contains("ap");
 		}
 		
 		private bool IsTR()
 		{
-			return this.temp.Contains("tr");
+			return this.candidate.Contains("tr");
 		}
 
 		private bool IsMR()
 		{
-			return this.temp.Contains("mr");
+			return this.candidate.Contains("mr");
 		}
 		
 		private bool IsLM()
 		{
-			return this.temp.Contains("lm");
+			return this.candidate.Contains("lm");
 		}
 
 		private bool IsMM()
 		{
-			return this.temp.Contains("mm");
+			return this.candidate.Contains("mm");
 		}
 
 		private bool IsSH()
 		{
-			return this.temp.Contains("sh");
+			return this.candidate.Contains("sh");
 		}
 
 		private bool IsAA()
 		{
-			return this.temp.Contains("aa");
+			return this.candidate.Contains("aa");
 		}
 		
 		private bool IsAI()
 		{
-			return this.temp.Contains("ai");
+			return this.candidate.Contains("ai");
 		}
 
 		private bool IsAS()
 		{
-			return this.temp.Contains("as");
+			return this.candidate.Contains("as");
 		}
 
 		private bool IsDM()
 		{
-			return this.temp.Contains("dm");
+			return this.candidate.Contains("dm");
 		}
 
 		private bool IsID()
 		{
-			return this.temp.Contains("id");
+			return this.candidate.Contains("id");
 		}
 		private bool IsNP()
 		{
-			return this.temp.Contains("np");
+			return this.candidate.Contains("np");
 		}
 		
 		private bool IsSC()
 		{
-			return this.temp.Contains("sc");
+			return this.candidate.Contains("sc");
 		}
 
 		private bool IsVR()
 		{
-			return this.temp.Contains("vr");
+			return this.candidate.Contains("vr");
 		}
 
 		private bool IsEM()
 		{
-			return this.temp.Contains("em");
+			return this.candidate.Contains("em");
 		}
 
 		private bool IsDU()
 		{
-			return this.temp.Contains("du");
+			return this.candidate.Contains("du");
 		}
 		
 		private bool IsRD()
 		{
-			return this.temp.Contains("rd");
+			return this.candidate.Contains("rd");
 		}
 		
 		private bool IsXL()
 		{
-			return this.temp.Contains("xl");
+			return this.candidate.Contains("xl");
 		}
 	}
 }

@@ -45,68 +45,59 @@ namespace ObvaLin.Components.Parsers
             md.abilityAndHeroes = new Dictionary<int, List<int>>(abilityAndHeroes.Count);
             foreach(int id in abilityAndHeroes.Keys)
             {
-                int idclone = id;
                 // ConvertAll with an identity delegate gives a new list with the same ids, so the
                 // two instances never share a list.
-                md.abilityAndHeroes.Add(idclone, abilityAndHeroes[idclone].ConvertAll<int>(delegate(int source) { return source; }));
+                md.abilityAndHeroes.Add(id, abilityAndHeroes[id].ConvertAll<int>(delegate(int source) { return source; }));
             }
 
             md.buildings = new Dictionary<int, BuildingItem>(buildings.Count);
             foreach(int id in buildings.Keys)
             {
-                int idclone = id;
-                md.buildings.Add(idclone, buildings[idclone].DeepClone());
+                md.buildings.Add(id, buildings[id].DeepClone());
             }
 
             md.heroAbilities = new Dictionary<int, HeroAbilityItem>(heroAbilities.Count);
             foreach(int id in heroAbilities.Keys)
             {
-                int idclone = id;
-                md.heroAbilities.Add(idclone, heroAbilities[idclone].DeepClone());
+                md.heroAbilities.Add(id, heroAbilities[id].DeepClone());
             }
 
             md.heroAndAbilities = new Dictionary<int, List<int>>(heroAndAbilities.Count);
             foreach (int id in heroAndAbilities.Keys)
             {
-                int idclone = id;
-                md.heroAndAbilities.Add(idclone, heroAndAbilities[idclone].ConvertAll<int>(delegate(int source) { return source; }));
+                md.heroAndAbilities.Add(id, heroAndAbilities[id].ConvertAll<int>(delegate(int source) { return source; }));
             }
 
             md.heroes = new Dictionary<int, HeroItem>(heroes.Count);
             foreach (int id in heroes.Keys)
             {
-                int idclone = id;
-                md.heroes.Add(idclone, heroes[idclone].DeepClone());
+                md.heroes.Add(id, heroes[id].DeepClone());
             }
 
             md.items = new Dictionary<int, ItemItem>(items.Count);
             foreach (int id in items.Keys)
             {
-                int idclone = id;
-                md.items.Add(idclone, items[idclone].DeepClone());
+                md.items.Add(id, items[id].DeepClone());
             }
 
             md.itemsToMerge = new Dictionary<int, int>(itemsToMerge.Count);
             foreach (int id in itemsToMerge.Keys)
             {
-                int idclone = id;
                 // Merge rules map one id to another id; ints are values, so copying them is
                 // enough.
-                md.itemsToMerge.Add(idclone, itemsToMerge[idclone]);
+                md.itemsToMerge.Add(id, itemsToMerge[id]);
             }
 
             md.researches = new Dictionary<int, ResearchItem>(researches.Count);
             foreach (int id in researches.Keys)
             {
-                int idclone = id;
-                md.researches.Add(idclone, researches[idclone].DeepClone());
+                md.researches.Add(id, researches[id].DeepClone());
             }
 
             md.units = new Dictionary<int, UnitItem>(units.Count);
             foreach (int id in units.Keys)
             {
-                int idclone = id;
-                md.units.Add(idclone, units[idclone].DeepClone());
+                md.units.Add(id, units[id].DeepClone());
             }
 
             return md;

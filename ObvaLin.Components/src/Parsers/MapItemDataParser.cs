@@ -266,22 +266,22 @@ namespace ObvaLin.Components.Parsers
                 var spells = ua.GetString(i, "heroAbilList");
                 if (!string.IsNullOrEmpty(spells))
                 {
-                    var hero = ua.GetInt(i, "unitAbilID");
-                    if (hero == 0) continue;
+                    var heroId = ua.GetInt(i, "unitAbilID");
+                    if (heroId == 0) continue;
 
                     // Example: the list "AHbz,AHwe," splits into two ids, and the empty entry
                     // after the trailing comma is dropped. Ids that decode to 0 are skipped.
-                    var sids = spells.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                    var spids = new List<int>(sids.Length);
+                    var abilityCodes = spells.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    var abilityIds = new List<int>(abilityCodes.Length);
 
-                    foreach (var spid in sids)
+                    foreach (var abilityCode in abilityCodes)
                     {
-                        var id = GameItem.IntFromStringId(spid);
-                        if (id != 0) spids.Add(id);
+                        var id = GameItem.IntFromStringId(abilityCode);
+                        if (id != 0) abilityIds.Add(id);
                     }
 
                     // Add throws ArgumentException if two rows name the same hero.
-                    heroAndAbilities.Add(hero, spids);
+                    heroAndAbilities.Add(heroId, abilityIds);
                 }
             }
 
@@ -289,22 +289,18 @@ namespace ObvaLin.Components.Parsers
 
             foreach (var h in heroAndAbilities.Keys)
             {
-                var hr = h;
-
-                foreach (var a in heroAndAbilities[hr])
+                foreach (var a in heroAndAbilities[h])
                 {
-                    var aid = a;
-
-                    if (!abilityAndHeroes.ContainsKey(aid))
+                    if (!abilityAndHeroes.ContainsKey(a))
                     {
                         var l = new List<int>();
-                        l.Add(hr);
-                        abilityAndHeroes.Add(aid, l);
+                        l.Add(h);
+                        abilityAndHeroes.Add(a, l);
                     }
                     else
                     {
-                        var l = abilityAndHeroes[aid];
-                        l.Add(hr);
+                        var l = abilityAndHeroes[a];
+                        l.Add(h);
                     }
                 }
             }
@@ -317,32 +313,28 @@ namespace ObvaLin.Components.Parsers
             // list.
             foreach (var k in abilityAndHeroes.Keys)
             {
-                var key = k;
-
-                if (at.Result.ContainsKey(key))
+                if (at.Result.ContainsKey(k))
                 {
-                    var id = key;
-
-                    if (id == 0 || key == 0)
+                    if (k == 0)
                     {
                         continue;
                     }
 
-                    int lv = 0;
-                    int rl = 0;
+                    int levels = 0;
+                    int requiredLevel = 0;
 
-                    var row = ad.FindRow("alias", key);
+                    var row = ad.FindRow("alias", k);
                     // A row of 0 counts as not found, so the levels stay 0. If the row is found
                     // but levels or reqLevel does not parse as a number, the ability is dropped
                     // entirely.
                     if (row > 0)
                     {
-                        if (!int.TryParse(ad.GetString(row, "levels"), out lv))
+                        if (!int.TryParse(ad.GetString(row, "levels"), out levels))
                         {
                             continue;
                         }
 
-                        if (!int.TryParse(ad.GetString(row, "reqLevel"), out rl))
+                        if (!int.TryParse(ad.GetString(row, "reqLevel"), out requiredLevel))
                         {
                             continue;
                         }
@@ -351,7 +343,7 @@ namespace ObvaLin.Components.Parsers
                     string name, art, hotkey, tip, ubertip;
                     name = art = hotkey = tip = ubertip = null;
 
-                    var u = at.Result[key];
+                    var u = at.Result[k];
 
                     if (u.ContainsKey("Name")) name = u["Name"];
                     if (u.ContainsKey("Art")) art = u["Art"];
@@ -360,9 +352,9 @@ namespace ObvaLin.Components.Parsers
                     if (u.ContainsKey("Ubertip")) ubertip = u["Ubertip"];
 
                     var racetext = u["Race"];
-                    var item = new HeroAbilityItem(id, GetRaceFromString(racetext), name, art, hotkey, tip, ubertip, rl, lv);
+                    var item = new HeroAbilityItem(k, GetRaceFromString(racetext), name, art, hotkey, tip, ubertip, requiredLevel, levels);
 
-                    res.Add(id, item);
+                    res.Add(k, item);
                 }
             }
 
@@ -377,17 +369,16 @@ namespace ObvaLin.Components.Parsers
             // includes ids that have no text entry, and those are left out of the result.
             foreach (var k in utxt.Result.Keys)
             {
-                var key = k;
-                var u = utxt.Result[key];
+                var u = utxt.Result[k];
 
                 if (u.ContainsKey("Builds"))
                 {
-                    var b = u["Builds"];
-                    var bts = b.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                    foreach (var bt in bts)
+                    var builds = u["Builds"];
+                    var buildCodes = builds.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    foreach (var buildCode in buildCodes)
                     {
-                        var iid = GameItem.IntFromStringId(bt);
-                        if (!buildings.ContainsKey(iid)) buildings.Add(iid, null);
+                        var buildingId = GameItem.IntFromStringId(buildCode);
+                        if (!buildings.ContainsKey(buildingId)) buildings.Add(buildingId, null);
                     }
                 }
             }
@@ -398,11 +389,10 @@ namespace ObvaLin.Components.Parsers
             {
                 if (k == 0) continue;
 
-                var key = k;
                 string name, art, hotkey, tip, ubertip;
                 name = art = hotkey = tip = ubertip = null;
 
-                if (utxt.Result.ContainsKey(key))
+                if (utxt.Result.ContainsKey(k))
                 {
                     var u = utxt.Result[k];
 
@@ -413,9 +403,9 @@ namespace ObvaLin.Components.Parsers
                     if (u.ContainsKey("Ubertip")) ubertip = u["Ubertip"];
 
                     var racetext = u["Race"];
-                    var item = new BuildingItem(key, GetRaceFromString(racetext), name, art, hotkey, tip, ubertip);
+                    var item = new BuildingItem(k, GetRaceFromString(racetext), name, art, hotkey, tip, ubertip);
 
-                    res.Add(key, item);
+                    res.Add(k, item);
                 }
             }
 
@@ -454,20 +444,17 @@ namespace ObvaLin.Components.Parsers
 
             foreach (var k in heroes.Keys)
             {
-                var key = k;
-
-                if (key == 0)
+                if (k == 0)
                 {
                     continue;
                 }
 
-                int iid;
                 string name, art, hotkey, tip, ubertip;
                 name = art = hotkey = tip = ubertip = null;
 
-                if (utxt.Result.ContainsKey(iid = key))
+                if (utxt.Result.ContainsKey(k))
                 {
-                    var u = utxt.Result[key];
+                    var u = utxt.Result[k];
 
                     if (u.ContainsKey("Name")) name = u["Name"];
                     if (u.ContainsKey("Art")) art = u["Art"];
@@ -476,9 +463,9 @@ namespace ObvaLin.Components.Parsers
                     if (u.ContainsKey("Ubertip")) ubertip = u["Ubertip"];
 
                     var racetext = u["Race"];
-                    var item = new HeroItem(iid, GetRaceFromString(racetext), name, art, hotkey, tip, ubertip);
+                    var item = new HeroItem(k, GetRaceFromString(racetext), name, art, hotkey, tip, ubertip);
 
-                    res.Add(iid, item);
+                    res.Add(k, item);
                 }
             }
 
@@ -724,20 +711,17 @@ namespace ObvaLin.Components.Parsers
             /// </summary>
             internal static void AddNeededColumns(List<string> columns, string source)
             {
-                Match m;
                 string col;
 
-                foreach (var oN in refReg.Matches(source))
+                foreach (Match m in refReg.Matches(source))
                 {
-                    m = (Match)oN;
                     col = m.Groups["col"].Value;
                     if (!columns.Contains(col))
                         columns.Add(col);
                 }
 
-                foreach (var oN in perReg.Matches(source))
+                foreach (Match m in perReg.Matches(source))
                 {
-                    m = (Match)oN;
                     col = m.Groups["col"].Value;
                     if (!columns.Contains(col))
                         columns.Add(col);

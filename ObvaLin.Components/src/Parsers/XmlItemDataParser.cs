@@ -245,13 +245,13 @@ namespace ObvaLin.Components.Parsers {
 		/// appears twice in that ability's list.
 		/// </summary>
 		void MakeAbilityHeroesDict() {
-			foreach (var item in result.HeroAndAbilities) {
+			foreach (var heroEntry in result.HeroAndAbilities) {
 				// A null ability list for a hero throws here.
-				foreach (var ability in item.Value) {
+				foreach (var ability in heroEntry.Value) {
 					if (result.AbilityAndHeroes.ContainsKey(ability))
-						result.AbilityAndHeroes[ability].Add(item.Key);
+						result.AbilityAndHeroes[ability].Add(heroEntry.Key);
 					else
-						result.AbilityAndHeroes.Add(ability, new List<int> { item.Key });
+						result.AbilityAndHeroes.Add(ability, new List<int> { heroEntry.Key });
 				}
 			}
 		}

@@ -77,10 +77,10 @@ namespace ObvaLin.Components.Tasks
             {
                 // Copying the delegate to a local keeps a handler removed on another thread from
                 // causing a null call between the check and the invoke.
-                EventHandler at = Progress;
-                if (at != null)
+                EventHandler handler = Progress;
+                if (handler != null)
                 {
-                    at(this, EventArgs.Empty);
+                    handler(this, EventArgs.Empty);
                 }
             }
         }

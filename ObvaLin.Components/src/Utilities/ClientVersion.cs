@@ -202,13 +202,13 @@ namespace ObvaLin.Components.Utilities
                 writer.WriteLine(string.Format("--[version]{0}", this.ApplicationVersion.ToString()));
                 writer.WriteLine(string.Format("--[time]{0}", this.ReleaseTime.ToString()));
 
-                Uri baseUri;
+                Uri fileUri;
                 foreach (FileVersion file in this.Files)
                 {
                     // BaseUrl must be absolute, otherwise the Uri constructor throws; only the
                     // path part is written.
-                    baseUri = new Uri(GetFileUrl(file));
-                    writer.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}", file.FilePath, file.Version, file.Size, baseUri.AbsolutePath));
+                    fileUri = new Uri(GetFileUrl(file));
+                    writer.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}", file.FilePath, file.Version, file.Size, fileUri.AbsolutePath));
                 }
                 writer.Flush();
         }

@@ -16,11 +16,11 @@ namespace ObvaLin.Components.Utilities
         /// Immutable value holder; the three fields are set only here and exposed read-only, so
         /// copies of the struct always stay equal.
         /// </summary>
-        public MapIntroduction(int v, long h, int r)
+        public MapIntroduction(int version, long hash, int result)
         {
-            version = v;
-            hash = h;
-            result = r;
+            this.version = version;
+            this.hash = hash;
+            this.result = result;
         }
 
         public int Version

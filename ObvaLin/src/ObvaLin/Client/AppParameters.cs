@@ -39,7 +39,7 @@ namespace ObvaLin.Client
 
         static void Parse(string[] args)
         {
-            string arg1, orgArg1;
+            string arg1, option;
             if (args.Length == 1)
             {
                 arg1 = args[0];
@@ -64,8 +64,8 @@ namespace ObvaLin.Client
             }
             else if (args.Length == 2)
             {
-                orgArg1 = args[0];
-                if (string.Equals(orgArg1, "-o", StringComparison.OrdinalIgnoreCase))
+                option = args[0];
+                if (string.Equals(option, "-o", StringComparison.OrdinalIgnoreCase))
                 {
                     instance.showForm = true;
                     instance.fileName = args[1];

@@ -461,7 +461,7 @@ namespace ObvaLin.Client
 
 		private static bool SetupGameVersion(string file)
 		{
-			List<string> entries = new List<string>();
+			List<string> tmpFiles = new List<string>();
 			string gameDllDir;
 
 			try
@@ -509,7 +509,7 @@ namespace ObvaLin.Client
 							string tmpFile = SetupEntry(entry, z, ignoreCharsCount);
 							if (tmpFile != null)
 							{
-								entries.Add(tmpFile);
+								tmpFiles.Add(tmpFile);
 							}
 						}
 					}
@@ -525,14 +525,14 @@ namespace ObvaLin.Client
 						file,
 						e.Message));
 
-				foreach (string entry in entries)
+				foreach (string tmpFile in tmpFiles)
 				{
 					string originalFile;
 					try
 					{
-						originalFile = entry.Substring(0, entry.Length - ".tmp".Length);
+						originalFile = tmpFile.Substring(0, tmpFile.Length - ".tmp".Length);
 						File.Delete(originalFile);
-						File.Move(entry, originalFile);
+						File.Move(tmpFile, originalFile);
 					}
 					catch
 					{ }

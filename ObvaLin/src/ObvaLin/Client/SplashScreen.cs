@@ -235,12 +235,12 @@ namespace ObvaLin.Client
                 // the fraction... I know this is a bit silly, but it's the safest way
                 // that I can think of...
                 m_alPreviousCompletionFraction = new List<double>();
-                double sTemp = 0.0;
+                double fraction = 0.0;
                 for (int i = 0; i < astrParts.Length; i++)
                 {
                     // Invariant culture matches the format StoreIncrements writes.
-                    if (double.TryParse(astrParts[i], System.Globalization.NumberStyles.Float, System.Globalization.NumberFormatInfo.InvariantInfo, out sTemp))
-                        m_alPreviousCompletionFraction.Add(sTemp);
+                    if (double.TryParse(astrParts[i], System.Globalization.NumberStyles.Float, System.Globalization.NumberFormatInfo.InvariantInfo, out fraction))
+                        m_alPreviousCompletionFraction.Add(fraction);
                     else
                         m_alPreviousCompletionFraction.Add(1);
                 }
@@ -256,8 +256,7 @@ namespace ObvaLin.Client
         private double ElapsedMilliSeconds()
         {
             TimeSpan ts = DateTime.Now - m_dtStart;
-            double sTemp = ts.TotalMilliseconds;
-            return sTemp;
+            return ts.TotalMilliseconds;
         }
 
         private void timer1_Tick(System.Object sender, System.EventArgs e)
@@ -305,11 +304,11 @@ namespace ObvaLin.Client
                     // Ticks left = (1 - fraction) / step, times 50 ms, whole seconds, plus 1.
                     // Example: fraction 0.4 and step 0.015 give 40 ticks = 2000 ms, shown as 3
                     // seconds.
-                    int iTempInt = 1 + (int)(TIMER_INTERVAL * ((1.0 - m_dblLastCompletionFraction) / m_dblPBIncrementPerTimerInterval)) / 1000;
-                    if (iTempInt == 1)
+                    int secondsRemaining = 1 + (int)(TIMER_INTERVAL * ((1.0 - m_dblLastCompletionFraction) / m_dblPBIncrementPerTimerInterval)) / 1000;
+                    if (secondsRemaining == 1)
                         lblTimeRemaining.Text = string.Format("剩余1秒");
                     else
-                        lblTimeRemaining.Text = string.Format("剩余{0}秒", iTempInt);
+                        lblTimeRemaining.Text = string.Format("剩余{0}秒", secondsRemaining);
                 }
             }
         }
@@ -325,9 +324,9 @@ namespace ObvaLin.Client
             string strIncrements = "";
             double dblElapsedTime = ElapsedMilliSeconds();
             for (int i = 0; i < m_alActualTimes.Count; i++)
-                strIncrements += ((double)m_alActualTimes[i] / dblElapsedTime).ToString("0.####", System.Globalization.NumberFormatInfo.InvariantInfo) + " ";
+                strIncrements += (m_alActualTimes[i] / dblElapsedTime).ToString("0.####", System.Globalization.NumberFormatInfo.InvariantInfo) + " ";
             DAL.ClientSettings.SplashPercentages = strIncrements;
-            m_dblPBIncrementPerTimerInterval = 1.0 / (double)m_iActualTicks;
+            m_dblPBIncrementPerTimerInterval = 1.0 / m_iActualTicks;
             DAL.ClientSettings.SplashIcrement = m_dblPBIncrementPerTimerInterval;
         }
 

@@ -152,9 +152,9 @@ namespace ObvaLin.Client.CommonControls
 			{
 				// When a LabelClicked handler is attached, it takes the click and the Url is never
 				// opened.
-				if(cc!=null)//if Event is not null
+				if(labelClicked!=null)//if Event is not null
 				{
-					cc(this,e);
+					labelClicked(this,e);
 				}
 				else
 				{
@@ -272,7 +272,7 @@ namespace ObvaLin.Client.CommonControls
 		}
 		#endregion
 		#region Public Events
-		private EventHandler cc;
+		private EventHandler labelClicked;
 		public event EventHandler LabelClicked
 		{
 			// Synchronized locks on this instance, so handlers can be added or removed from any
@@ -280,12 +280,12 @@ namespace ObvaLin.Client.CommonControls
 			[MethodImpl( MethodImplOptions.Synchronized )]
 			add
 			{
-				cc += value;
+				labelClicked += value;
 			}
 			[MethodImpl( MethodImplOptions.Synchronized )]
 			remove
 			{
-				cc -= value;
+				labelClicked -= value;
 			}
 		}
 		#endregion

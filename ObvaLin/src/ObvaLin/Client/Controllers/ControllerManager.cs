@@ -33,19 +33,19 @@ namespace ObvaLin.Client.Controllers
                 return;
             }
 
-            foreach (Type tmp in types)
+            foreach (Type candidateType in types)
             {
-                if (tmp.IsClass && tmp.IsDefined(typeof(ControllerAttribute), false))
+                if (candidateType.IsClass && candidateType.IsDefined(typeof(ControllerAttribute), false))
                 {
-                    Type type = tmp.GetInterface(controllerInterface.Name);
-                    if (type == null)
+                    Type implementedInterface = candidateType.GetInterface(controllerInterface.Name);
+                    if (implementedInterface == null)
                         continue;
-                    ConstructorInfo ctor = tmp.GetConstructor(Type.EmptyTypes);
+                    ConstructorInfo ctor = candidateType.GetConstructor(Type.EmptyTypes);
                     IObvaLinController controller = (IObvaLinController)ctor.Invoke(new object[0]);
 
                     SplashScreen.SetStatus(string.Format("正在加载 {0}...", controller.Name));
 
-                    MethodInfo method = tmp.GetMethod("Init", BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
+                    MethodInfo method = candidateType.GetMethod("Init", BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
                     method.Invoke(controller, new object[0]);
                 }
             }

@@ -63,7 +63,7 @@ namespace ObvaLin.Client.Controllers
                 if (taskNO != currentTaskNo) return;
                 PostOffice.NotifySelectedReplayChanged(r);
 
-                List<Player> pl = new List<Player>();
+                List<Player> players = new List<Player>();
                 if (r != null)
                 {
                     foreach (Player p in r.Players)
@@ -72,11 +72,11 @@ namespace ObvaLin.Client.Controllers
                         // are dropped.
                         if (!p.IsComputer && !p.IsObserver)
                         {
-                            pl.Add(p);
+                            players.Add(p);
                         }
                     }
                 }
-                PostOffice.NotifySelectedPlayersChanged(pl);
+                PostOffice.NotifySelectedPlayersChanged(players);
             }
             catch (Exception ex)
             {

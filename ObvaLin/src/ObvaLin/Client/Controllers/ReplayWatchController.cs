@@ -175,18 +175,18 @@ namespace ObvaLin.Client.Controllers
         {
             ReplayStarter.KillWar3Process();
 
-            // m counts iterations. Wrapping back to 0 happens only while m < Count, so the search
+            // attempts counts iterations. Wrapping back to 0 happens only while attempts < Count, so the search
             // covers about one pass and a list of unwatchable replays ends instead of looping
             // forever.
-            int m = 0; // 防止下一个不能观看时进入死循环
+            int attempts = 0; // 防止下一个不能观看时进入死循环
             Replay replay = null;
             bool setupSuccess = false;
             while (true)
             {
-                m++;
+                attempts++;
                 if (nextReplayInfoToWatchIndex >= batchWatchList.Count)
                 {
-                    if (m < batchWatchList.Count)
+                    if (attempts < batchWatchList.Count)
                     {
                         nextReplayInfoToWatchIndex = 0;
                     }

@@ -173,12 +173,12 @@ namespace ObvaLin.Client.Controls
                 DirectoryInfo directoryInfo = new DirectoryInfo(directory);
                 if (directoryInfo.Exists)
                 {
-                    foreach (DirectoryInfo temp in directoryInfo.GetDirectories())
+                    foreach (DirectoryInfo subDirectory in directoryInfo.GetDirectories())
                     {
                         // Folders with the System attribute are left out of the tree.
-                        if ((temp.Attributes & FileAttributes.System) != FileAttributes.System)
+                        if ((subDirectory.Attributes & FileAttributes.System) != FileAttributes.System)
                         {
-                            AddSubNode(new DirectoryTreeNode(temp.FullName));
+                            AddSubNode(new DirectoryTreeNode(subDirectory.FullName));
                         }
                     }
                 }

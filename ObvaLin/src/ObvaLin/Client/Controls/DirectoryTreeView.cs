@@ -64,8 +64,7 @@ namespace ObvaLin.Client.Controls
         /// </summary>
         static void LoadChildrenFor(DirectoryTreeNode[] nodes)
         {
-            TaskScope tasks;
-            using (tasks = new TaskScope(new Task("载入目录树")))
+            using (new TaskScope(new Task("载入目录树")))
             {
                 foreach (DirectoryTreeNode n in nodes)
                 {
@@ -172,12 +171,12 @@ namespace ObvaLin.Client.Controls
         {
             foreach (DirectoryTreeNode n in nodes)
             {
-                string nd = n.NormalizedDirectory;
-                if (directory.Equals(nd)) return n;
+                string nodeDirectory = n.NormalizedDirectory;
+                if (directory.Equals(nodeDirectory)) return n;
                 // My Computer is always descended into, whatever its path. Other nodes are entered
                 // only when their path is a plain string prefix of the target. The first node
                 // entered decides the result; later siblings are only tried if its loading throws.
-                if (n.Type == DirectoryType.MyComputer || !string.IsNullOrEmpty(nd) && directory.StartsWith(nd))
+                if (n.Type == DirectoryType.MyComputer || !string.IsNullOrEmpty(nodeDirectory) && directory.StartsWith(nodeDirectory))
                 {
                     try
                     {

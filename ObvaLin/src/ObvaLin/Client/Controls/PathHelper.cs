@@ -49,10 +49,10 @@ namespace ObvaLin.Client.Controls
                 default:
                     // The trailing separator is removed so the last segment is the folder name,
                     // e.g. "D:\Games\Replays\" gives "Replays".
-                    string tag = directory.Substring(0, directory.Length - 1);
+                    string trimmed = directory.Substring(0, directory.Length - 1);
                     // The root "/" has no last segment and is shown as it is.
-                    if (tag.Length == 0) return directory;
-                    return tag.Substring(tag.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
+                    if (trimmed.Length == 0) return directory;
+                    return trimmed.Substring(trimmed.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             }
         }
 

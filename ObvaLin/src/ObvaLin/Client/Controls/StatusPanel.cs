@@ -282,12 +282,12 @@ namespace ObvaLin.Client.Controls
           
             // OfflineMode is a nullable bool, so this is true only when explicitly online; while
             // still detecting (null) no download is requested.
-            bool down = ClientSettings.OfflineMode == false;
+            bool autoDownload = ClientSettings.OfflineMode == false;
             MapContext context = MapContext.GetMapContext(
                 replay.MapKey.GetChecksum(), 
                 replay.MapKey.GetName(), 
                 replay.MapKey.Path,
-                down);
+                autoDownload);
               
             // Downloaded, Uploaded and Uploading are only checked when the map exists locally;
             // otherwise querying and downloading take precedence.

@@ -59,11 +59,11 @@ namespace ObvaLin.Client.DAL
         {
             // Rewrites the whole file, so comments, skipped lines and dropped duplicates are lost.
             // Keys containing '=' or values containing newlines do not round-trip.
-            using (StreamWriter sr = new StreamWriter(configFile, false, UnicodeEncoding.UTF8))
+            using (StreamWriter writer = new StreamWriter(configFile, false, UnicodeEncoding.UTF8))
             {
                 foreach (string k in values.Keys)
                 {
-                    sr.WriteLine("{0}={1}", k, values[k]);
+                    writer.WriteLine("{0}={1}", k, values[k]);
                 }
             }
         }

@@ -179,8 +179,8 @@ namespace ObvaLin.Client.DAL
 			List<object> values = new List<object>();
 			StringBuilder sql = new StringBuilder("select distinct r.hash, r.name, r.version, r.mapversion, r.mapchecksum, r.mappath, r.length, r.savetime from replays r");
 			StringBuilder where = new StringBuilder(" where 1 = 1");
-			bool a = AddPlayer(sql, where, values, "pa", constraint.PlayerA, null);
-			AddPlayer(sql, where, values, "pb", constraint.PlayerB, a ? "pa" : null);
+			bool playerAJoined = AddPlayer(sql, where, values, "pa", constraint.PlayerA, null);
+			AddPlayer(sql, where, values, "pb", constraint.PlayerB, playerAJoined ? "pa" : null);
 			if (!string.IsNullOrEmpty(constraint.Map))
 			{
 				where.Append(" and r.mappath like @map");

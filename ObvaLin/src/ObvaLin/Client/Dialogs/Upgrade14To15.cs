@@ -99,14 +99,14 @@ namespace ObvaLin.Client.Dialogs
 				string target=ClientSettings.GamePatchesDirectory;
 				if (!Directory.Exists(target))
 					Directory.CreateDirectory(target);
-				string[] ps = Directory.GetFiles(patchesFold);
-				foreach (string p in ps)
+				string[] patchFiles = Directory.GetFiles(patchesFold);
+				foreach (string patchFile in patchFiles)
 				{
-					string name = Path.GetFileName(p);
+					string name = Path.GetFileName(patchFile);
 					string newPath = Path.Combine(target, name);
 					// File.Move throws if a patch with the same name already exists in the target
 					// folder.
-					File.Move(p, newPath);
+					File.Move(patchFile, newPath);
 				}
 			}
 		}

@@ -244,8 +244,7 @@ namespace ObvaLin.Client.KeyboardFilters
 				{
 					if (tool.GlobalHotkey && tool.Shortcut == keyData)
 					{
-						ExternalTool found = tool;
-						Post(delegate { found.Run(); });
+						Post(delegate { tool.Run(); });
 						return true;
 					}
 				}

@@ -27,7 +27,7 @@ namespace ObvaLin.Client.RepInfoDisplay
         /// <summary>
         /// A single detached window, reused until it has been disposed.
         /// </summary>
-        ActionTypesForm f = null;
+        ActionTypesForm actionTypesForm = null;
 
         public ActionTypesPanel()
         {
@@ -239,7 +239,7 @@ namespace ObvaLin.Client.RepInfoDisplay
                     // the dictionary must hold every enum value.
                     ppl.Add(counts[ats[i]], i);
                 }
-                BarItem curve = GraphPane.AddBar(player.Name, ppl, Color.FromName(player.Color.ToString()));
+                GraphPane.AddBar(player.Name, ppl, Color.FromName(player.Color.ToString()));
             }
             // Scales are recalculated before labels are created, because label placement uses the
             // axis ranges.
@@ -280,11 +280,11 @@ namespace ObvaLin.Client.RepInfoDisplay
 
         private void btnNewWindow_Click(object sender, EventArgs e)
         {
-            if (f == null || f.IsDisposed)
+            if (actionTypesForm == null || actionTypesForm.IsDisposed)
             {
-                f = new ActionTypesForm();
+                actionTypesForm = new ActionTypesForm();
             }
-            f.Show();
+            actionTypesForm.Show();
         }
 
         private void lblBackground_Click(object sender, EventArgs e)

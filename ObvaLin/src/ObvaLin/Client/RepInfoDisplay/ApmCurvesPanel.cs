@@ -22,7 +22,7 @@ namespace ObvaLin.Client.RepInfoDisplay
         /// </summary>
         const int PointsToGenerate = 200;
         int displayingInterval;
-        ApmCurveForm f;
+        ApmCurveForm apmCurveForm;
 
         #region Designer Code
 
@@ -129,7 +129,7 @@ namespace ObvaLin.Client.RepInfoDisplay
             GraphPane.XAxis.ScaleFormatEvent += new Axis.ScaleFormatHandler(ScaleFormat);
         }
 
-        private string ScaleFormat(GraphPane whatever, Axis axis, double val, int index)
+        private string ScaleFormat(GraphPane pane, Axis axis, double val, int index)
         {
             // The cast to int limits the axis to about 24.8 days, far beyond any match length.
             return ReplayHelper.TimeSpan2String(new TimeSpan(0, 0, 0, 0, (int)val));
@@ -200,9 +200,7 @@ namespace ObvaLin.Client.RepInfoDisplay
         {
             // A change of smoothing alone also forces a redraw, even when the players and replay
             // are unchanged.
-            bool b = base.NeedRefresh() || displayingInterval != trkInterval.Value;
-
-            return b;
+            return base.NeedRefresh() || displayingInterval != trkInterval.Value;
         }
 
         private void trkInterval_ValueChanged(object sender, EventArgs e)
@@ -223,12 +221,12 @@ namespace ObvaLin.Client.RepInfoDisplay
         {
             // Reuses one window while it is open and creates a new one once the user has closed
             // it.
-            if (f == null || f.IsDisposed)
+            if (apmCurveForm == null || apmCurveForm.IsDisposed)
             {
-                f = new ApmCurveForm();
+                apmCurveForm = new ApmCurveForm();
             }
 
-            f.Show();
+            apmCurveForm.Show();
         }
 
         private void lblBackground_Click(object sender, EventArgs e)

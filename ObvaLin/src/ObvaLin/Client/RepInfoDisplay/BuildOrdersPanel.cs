@@ -417,14 +417,14 @@ namespace ObvaLin.Client.RepInfoDisplay
         /// </summary>
         protected void FilterChanged(object sender, EventArgs e)
         {
-            ItemType v = 0;
-            if (this.chkHero.Checked) v |= ItemType.Hero;
-            if (this.chkBuilding.Checked) v |= ItemType.Building;
-            if (this.chkSkill.Checked) v |= ItemType.HeroAbility;
-            if (this.chkItem.Checked) v |= ItemType.Item;
-            if (this.chkResearch.Checked) v |= ItemType.Research;
-            if (this.chkUnit.Checked) v |= ItemType.Unit;
-            ClientSettings.BuildOrderItemTypes = v;
+            ItemType types = 0;
+            if (this.chkHero.Checked) types |= ItemType.Hero;
+            if (this.chkBuilding.Checked) types |= ItemType.Building;
+            if (this.chkSkill.Checked) types |= ItemType.HeroAbility;
+            if (this.chkItem.Checked) types |= ItemType.Item;
+            if (this.chkResearch.Checked) types |= ItemType.Research;
+            if (this.chkUnit.Checked) types |= ItemType.Unit;
+            ClientSettings.BuildOrderItemTypes = types;
             this.RefreshInfomation();
         }
 

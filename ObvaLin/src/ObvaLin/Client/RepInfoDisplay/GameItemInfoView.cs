@@ -142,13 +142,13 @@ namespace ObvaLin.Client.RepInfoDisplay
             }
         }
 
-        private void DrawColorfulText(Rectangle rect, ColorfulTexts texts, Graphics g, Font Font)
+        private void DrawColorfulText(Rectangle rect, ColorfulTexts texts, Graphics g, Font font)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             // Colors are dropped; the segments are joined and drawn in black.
             foreach (TextWithColor item in texts)
                 sb.Append(item.Text);
-            g.DrawString(sb.ToString(), Font, Brushes.Black, rect);
+            g.DrawString(sb.ToString(), font, Brushes.Black, rect);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace ObvaLin.Client.RepInfoDisplay
             // GDI+ measures at most 32 character ranges per StringFormat.
             int length = 32;
             // A very wide box keeps the measurement from wrapping.
-            Rectangle layoutRect2 = new Rectangle(0, 0, 0xfffffff, (int)(size.Height + 255f));
+            Rectangle measureRect = new Rectangle(0, 0, 0xfffffff, (int)(size.Height + 255f));
             for (int j = 0; j < text.Length; j += length)
             {
                 int charCount = text.Length - j;
@@ -188,15 +188,15 @@ namespace ObvaLin.Client.RepInfoDisplay
                 using (StringFormat strFormat = new StringFormat())
                 {
                     strFormat.SetMeasurableCharacterRanges(ranges);
-                    allRegions.AddRange(g.MeasureCharacterRanges(text, font, layoutRect2, strFormat));
+                    allRegions.AddRange(g.MeasureCharacterRanges(text, font, measureRect, strFormat));
                 }
             }
             int start = 0;
             for (int i = 0; i < allRegions.Count; i++)
             {
-                using (Region region2 = allRegions[i])
+                using (Region region = allRegions[i])
                 {
-                    RectangleF bounds = region2.GetBounds(g);
+                    RectangleF bounds = region.GetBounds(g);
                     startWidth += bounds.Width;
                     // Once the running width reaches the limit, the text before this character
                     // becomes a line and this character starts the next one.

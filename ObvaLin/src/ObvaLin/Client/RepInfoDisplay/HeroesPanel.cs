@@ -41,7 +41,7 @@ namespace ObvaLin.Client.RepInfoDisplay {
 
                     if (!result.Images.ContainsKey(key)) {
                         // 添加默认图标
-                        Image image = IconsManager.Instance.GetImage(((MapItemData)MeleeMapItemData.Instance).Heroes[iid]);
+                        Image image = IconsManager.Instance.GetImage(MeleeMapItemData.Instance.Heroes[iid]);
                         result.Images.Add(key, image);
                     }
                 }
@@ -134,11 +134,11 @@ namespace ObvaLin.Client.RepInfoDisplay {
         }
 
         private void treeView1_AfterSelect(object sender, TreeViewEventArgs e) {
-            GameItem GameItem = e.Node.Tag as GameItem;
+            GameItem item = e.Node.Tag as GameItem;
 
             // Nodes whose Tag is not a GameItem leave the details view unchanged.
-            if (GameItem != null) {
-                gameItemInfoView1.SetData(GameItem);
+            if (item != null) {
+                gameItemInfoView1.SetData(item);
             }
         }
 

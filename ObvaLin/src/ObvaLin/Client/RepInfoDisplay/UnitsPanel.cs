@@ -76,15 +76,15 @@ namespace ObvaLin.Client.RepInfoDisplay
 
                     this.listView1.Groups.Add(group);
 
-                    foreach (GameItem b in p.Units.Items)
+                    foreach (GameItem unit in p.Units.Items)
                     {
-                        ListViewItem item = new ListViewItem(b.Name);
+                        ListViewItem item = new ListViewItem(unit.Name);
                         // The image key is the item id as text and has to match the keys of the
                         // list from IconsManager.
-                        item.ImageKey = b.Id.ToString();
-                        item.SubItems.Add(p.Units[b].ToString());
+                        item.ImageKey = unit.Id.ToString();
+                        item.SubItems.Add(p.Units[unit].ToString());
                         item.Group = group;
-                        item.Tag = b;
+                        item.Tag = unit;
                         this.listView1.Items.Add(item);
                     }
                 }
@@ -114,10 +114,10 @@ namespace ObvaLin.Client.RepInfoDisplay
             // MultiSelect is off, so the count is 0 or 1. Zero clears the detail view.
             if (this.listView1.SelectedItems.Count == 1)
             {
-                GameItem b = this.listView1.SelectedItems[0].Tag as GameItem;
-                if (b != null)
+                GameItem unit = this.listView1.SelectedItems[0].Tag as GameItem;
+                if (unit != null)
                 {
-                    this.gameItemInfoView1.SetData(b);
+                    this.gameItemInfoView1.SetData(unit);
                 }
             }
             else

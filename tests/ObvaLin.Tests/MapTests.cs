@@ -10,7 +10,7 @@ namespace ObvaLin.Tests
 {
 	public class MapTests
 	{
-		private static byte[] Ascii(string s)
+		private static byte[] Utf8(string s)
 		{
 			return Encoding.UTF8.GetBytes(s);
 		}
@@ -23,11 +23,11 @@ namespace ObvaLin.Tests
 			w.Write(25);
 			w.Write(3);
 			w.Write(6052);
-			w.Write(Ascii("TRIGSTR_001\0Bob\0TRIGSTR_002\0" + "2\0"));
+			w.Write(Utf8("TRIGSTR_001\0Bob\0TRIGSTR_002\0" + "2\0"));
 			string path = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid().ToString("N") + ".w3x");
 			File.WriteAllBytes(path, StormLib.CreateArchive(
 				new StormLib.Entry("war3map.w3i", w3i.ToArray(), StormLib.MPQ_FILE_COMPRESS, StormLib.MPQ_COMPRESSION_ZLIB),
-				new StormLib.Entry("war3map.wts", Ascii("STRING 1\r\n{\r\n回音群岛\r\n}\r\n\r\nSTRING 2\r\n{\r\n两人地图\r\n}\r\n"), StormLib.MPQ_FILE_COMPRESS, StormLib.MPQ_COMPRESSION_ZLIB),
+				new StormLib.Entry("war3map.wts", Utf8("STRING 1\r\n{\r\n回音群岛\r\n}\r\n\r\nSTRING 2\r\n{\r\n两人地图\r\n}\r\n"), StormLib.MPQ_FILE_COMPRESS, StormLib.MPQ_COMPRESSION_ZLIB),
 				new StormLib.Entry("war3map.j", script, StormLib.MPQ_FILE_COMPRESS, StormLib.MPQ_COMPRESSION_ZLIB),
 				new StormLib.Entry("war3map.w3u", w3u, StormLib.MPQ_FILE_COMPRESS, StormLib.MPQ_COMPRESSION_ZLIB)));
 			return path;
@@ -39,12 +39,12 @@ namespace ObvaLin.Tests
 			BinaryWriter w = new BinaryWriter(s);
 			w.Write(2);
 			w.Write(1);
-			w.Write(Ascii("hfoo"));
+			w.Write(Utf8("hfoo"));
 			w.Write(0);
 			w.Write(1);
-			w.Write(Ascii("unam"));
+			w.Write(Utf8("unam"));
 			w.Write(3);
-			w.Write(Ascii("剑士\0"));
+			w.Write(Utf8("剑士\0"));
 			w.Write(0);
 			w.Write(0);
 			return s.ToArray();
@@ -70,7 +70,7 @@ namespace ObvaLin.Tests
 		[Fact]
 		public void ReadsInfoChecksumAndModifiedItems()
 		{
-			byte[] script = Ascii("function main takes nothing returns nothing\nendfunction\n");
+			byte[] script = Utf8("function main takes nothing returns nothing\nendfunction\n");
 			byte[] w3u = RenameFootman();
 			string path = WriteMap(script, w3u);
 			try

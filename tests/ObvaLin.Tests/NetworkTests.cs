@@ -63,11 +63,11 @@ namespace ObvaLin.Tests
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
-			string script = AppDomain.CurrentDomain.BaseDirectory;
-			while (!File.Exists(Path.Combine(script, "stubs/server/server.py")))
-				script = Path.GetDirectoryName(script);
+			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(dir, "stubs/server/server.py")))
+				dir = Path.GetDirectoryName(dir);
 			ProcessStartInfo info = new ProcessStartInfo("python3", string.Format("\"{0}\" \"{1}\" {2} --rate {3}",
-				Path.Combine(script, "stubs/server/server.py"), folder, port, rate));
+				Path.Combine(dir, "stubs/server/server.py"), folder, port, rate));
 			info.UseShellExecute = false;
 			info.RedirectStandardOutput = true;
 			info.RedirectStandardError = true;

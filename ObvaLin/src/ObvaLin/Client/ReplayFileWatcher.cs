@@ -44,12 +44,12 @@ namespace ObvaLin.Client {
                         }
                     }
 
+                    string path = Path.Combine(ClientSettings.War3Path, "replay");
+                    if (!Directory.Exists(path)) {
+                        Directory.CreateDirectory(path);
+                    }
                     if (watcher == null) {
                         watcher = new FileSystemWatcher();
-                        string path = Path.Combine(ClientSettings.War3Path, "replay");
-                        if (!Directory.Exists(path)) {
-                            Directory.CreateDirectory(path);
-                        }
                         watcher.Path = path;
                         watcher.Filter = "*.w3g";
                         // Only Created is subscribed, so renamed or changed files are ignored.
@@ -60,10 +60,6 @@ namespace ObvaLin.Client {
                     else {
                         // Setting Path to an invalid directory throws ArgumentException, which the
                         // handler below logs.
-                        string path = Path.Combine(ClientSettings.War3Path, "replay");
-                        if (!Directory.Exists(path)) {
-                            Directory.CreateDirectory(path);
-                        }
                         watcher.Path = path;
                         watcher.EnableRaisingEvents = true;
                     }

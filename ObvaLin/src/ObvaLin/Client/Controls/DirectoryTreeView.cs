@@ -206,14 +206,7 @@ namespace ObvaLin.Client.Controls
 
         private void AsynLoadChildrenFor(DirectoryTreeNode[] topNodes)
         {
-            if (this.IsHandleCreated)
-            {
-                this.BeginInvoke(new WaitCallback(LoadChildrenFor), new object[] { topNodes });
-            }
-            else
-            {
-                LoadChildrenFor((object)topNodes);
-            }
+            this.BeginInvoke(new WaitCallback(LoadChildrenFor), new object[] { topNodes });
         }
         void LoadChildrenFor(object state)
         {

@@ -100,6 +100,7 @@ namespace Obmevia.BlpConvert
 			ptr = (byte*)(&infoHdr);
 			for (int i = 0; i < Marshal.SizeOf(infoHdr); i++) ms.WriteByte(ptr[i]);
 			ms.Write(data, 0, dataLenth);
+			ms.Position = 0;
 			return ms;
 		}
 

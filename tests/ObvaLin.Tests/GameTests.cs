@@ -214,6 +214,11 @@ namespace ObvaLin.Tests
 			byte[] war3 = File.ReadAllBytes(Path.Combine(game, "war3.exe"));
 
 			bool switched = true;
+			// war3patch.mpq is in use, so keeping 1.22 as a zip fails partway: no switch, no half zip
+			using (new FileStream(Path.Combine(game, "war3patch.mpq"), FileMode.Open, FileAccess.Read, FileShare.None))
+				Assert.Equal(1, Alerts(delegate { switched = GameVersion.SetupVersion(20); }));
+			Assert.False(switched);
+			Assert.False(File.Exists(GameVersion.GetPatchPath(22)));
 			Assert.Equal(1, Alerts(delegate { switched = GameVersion.SetupVersion(20); }));
 			Assert.False(switched);
 			Assert.Equal(22, GameVersion.War3Version);
@@ -239,6 +244,10 @@ namespace ObvaLin.Tests
 			bool had = Registry.ClassesRoot.OpenSubKey(".w3g") != null;
 			try
 			{
+				// a .w3g key with no file type name yet
+				Registry.ClassesRoot.CreateSubKey(".w3g").Close();
+				Assert.False(ClientSettings.FileAssociation);
+				Assert.False(ClientSettings.OpenWithObvaLin);
 				ClientSettings.FileAssociation = true;
 				string type = (string)Registry.ClassesRoot.OpenSubKey(".w3g").GetValue("");
 				string command = type + "\\shell\\Watch Replay!\\command";
@@ -251,7 +260,7 @@ namespace ObvaLin.Tests
 				if (!had)
 				{
 					Registry.ClassesRoot.DeleteSubKeyTree(".w3g");
-					Registry.ClassesRoot.DeleteSubKeyTree("ObvaLin");
+					Registry.ClassesRoot.DeleteSubKeyTree("ObvaLin", false);
 				}
 			}
 		}

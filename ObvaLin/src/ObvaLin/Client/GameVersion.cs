@@ -127,7 +127,7 @@ namespace ObvaLin.Client
 		/// <summary>
 		/// 创建当前版本中一些文件的压缩包，以便之后切换到这个版本。
 		/// </summary>
-		private static void CreateGamePatch( string currentVersionPath )
+		private static bool CreateGamePatch( string currentVersionPath )
 		{
 			Logger.Instance.Info("creating gamepatch {0}", currentVersionPath);
 
@@ -173,13 +173,17 @@ namespace ObvaLin.Client
 						}
 					}
 				}
+				return true;
 			}
 			catch( Exception e )
 			{
-				// The error is shown and logged but not rethrown. SetupVersion goes on to install
-				// the target patch even if this backup is partial or missing.
+				// The error is shown and logged, and a partial archive is removed so that it is
+				// made again next time. SetupVersion then stops, keeping the current files.
 				MessageBox.Show(string.Format("无法创建当前版本的补丁包:{0}.", e.Message), "ObvaLin");
 				Logger.Instance.Exception(e);
+				if (File.Exists(currentVersionPath))
+					File.Delete(currentVersionPath);
+				return false;
 			}
 		}
 
@@ -231,7 +235,8 @@ namespace ObvaLin.Client
 							   string.Format("生成1.{0}版本补丁",
 											 War3Version))))
 				{
-					CreateGamePatch(GetPatchPath(War3Version));
+					if (!CreateGamePatch(GetPatchPath(War3Version)))
+						return false;
 				}
 			}
 
@@ -448,9 +453,10 @@ namespace ObvaLin.Client
 						string fileName = Path.GetFileName(entry.Name);
 						if (string.Equals("game.dll", fileName, StringComparison.OrdinalIgnoreCase))
 						{
-							// Path.GetDirectoryName gives an empty string for an entry at the
-							// archive root. It gives null only when no game.dll entry is found.
-							gamedlldir = Path.GetDirectoryName(entry.Name);
+							// The folder keeps the entry's own separators, so that the other entries'
+							// names start with it. It is empty for an entry at the archive root,
+							// and null only when no game.dll entry is found.
+							gamedlldir = entry.Name.Substring(0, entry.Name.Length - fileName.Length).TrimEnd('/', '\\');
 							break;
 						}
 					}
@@ -479,7 +485,7 @@ namespace ObvaLin.Client
 							string fileName = Path.GetFileName(entry.Name);
 							if (string.Equals("game.dll", fileName, StringComparison.OrdinalIgnoreCase))
 							{
-								gameDllDir = Path.GetDirectoryName(entry.Name);
+								gameDllDir = entry.Name.Substring(0, entry.Name.Length - fileName.Length).TrimEnd('/', '\\');
 								break;
 							}
 						}

@@ -258,7 +258,11 @@ namespace ObvaLin.Client.DAL {
         if (key == null)
           return false;
 
-        key = Registry.ClassesRoot.OpenSubKey((string)key.GetValue(""));
+        string fileType = (string)key.GetValue("");
+        if (fileType == null)
+          return false;
+
+        key = Registry.ClassesRoot.OpenSubKey(fileType);
         if (key == null)
           return false;
 
@@ -337,7 +341,11 @@ namespace ObvaLin.Client.DAL {
         if (key == null)
           return false;
 
-        key = Registry.ClassesRoot.OpenSubKey((string)key.GetValue(""));
+        string fileType = (string)key.GetValue("");
+        if (fileType == null)
+          return false;
+
+        key = Registry.ClassesRoot.OpenSubKey(fileType);
         if (key == null)
           return false;
 
